@@ -1,0 +1,173 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IxraVo
+{
+    ///<summary> ใช้แสดง progressBAR แบบ 3 สี เป็นการใช้ 3 usercontrols นำมาต่อกัน. ใช้งานง่ายมาก
+    ///</summary>
+    public partial class us_progressBar3color : UserControl
+    {
+        private int _color1, _color2, _color3, _maxa1, _maxa2, _maxa3, _minv1, _minv2, _minv3;
+        private string _sdAShow;
+        public us_progressBar3color()
+        {
+            InitializeComponent();
+        }
+
+        public int getColor1
+        {
+            get { return _color1; }
+            set { _color1 = value; }
+
+        }
+        public int getcolor2
+        {
+            get { return _color2; }
+            set { _color2 = value; }
+        }
+        public int getcolor3
+        {
+            get { return _color3; }
+            set { _color3 = value; }
+        }
+        public int MaxV1
+        {
+            get { return _maxa1; }
+            set { _maxa1 = value; }
+        }
+        public int MaxV2
+        {
+            get { return _maxa2; }
+            set { _maxa2 = value; }
+        }
+        public int MaxV3
+        {
+            get { return _maxa3; }
+            set { _maxa3 = value; }
+        }
+        public int MinV1
+        {
+            get { return _minv1; }
+            set { _minv1 = value; }
+        }
+        public int MinV2
+        {
+            get { return _minv2; }
+            set { _minv2 = value; }
+        }
+        public int MinV3
+        {
+            get { return _minv3; }
+            set { _minv3 = value; }
+        }
+        public string SdataShow
+        {
+            get { return _sdAShow; }
+            set { _sdAShow = value; }
+        }
+
+        /// <summary>
+        /// Runs every 300 ms and copies the stored values into the three segments, so values set
+        /// through the properties only appear on the next tick.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                us_pgBar1.Maximum = MaxV1;
+                us_pgBar1.Value = getColor1;
+                
+                us_pgBar2.Maximum = MaxV2;
+                // Segment 2 shows its value only once getcolor2 reaches MaxV1, so the values are
+                // read as one running total. With MaxV1 = 50 and getcolor2 = 30, segment 2 stays
+                // at 0.
+                if (getcolor2 >= MaxV1)
+                {
+                    us_pgBar2.Value = getcolor2;
+                }
+                else
+                {
+                    us_pgBar2.Value = 0;
+                }
+                
+                // Same rule for segment 3, which waits for getcolor3 to reach MaxV2.
+                us_pgBar3.Maximum = MaxV3;
+                if (getcolor3 >= MaxV2)
+                {
+                    us_pgBar3.Value = getcolor3;
+                }
+                else
+                {
+                    us_pgBar3.Value = 0;
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+
+        public Color fc1
+        {
+            get { return us_pgBar1.ForeColor; }
+            set { us_pgBar1.ForeColor = value; }
+        }
+        public Color bc1
+        {
+            get { return us_pgBar1.BackColor; }
+            set { us_pgBar1.BackColor = value; }
+        }
+
+        public Color fg2
+        {
+            get { return us_pgBar2.ForeColor; }
+            set { us_pgBar2.ForeColor = value; }
+        }
+        public Color bc2
+        {
+            get { return us_pgBar2.BackColor; }
+            set { us_pgBar2.BackColor = value; }
+        }
+
+        public Color fg3
+        {
+            get { return us_pgBar3.ForeColor; }
+            set { us_pgBar3.ForeColor = value; }
+        }
+        public Color bc3
+        {
+            get { return us_pgBar3.BackColor; }
+            set { us_pgBar3.BackColor = value; }
+        }
+
+
+        public void ClearValue()
+        {
+            try
+            {
+                // The stored values are zeroed as well as the segments, or the next tick would put
+                // the old values back.
+                getColor1 = 0;
+                getcolor2 = 0;
+                getcolor3 = 0;
+
+                us_pgBar1.Value = 0;
+                us_pgBar2.Value = 0;
+                us_pgBar3.Value = 0;
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        private void us_progressBar3color_Load(object sender, EventArgs e)
+        {
+            // The timer starts on Load, so nothing is drawn until the control is first shown.
+            timer1.Interval = 300;
+            timer1.Enabled = true;
+        }
+
+    }
+}
