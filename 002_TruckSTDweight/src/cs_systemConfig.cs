@@ -42,7 +42,9 @@ namespace TruckSTD_weight
         public const string KeyLicenseTrialStart = "license_trial_start";
         public const string KeyBusinessSetupComplete = "business_setup_complete";
 
-        private const string LocalDbInstance = @"(localdb)\MSSQLLocalDB";
+        // Both come from App.config, defaulting to LocalDB with Windows authentication.
+        private static readonly string LocalDbInstance = ReadAppSetting("LocalDbInstance", @"(localdb)\MSSQLLocalDB");
+        private static readonly string IntegratedSecurity = ReadAppSetting("LocalDbIntegratedSecurity", "Integrated Security=True");
         private const string MdfFileName = "systemSettings.mdf";
         private const string LdfFileName = "systemSettings_log.ldf";
         private const string DbLoginName = "rpa_config";
@@ -365,17 +367,19 @@ namespace TruckSTD_weight
             }
             return string.Format(
                 CultureInfo.InvariantCulture,
-                "Server={0};AttachDbFilename={1};Integrated Security=True;Connect Timeout=15;",
+                "Server={0};AttachDbFilename={1};{2};Connect Timeout=15;",
                 LocalDbInstance,
-                mdfPath);
+                mdfPath,
+                IntegratedSecurity);
         }
 
         private static string BuildMasterConnectionString()
         {
             return string.Format(
                 CultureInfo.InvariantCulture,
-                "Server={0};Integrated Security=True;Connect Timeout=15;",
-                LocalDbInstance);
+                "Server={0};{1};Connect Timeout=15;",
+                LocalDbInstance,
+                IntegratedSecurity);
         }
 
         /// <summary>

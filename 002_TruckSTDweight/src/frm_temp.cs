@@ -596,8 +596,8 @@ namespace TruckSTD_weight
                     if (pro_datestart == "" || pro_datestart == null)
                     {
                         cs_projct.pro_dateStartProgram = DateTime.Now;
-                        cnn.ExcuceParametorVerObrodex("tblProject", new object[] { cnn.CreateParametor("pro_dateStartProgram", DbType.DateTime, DateTime.Now)
-                        , cnn.CreateParametor("pro_dateStartProgram", DbType.DateTime, DateTime.Now) }, JallaRel.cs_sql.SelectTypeVerObrodex.Update, "");
+                        cnn.ExcuceParametorVerObrodex("tblProject", new object[] { cnn.CreateParametor("pro_dateStartProgram", DbType.DateTime, cs_projct.pro_dateStartProgram)
+                        }, JallaRel.cs_sql.SelectTypeVerObrodex.Update, "");
                     }
                     else
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using JallaRel.cs;
 namespace TruckSTD_weight
 {
     public class frm_weight_6_report_all : frm_temp
@@ -212,7 +211,7 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
 
                 // The same date range text is passed to every report, so all printouts from one
                 // click share one header range.
-                string reportRange = JallaRel.cs.cs_dateHelper.FormatReportDateRange(dtp_start.Value, dtp_stop.Value);
+                string reportRange = cs_dateHelper.FormatReportDateRange(dtp_start.Value, dtp_stop.Value);
 
                 if (chk_report_1.Checked == true)
                 {
