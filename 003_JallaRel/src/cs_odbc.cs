@@ -423,6 +423,7 @@ namespace JallaRel
               ob = my as OdbcParameter;
               tname.Append(ob.ParameterName + ",");
               value.Append("?,");
+              if (ob.Value == null) ob.Value = DBNull.Value;
             }
             sql = "insert into " + TableName + " (" + tname.ToString().Remove(tname.ToString().Length - 1, 1) + ")values(" + value.ToString().Remove(value.ToString().Length - 1, 1) + ")";
             break;
@@ -431,6 +432,7 @@ namespace JallaRel
             {
               ob = my as OdbcParameter;
               tname.Append(ob.ParameterName + "=?,");
+              if (ob.Value == null) ob.Value = DBNull.Value;
             }
             tname.Remove(0, tname.ToString().IndexOf(",") + 1);
             if (WhereArai == "")

@@ -33,7 +33,12 @@ namespace JallaRel
         public enum SelectTypeVerObrodex
         {
             Insert,
-            UpdateHaveWHERE
+            UpdateHaveWHERE,
+            INSERT = Insert, // names the forms use for the same two commands
+            No_ = Insert,
+            Update = UpdateHaveWHERE,
+            UPDATE = UpdateHaveWHERE,
+            Edit_ = UpdateHaveWHERE
         }
 
         public cs_sql(string connectionString, string passDll)
@@ -170,7 +175,7 @@ namespace JallaRel
         }
 
 
-        public void GetTable(string sql, out DataTable outTable)
+        public void GetTable(string sql, ref DataTable outTable)
         {
             try
             {
