@@ -30,7 +30,13 @@ build() {
 
 case "${1:-}" in
 test)
+    # one test run at a time on this machine (shared port and folder)
+    exec 9>/tmp/truckstd_tests.lock
+    flock 9
     DATA=/tmp/truckstd_tests
+    # stop the stand-ins of an earlier run, then start from a fresh folder
+    cat "$DATA"/*.pid "$DATA"/*/*.pid 2>/dev/null | xargs -r kill 2>/dev/null || true
+    sleep 0.5
     rm -rf "$DATA" && mkdir -p "$DATA"
     start_xvfb
     start_printer || true

@@ -38,8 +38,12 @@ def read_weight(path):
 
 
 def port_open(port):
+    """True when a process other than socat (which keeps both ends open) has port open."""
     for pid in os.listdir("/proc"):
         try:
+            with open("/proc/%s/comm" % pid) as f:
+                if f.read().strip() == "socat":
+                    continue
             for fd in os.listdir("/proc/%s/fd" % pid):
                 if os.readlink("/proc/%s/fd/%s" % (pid, fd)) == port:
                     return True
