@@ -38,11 +38,12 @@ test)
     cat "$DATA"/*.pid "$DATA"/*/*.pid 2>/dev/null | xargs -r kill 2>/dev/null || true
     sleep 0.5
     rm -rf "$DATA" && mkdir -p "$DATA"
-    start_xvfb
-    start_printer || true
-    bash stubs/SqlServer/start.sh 14331 "$SA_PASSWORD" "$DATA/sql"
-    bash stubs/telegram/start.sh 18082 "$DATA/telegram.log"
-    export INDICATOR_PRELOAD=$(bash stubs/indicator/start.sh "$DATA/indicator" 12340 | tail -1)
+    # the stand-ins must not keep the lock (fd 9) once this run ends
+    start_xvfb 9>&-
+    start_printer 9>&- || true
+    bash stubs/SqlServer/start.sh 14331 "$SA_PASSWORD" "$DATA/sql" 9>&-
+    bash stubs/telegram/start.sh 18082 "$DATA/telegram.log" 9>&-
+    export INDICATOR_PRELOAD=$(bash stubs/indicator/start.sh "$DATA/indicator" 12340 9>&- | tail -1)
     export INDICATOR_DIR="$DATA/indicator"
     build
     dotnet build tests/TruckSTD_weight.Tests -c Release -nologo -v q -clp:ErrorsOnly

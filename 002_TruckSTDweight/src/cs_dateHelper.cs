@@ -326,16 +326,17 @@ namespace TruckSTD_weight
 
         private static void FormatColumnValues(DataRow row, DataTable table, string columnName, Func<string, string> formatter)
         {
-            if (!table.Columns.Contains(columnName))
+            // A typed (DateTime) column cannot hold display text, so its values stay as they are;
+            // the grid shows them and the report mapper and the export format them.
+            if (!table.Columns.Contains(columnName) || table.Columns[columnName].DataType != typeof(string))
                 return;
 
             object value = row[columnName];
             if (value == null || value == DBNull.Value)
                 return;
 
-            // Columns whose names start with "datetime_" always go through the object overload,
-            // whatever formatter was passed. That keeps DateTime cell values from being
-            // stringified in the current culture before they are parsed.
+            // Columns whose names start with "datetime_" (text here) always go through the object
+            // overload, whatever formatter was passed, so any stored date form is read.
             string formatted =
                 columnName.StartsWith("datetime_", StringComparison.OrdinalIgnoreCase)
                     ? FormatDisplayDateTime(value)

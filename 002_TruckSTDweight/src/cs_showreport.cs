@@ -105,14 +105,15 @@ namespace TruckSTD_weight
 		{
 			// The path is resolved again here instead of being passed in. The layout chosen
 			// therefore depends on the path still resolving the same way it did for ExecuteSlip.
-			string reportId = cs_slipPrintSettings.ResolveSlipReportPath(isOut: false);
+			// Only the file name is tested, so a folder such as C:\truck_test does not choose it.
+			string reportId = System.IO.Path.GetFileName(cs_slipPrintSettings.ResolveSlipReportPath(isOut: false));
 			// Any non-zero value turns the header on. When it is off, every header formula is
 			// still set, to an empty string, so none is left unassigned.
 			bool showHeaderText = showHeader != 0;
 			bool isEn = reportId.IndexOf("_EN", StringComparison.OrdinalIgnoreCase) >= 0;
 
-			// The bilingual check comes before the English one. A path that contains both "_TE"
-			// and "_EN" therefore gets the bilingual formulas. Both checks ignore case.
+			// The bilingual check comes before the English one. A file name that contains both
+			// "_TE" and "_EN" therefore gets the bilingual formulas. Both checks ignore case.
 			if (reportId.IndexOf("_TE", StringComparison.OrdinalIgnoreCase) >= 0)
 			{
 				preview.Addformula("@f_head", showHeaderText ? cs_projct.Company_name : "");
@@ -138,7 +139,7 @@ namespace TruckSTD_weight
 
 		private void ApplyConfiguredSlipOutFormulas(frm_preview preview, int showHeader)
 		{
-			string reportId = cs_slipPrintSettings.ResolveSlipReportPath(isOut: true);
+			string reportId = System.IO.Path.GetFileName(cs_slipPrintSettings.ResolveSlipReportPath(isOut: true));
 			bool showHeaderText = showHeader != 0;
 			bool isEn = reportId.IndexOf("_EN", StringComparison.OrdinalIgnoreCase) >= 0;
 

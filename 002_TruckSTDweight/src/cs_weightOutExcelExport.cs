@@ -20,7 +20,8 @@ namespace TruckSTD_weight
                 return;
             }
 
-            string templatePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath) ?? string.Empty, "Template.xlsx");
+            // The program's folder, as for the shipped Reports (cs_reportBootstrap).
+            string templatePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template.xlsx");
             if (!File.Exists(templatePath))
             {
                 MessageBox.Show("ไม่พบไฟล์ Template.xlsx", "Export Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);

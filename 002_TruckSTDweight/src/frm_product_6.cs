@@ -760,6 +760,9 @@ namespace TruckSTD_weight
             txt_search.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             txt_search.Name = "txt_search";
             txt_search.Size = new System.Drawing.Size(200, 25);
+            // Mono lays a ToolStripTextBox out with no width whatever its Size, which hides the
+            // search box; the hosted box's minimum width keeps it 200 wide there too.
+            txt_search.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             txt_search.TextChanged += new System.EventHandler(txt_search_TextChanged);
             toolStripLabel2.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             toolStripLabel2.Font = new System.Drawing.Font("Segoe UI", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);

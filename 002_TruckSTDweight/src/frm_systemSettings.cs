@@ -6,9 +6,9 @@ namespace TruckSTD_weight
 {
     /// <summary>
     /// The vendor settings in tbl_system: customer name and password, lock, stand-alone, computer no,
-    /// edit weight, the SQL connection, timer interval and the main window's background picture,
-    /// plus one key/value row for the other Save values. Outside the vendor session cs_systemConfig
-    /// refuses every save with UnauthorizedAccessException, whose message is shown.
+    /// edit weight, the SQL connection, timer interval and the main window's background picture.
+    /// Outside the vendor session cs_systemConfig refuses every save with
+    /// UnauthorizedAccessException, whose message is shown.
     /// </summary>
     public class frm_systemSettings : frm_temp
     {
@@ -28,9 +28,6 @@ namespace TruckSTD_weight
         private System.Windows.Forms.Label lbl_bg_file;
         private System.Windows.Forms.Button bt_bg_choose;
         private System.Windows.Forms.Button bt_bg_clear;
-        private System.Windows.Forms.ComboBox cbo_key;
-        private System.Windows.Forms.TextBox txt_value;
-        private System.Windows.Forms.Button bt_update_key;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
         private int rowTop = 12;
@@ -60,9 +57,6 @@ namespace TruckSTD_weight
                 txi_time_interval.Text = cs_projct.TimerInterVal;
                 chk_show_bg.Checked = !string.Equals(cs_projct.ShowBG, "N", StringComparison.OrdinalIgnoreCase);
                 ShowBackgroundFile(cs_backgroundImage.ResolveExistingPath());
-                // The Save values that have no box of their own.
-                cbo_key.Items.AddRange(new object[] { cs_systemConfig.KeyVersionProject, cs_systemConfig.KeyDemoMode,
-                    cs_systemConfig.KeyGiveDateDemo, cs_systemConfig.KeyUnlock });
             }
             catch (Exception ex)
             {
@@ -141,33 +135,6 @@ namespace TruckSTD_weight
             }
         }
 
-        private void cbo_key_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            txt_value.Text = cs_systemConfig.GetSetting(cbo_key.Text, "");
-        }
-
-        private void bt_update_key_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (cbo_key.Text.Trim() == "")
-                {
-                    ShowWarning("กรุณาเลือกชื่อค่า");
-                    return;
-                }
-                cs_systemConfig.UpdateSetting(cbo_key.Text.Trim(), txt_value.Text.Trim());
-                ShowMessageSaveComplete();
-            }
-            catch (UnauthorizedAccessException ex)
-            {
-                ShowWarning(ex.Message, "แจ้งเตือน");
-            }
-            catch (Exception ex)
-            {
-                ShowError(ex.Message, "บันทึกค่า");
-            }
-        }
-
         /// <summary>
         /// Redraws the open main window with the saved picture setting. ApplyMainBackground leaves
         /// the old picture when there is no file, so it is taken off first.
@@ -241,6 +208,8 @@ namespace TruckSTD_weight
             this.SuspendLayout();
             this.txt_customer_name = AddRow("ชื่อลูกค้า", new TextBox(), "txt_customer_name", 370);
             this.txt_pass_customer = AddRow("รหัสผ่านลูกค้า", new TextBox(), "txt_pass_customer", 200);
+            // It opens the password-guarded screens, and a plain user may open this form too.
+            this.txt_pass_customer.PasswordChar = '●';
             this.chk_lock_project = AddRow("", new CheckBox(), "chk_lock_project", 560);
             this.chk_lock_project.Text = "ล็อคโปรแกรม (ตรวจสอบการลงทะเบียน)";
             this.chk_stand_alone = AddRow("", new CheckBox(), "chk_stand_alone", 560);
@@ -263,13 +232,6 @@ namespace TruckSTD_weight
             this.lbl_bg_file.AutoEllipsis = true;
             this.bt_bg_choose = NewButton("bt_bg_choose", "เลือกภาพ...", 200, new System.EventHandler(this.bt_bg_choose_Click));
             this.bt_bg_clear = NewButton("bt_bg_clear", "ล้างภาพ", 316, new System.EventHandler(this.bt_bg_clear_Click));
-            rowTop += 40;
-            this.cbo_key = AddRow("ค่าอื่น (ชื่อค่า)", new ComboBox(), "cbo_key", 200);
-            this.cbo_key.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbo_key.SelectedIndexChanged += new System.EventHandler(this.cbo_key_SelectedIndexChanged);
-            this.txt_value = AddRow("ค่า", new TextBox(), "txt_value", 200);
-            rowTop -= 30;
-            this.bt_update_key = NewButton("bt_update_key", "บันทึกค่านี้", 406, new System.EventHandler(this.bt_update_key_Click));
             rowTop += 46;
             this.bt_save = NewButton("bt_save", "บันทึก", 344, new System.EventHandler(this.bt_save_Click));
             this.bt_exit = NewButton("bt_exit", "ปิด", 460, new System.EventHandler(this.bt_exit_Click));

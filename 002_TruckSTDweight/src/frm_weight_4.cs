@@ -148,8 +148,9 @@ namespace TruckSTD_weight
             try
             {
                 // The confirmation is only asked while a reading is pending. On form load the
-                // button is still enabled, so the reset runs without a prompt.
-                if (bt_weight.Enabled == false)
+                // button is still enabled, so the reset runs without a prompt. A user without the
+                // weigh right has the button disabled by setbuttonForm and never holds a reading.
+                if (bt_weight.Enabled == false && cs_projct.use_weight)
                 {
                     if (MessageBox.Show("ยังไม่ได้บันทึกข้อมูล.. ต้องการเคลียร์ข้อมูลหรือไม่ ?? ",
                         "คำเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
@@ -158,7 +159,7 @@ namespace TruckSTD_weight
                         return;
                     }
                 }
-                bt_weight.Enabled = true;
+                bt_weight.Enabled = cs_projct.use_weight;
                 lbl_show_adu.Text = "";
                 lbl_show_humi.Text = "";
                 txi_product_adulteration_kg.Enabled = false;
@@ -265,6 +266,14 @@ namespace TruckSTD_weight
                 x_adulteration_per = double.Parse(txi_product_adulteration_per.Text);
                 x_adulteration_kg = double.Parse(txi_product_adulteration_kg.Text);
                 x_tare_total = double.Parse(lbl_weight_tare_total.Text);
+                // Nothing is saved without a reading: the weight this step stores (out in single
+                // mode and at the second weighing, in at the first) must have been taken.
+                if ((cs_projct.pro_weightType || lbl_weight_count.Text == "ชั่งครั้งที่ 2" ? x_out : x_in) <= 0)
+                {
+                    ShowWarning("กรุณารับน้ำหนัก ก่อน!!!");
+                    cbo_car_register.Focus();
+                    return;
+                }
                 // A flag is stored as true when its warning label is empty, which means that
                 // deduction was applied to this ticket.
                 bool chk_humidity;
@@ -819,7 +828,7 @@ namespace TruckSTD_weight
             {
                 // The deduction boxes are disabled first. LoadProduct_Readonly enables them again
                 // only as the stored product allows.
-                bt_weight.Enabled = true;
+                bt_weight.Enabled = cs_projct.use_weight;
                 txi_product_adulteration_kg.Enabled = false;
                 txi_product_adulteration_per.Enabled = false;
                 txi_product_humidity_kg.Enabled = false;
@@ -1494,7 +1503,7 @@ namespace TruckSTD_weight
         {
             try
             {
-                if (bt_weight.Enabled == false)
+                if (bt_weight.Enabled == false && cs_projct.use_weight)
                 {
                     if (MessageBox.Show("ยังไม่ได้บันทึกข้อมูล.. ต้องการออกจากเมนูหรือไม่ ?? ",
                         "คำเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)

@@ -126,6 +126,8 @@ namespace TruckSTD_weight
                 us_weight1.lobning = cs_projct.lob_ning;
                 us_weight1.lobmaining = cs_projct.lob_maining;
                 us_weight1.StartT();
+                // timer1 keeps the OA date labels on today (timer1_Tick); FormClosing stops it.
+                timer1.Enabled = true;
                 txi_weight_test.Visible = false;
                 if (cs_projct.pro_tareWeight)
                 {
@@ -221,11 +223,13 @@ namespace TruckSTD_weight
         {
             try
             {
-                if (!bt_weight.Enabled && MessageBox.Show("ยังไม่ได้บันทึกข้อมูล.. ต้องการเคลียร์ข้อมูลหรือไม่ ?? ", "คำเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                // A user without the weigh right has the button disabled by setbuttonForm and
+                // never holds a reading.
+                if (!bt_weight.Enabled && cs_projct.use_weight && MessageBox.Show("ยังไม่ได้บันทึกข้อมูล.. ต้องการเคลียร์ข้อมูลหรือไม่ ?? ", "คำเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     return;
                 }
-                bt_weight.Enabled = true;
+                bt_weight.Enabled = cs_projct.use_weight;
                 ClearTextinPanel(panel1);
                 ClearTextinPanel(panel2);
                 ClearTextinPanel(panel3);
@@ -674,7 +678,7 @@ namespace TruckSTD_weight
         {
             try
             {
-                bt_weight.Enabled = true;
+                bt_weight.Enabled = cs_projct.use_weight;
                 DataTable table = new DataTable();
                 // SqlQuote doubles apostrophes so the text stays inside one SQL literal, for
                 // example A'B becomes A''B.
@@ -1171,7 +1175,7 @@ namespace TruckSTD_weight
         {
             try
             {
-                if (!bt_weight.Enabled)
+                if (!bt_weight.Enabled && cs_projct.use_weight)
                 {
                     if (MessageBox.Show("ยังไม่ได้บันทึกข้อมูล.. ต้องการออกจากเมนูหรือไม่ ?? ", "คำเตือน", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                     {

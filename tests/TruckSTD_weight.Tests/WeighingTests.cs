@@ -1,0 +1,387 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IxraVo;
+using JallaRel;
+using TruckSTD_weight;
+using Xunit;
+
+namespace TruckSTD_weight.Tests
+{
+    /// <summary>
+    /// The weighing screens frm_weight_4 ("4.4") and frm_weight_6 (other versions) driven through
+    /// their own controls, reading the indicator stand-in that run.sh test starts at INDICATOR_DIR
+    /// (config format, 12340 kg; the weight changes by rewriting INDICATOR_DIR/weight).
+    /// </summary>
+    public class WeighingTests : IDisposable
+    {
+        private const string SaveComplete = "บันทึกข้อมูลเรียบร้อย";
+        private const string NoReading = "กรุณารับน้ำหนัก ก่อน!!!";
+        private static readonly string IndicatorDir = Environment.GetEnvironmentVariable("INDICATOR_DIR") ?? "/tmp/truckstd_tests/indicator";
+        private readonly DialogCloser dialogs = new DialogCloser();
+
+        public WeighingTests()
+        {
+            TestDb.LoginVendor();
+            SetWeight("12340");
+            cs_sql cnn = TestDb.Sql();
+            cnn.ExcuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
+            cnn.ExcuceParametorVerObrodex("tblSettingIndicator", new object[] {
+                cnn.CreateParametor("Computer_name", DbType.String, cs_projct.GetComputerNo()),
+                cnn.CreateParametor("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
+                cnn.CreateParametor("Buadrate", DbType.Int32, 9600),
+                cnn.CreateParametor("Databits", DbType.String, "8"),
+                cnn.CreateParametor("ParityBits", DbType.String, "None"),
+                cnn.CreateParametor("Stopbits", DbType.String, "One"),
+                cnn.CreateParametor("Indicator_name", DbType.String, "CONFIG"),
+                cnn.CreateParametor("Indicator_type", DbType.String, "10"),
+                cnn.CreateParametor("code1", DbType.Int32, 7),
+                cnn.CreateParametor("code2", DbType.Int32, 8),
+                cnn.CreateParametor("Point_tidlob", DbType.Int32, 0),
+                cnn.CreateParametor("lob_ning", DbType.String, "-"),
+                cnn.CreateParametor("lob_mai_ning", DbType.String, "-"),
+                cnn.CreateParametor("capacity_weight", DbType.Int64, 60000),
+                cnn.CreateParametor("stable_time", DbType.Int32, 1000),
+                cnn.CreateParametor("time_sleep", DbType.Int32, 200),
+                cnn.CreateParametor("NumArrayUseReadWeight", DbType.Int32, -1) },
+                cs_sql.SelectTypeVerObrodex.Insert, "");
+            using (frm_temp temp = new frm_temp())
+                temp.LoadSettingIndicator();
+            cs_projct.pro_weightType = false;
+            cs_projct.pro_print1 = false;
+            cs_projct.pro_print2 = false;
+            cs_projct.pro_tareWeight = false;
+            cs_projct.pro_price_decimal = false;
+            cs_projct.Line_OPEN = false;
+            cnn.ExcuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-W'");
+            cnn.ExcuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-W', N'โรงสีทดสอบ')");
+            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-W'");
+            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost, product_humidity_type, product_adulteration_type, chk_humidity, chk_adulteration) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', N'กก.', 1, 8, 'kg', 'kg', 0, 0)");
+            cnn.ExcuteData("DELETE FROM tblProduct_6 WHERE product_id = 'P-W'");
+            cnn.ExcuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', 8, N'กก.', 1, '')");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is frm_weight_4 || f is frm_weight_6).ToList())
+            {
+                form.Close();
+                form.Dispose();
+            }
+            dialogs.Dispose();
+            SetWeight("12340");
+        }
+
+        [Fact]
+        public void Version4WeighsInThenOutWithPriceFromTheProduct()
+        {
+            WeighInThenOut("4.4", "W4-1234");
+        }
+
+        [Fact]
+        public void Version6WeighsInThenOutAndSendsTheTelegramNotice()
+        {
+            string log = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["AppDataRoot"], "telegram.log");
+            int before = File.ReadAllLines(log).Length;
+            cs_projct.Line_OPEN = true;
+            cs_projct.Line_TOKEN = "bot-w6|chat-w6";
+            WeighInThenOut("4.6", "W6-1234");
+            string[] sent = File.ReadAllLines(log).Skip(before).ToArray();
+            Assert.Single(sent);
+            Assert.Contains("\"token\": \"bot-w6\"", sent[0]);
+            Assert.Contains("\"chat_id\": \"chat-w6\"", sent[0]);
+            Assert.Contains("W6-1234", sent[0]);
+            Assert.Contains("12,340", sent[0]);
+            Assert.Contains("4,560", sent[0]);
+            Assert.Contains("7,780", sent[0]);
+        }
+
+        /// <summary>
+        /// Weigh in at 12340 with customer and product picked in frm_search, save: a pending row.
+        /// Weigh out at 4560 with the plate picked from the pending list: net 7780 and price
+        /// 7780 / 1 kg per unit * 8 on the form and in the row; another truck's pending row is
+        /// left as it was.
+        /// </summary>
+        private void WeighInThenOut(string version, string plate)
+        {
+            cs_projct.VIP_versionproject = version;
+            string table = Table();
+            cs_sql cnn = TestDb.Sql();
+            cnn.ExcuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
+            Form form = OpenWeighing();
+            WaitReading(form, "12340");
+            Find<ComboBox>(form, "cbo_car_register").Text = "OTHER-1";
+            Find<Button>(form, "bt_weight").PerformClick();
+            Find<Button>(form, "bt_save").PerformClick();
+
+            Find<ComboBox>(form, "cbo_car_register").Text = plate;
+            Pick(form, "bt_find_customer", "โรงสี");
+            Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
+            Find<Button>(form, "bt_weight").PerformClick();
+            Find<Button>(form, "bt_save").PerformClick();
+            DataRow row = Row(table, plate);
+            Assert.Equal(12340, Convert.ToInt32(row["weight_in"]));
+            Assert.Equal(0, Convert.ToInt32(row["weight_out"]));
+            Assert.Equal("C-W", row["customer_id"]);
+            Assert.Equal("ข้าวเปลือกทดสอบ", row["product_name"]);
+            Assert.Equal(cs_projct.GetComputerNo(), row["computer_no"]);
+
+            SetWeight("4560");
+            WaitReading(form, "4560");
+            Pick(form, "bt_find_car", plate);
+            Assert.Equal(plate, Find<ComboBox>(form, "cbo_car_register").Text);
+            Find<Button>(form, "bt_weight").PerformClick();
+            Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
+            Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
+            Find<Button>(form, "bt_save").PerformClick();
+            row = Row(table, plate);
+            Assert.Equal(4560, Convert.ToInt32(row["weight_out"]));
+            Assert.Equal(7780, Convert.ToInt32(row["weight_net"]));
+            Assert.Equal(62240d, Convert.ToDouble(row["price"]));
+            Assert.Equal(cs_projct.GetComputerNo(), row["computer_no_out"]);
+            Assert.Equal(0, Convert.ToInt32(Row(table, "OTHER-1")["weight_out"]));
+            Assert.All(dialogs.Messages, m => Assert.Equal(SaveComplete, m));
+            Assert.Equal(3, dialogs.Messages.Count);
+        }
+
+        [Theory]
+        [InlineData("4.4")]
+        [InlineData("4.6")]
+        public void SingleWeighingSavesOneCompleteTicket(string version)
+        {
+            cs_projct.VIP_versionproject = version;
+            cs_projct.pro_weightType = true;
+            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
+            Form form = OpenWeighing();
+            WaitReading(form, "12340");
+            Find<ComboBox>(form, "cbo_car_register").Text = "ONE-1";
+            Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
+            Find<Button>(form, "bt_weight").PerformClick();
+            Find<Button>(form, "bt_save").PerformClick();
+            DataRow row = Row(Table(), "ONE-1");
+            Assert.Equal(0, Convert.ToInt32(row["weight_in"]));
+            Assert.Equal(12340, Convert.ToInt32(row["weight_out"]));
+            Assert.Equal(12340, Convert.ToInt32(row["weight_net"]));
+            Assert.Equal(98720d, Convert.ToDouble(row["price"]));
+            Assert.Equal(new[] { SaveComplete }, dialogs.Messages);
+        }
+
+        /// <summary>Save with a plate but no weighing: the form's warning, and no row.</summary>
+        [Theory]
+        [InlineData("4.4", false)]
+        [InlineData("4.4", true)]
+        [InlineData("4.6", false)]
+        [InlineData("4.6", true)]
+        public void SavingWithNoReadingIsRefused(string version, bool single)
+        {
+            cs_projct.VIP_versionproject = version;
+            cs_projct.pro_weightType = single;
+            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
+            Form form = OpenWeighing();
+            Find<ComboBox>(form, "cbo_car_register").Text = "NONE-1";
+            Find<Button>(form, "bt_save").PerformClick();
+            Assert.Equal(new[] { NoReading }, dialogs.Messages);
+            DataTable dt = new DataTable();
+            TestDb.Sql().GetTable("SELECT * FROM " + Table() + " WHERE car_register = 'NONE-1'", ref dt);
+            Assert.Equal(0, dt.Rows.Count);
+        }
+
+        /// <summary>
+        /// A user without use_weight and use_save finds both buttons disabled, also after a reset,
+        /// and is not asked about unsaved data; the vendor has them enabled.
+        /// </summary>
+        [Theory]
+        [InlineData("4.4")]
+        [InlineData("4.6")]
+        public void WeighAndSaveFollowTheUsersRights(string version)
+        {
+            cs_projct.VIP_versionproject = version;
+            TestDb.LoginUser("w-clerk", false, false);
+            Form form = OpenWeighing();
+            Find<Button>(form, "bt_new").PerformClick();
+            Assert.False(Find<Button>(form, "bt_weight").Enabled);
+            Assert.False(Find<Button>(form, "bt_save").Enabled);
+            Assert.True(Find<Button>(form, "bt_new").Enabled);
+            Assert.True(Find<Button>(form, "bt_exit").Enabled);
+            Assert.Empty(dialogs.Messages);
+            form.Close();
+
+            TestDb.LoginVendor();
+            form = OpenWeighing();
+            Assert.True(Find<Button>(form, "bt_weight").Enabled);
+            Assert.True(Find<Button>(form, "bt_save").Enabled);
+        }
+
+        [Fact]
+        public void SetButtonFormMatchesEveryAliasOfARight()
+        {
+            using (frm_temp form = new frm_temp())
+            {
+                us_button_permission[] buttons = new[] {
+                    us_button_permission.TypeButton.DeleteButton, us_button_permission.TypeButton.PrintButton,
+                    us_button_permission.TypeButton.clear, us_button_permission.TypeButton.test,
+                    us_button_permission.TypeButton.eject, us_button_permission.TypeButton.SAVE }
+                    .Select(t => new us_button_permission { UseTypebuttonNa = t }).ToArray();
+                form.Controls.AddRange(buttons);
+                // delete, save, edit, slip, report, weight, exit, new, search
+                form.setbuttonForm(false, true, true, true, false, false, true, true, true);
+                Assert.Equal(new[] { false, false, true, false, true, true }, buttons.Select(b => b.Enabled).ToArray());
+                form.setbuttonForm(true, false, true, true, true, true, false, false, true);
+                Assert.Equal(new[] { true, true, false, true, false, false }, buttons.Select(b => b.Enabled).ToArray());
+            }
+        }
+
+        /// <summary>
+        /// A truck weighed in at 4560 and out at 12340 has net 7780 (the difference either way);
+        /// a tare of 780 leaves 7000 at 8 per kg; a zero weight per unit gives price 0.
+        /// </summary>
+        [Theory]
+        [InlineData("4.4")]
+        [InlineData("4.6")]
+        public void NetIsTheDifferenceAndPriceFollowsTareAndWeightPerUnit(string version)
+        {
+            cs_projct.VIP_versionproject = version;
+            cs_projct.pro_tareWeight = true;
+            cs_sql cnn = TestDb.Sql();
+            cnn.ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
+            List<object> pending = new List<object> {
+                cnn.CreateParametor("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
+                cnn.CreateParametor("sequence", DbType.Int32, 1),
+                cnn.CreateParametor("car_register", DbType.String, "NET-1"),
+                cnn.CreateParametor("weight_type", DbType.String, "ซื้อ"),
+                cnn.CreateParametor("product_id", DbType.String, "P-W"),
+                cnn.CreateParametor("product_amount", DbType.Int32, 1),
+                cnn.CreateParametor("product_cost", DbType.Double, 8),
+                cnn.CreateParametor("weight_in", DbType.Int32, 4560),
+                cnn.CreateParametor("weight_out", DbType.Int32, 0),
+                cnn.CreateParametor("weight_net", DbType.Int32, 0),
+                cnn.CreateParametor("weight_tare", DbType.Int32, 0),
+                cnn.CreateParametor("weight_total", DbType.Int32, 0),
+                cnn.CreateParametor("price", DbType.Double, 0),
+                cnn.CreateParametor("DateOA_In", DbType.Int32, cs_dateHelper.GetTodayOADateInt()) };
+            if (version == "4.4")
+            {
+                foreach (string column in new[] { "product_humidity_kg", "product_adulteration_kg", "weight_tare_total" })
+                    pending.Add(cnn.CreateParametor(column, DbType.Int32, 0));
+                foreach (string column in new[] { "product_humidity_per", "product_adulteration_per", "price_prodcut", "price_remove" })
+                    pending.Add(cnn.CreateParametor(column, DbType.Double, 0));
+            }
+            cnn.ExcuceParametorVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
+            Form form = OpenWeighing();
+            WaitReading(form, "12340");
+            Find<ComboBox>(form, "cbo_car_register").Text = "NET-1";
+            Find<Button>(form, "bt_weight").PerformClick();
+            Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
+            Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
+            Find<TextBox>(form, "txi_weight_tare").Text = "780";
+            Assert.Equal("7,000", Find<Label>(form, "lbl_weight_total").Text);
+            Assert.Equal("56,000", Find<Label>(form, PriceLabel()).Text);
+            Find<TextBox>(form, "txi_product_amount").Text = "0";
+            Assert.Equal("0", Find<Label>(form, PriceLabel()).Text);
+            Assert.Empty(dialogs.Messages);
+        }
+
+        private static string Table()
+        {
+            return cs_projct.VIP_versionproject == "4.4" ? "tblWeight_4" : "tblWeight_6";
+        }
+
+        private static string PriceLabel()
+        {
+            return cs_projct.VIP_versionproject == "4.4" ? "lbl_price_total" : "lbl_price";
+        }
+
+        /// <summary>The weighing screen of the configured version, as frm_main opens it.</summary>
+        private static Form OpenWeighing()
+        {
+            Form form = cs_projct.VIP_versionproject == "4.4" ? (Form)new frm_weight_4() : new frm_weight_6();
+            form.Show();
+            TestDb.Pump(100);
+            return form;
+        }
+
+        private static void SetWeight(string weight)
+        {
+            File.WriteAllText(Path.Combine(IndicatorDir, "weight"), weight + "\n");
+        }
+
+        /// <summary>Lets the form read the indicator until it shows this weight, stable.</summary>
+        private static void WaitReading(Form form, string weight)
+        {
+            us_weight reader = Find<us_weight>(form, "us_weight1");
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end && !(reader.stable && reader.weight_ok == weight))
+                TestDb.Pump(100);
+            Assert.Equal(weight, reader.weight_ok);
+            Assert.True(reader.stable);
+        }
+
+        /// <summary>Opens a frm_search picker with the button, types filter and presses OK.</summary>
+        private void Pick(Form form, string button, string filter)
+        {
+            dialogs.PickFilter = filter;
+            Find<Button>(form, button).PerformClick();
+            Assert.Null(dialogs.PickFilter);
+        }
+
+        private static DataRow Row(string table, string plate)
+        {
+            DataTable dt = new DataTable();
+            TestDb.Sql().GetTable("SELECT * FROM " + table + " WHERE car_register = '" + plate + "'", ref dt);
+            Assert.Equal(1, dt.Rows.Count);
+            return dt.Rows[0];
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Closes the modal dialogs the forms open, from a Forms timer: message boxes (their text is
+        /// kept in Messages; Mono's MessageBoxForm keeps it in msgbox_text) and frm_search
+        /// pickers (PickFilter is typed into the search box, then OK).
+        /// </summary>
+        private sealed class DialogCloser : IDisposable
+        {
+            public readonly List<string> Messages = new List<string>();
+            public string PickFilter;
+            private readonly Timer timer = new Timer();
+
+            public DialogCloser()
+            {
+                timer.Interval = 100;
+                timer.Tick += Tick;
+                timer.Start();
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                        form.Close();
+                    }
+                    else if (form is frm_search && form.Visible && PickFilter != null)
+                    {
+                        Find<TextBox>(form, "txt_search").Text = PickFilter;
+                        PickFilter = null;
+                        Find<Button>(form, "bt_ok").PerformClick();
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+    }
+}
