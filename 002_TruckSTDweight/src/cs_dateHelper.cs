@@ -284,8 +284,8 @@ namespace TruckSTD_weight
             foreach (DataRow row in table.Rows)
             {
                 // The text columns are filled from the datetime columns first, while those still
-                // hold their raw values. The formatting below replaces the datetime cells with
-                // display strings, so this order must stay.
+                // hold their raw values. The formatting below replaces datetime cells held as text
+                // with display strings, so this order must stay.
                 SyncTextFromDateTimeColumn(row, table, "datetime_in", "DateInText", "Timetext_in");
                 SyncTextFromDateTimeColumn(row, table, "datetime_out", "DateOutText", "Timetext_out");
 
@@ -328,7 +328,7 @@ namespace TruckSTD_weight
         {
             // A typed (DateTime) column cannot hold display text, so its values stay as they are;
             // the grid shows them and the report mapper and the export format them.
-            if (!table.Columns.Contains(columnName) || table.Columns[columnName].DataType != typeof(string))
+            if (!table.Columns.Contains(columnName))
                 return;
 
             object value = row[columnName];

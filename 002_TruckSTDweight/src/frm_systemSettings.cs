@@ -28,6 +28,9 @@ namespace TruckSTD_weight
         private System.Windows.Forms.Label lbl_bg_file;
         private System.Windows.Forms.Button bt_bg_choose;
         private System.Windows.Forms.Button bt_bg_clear;
+        private System.Windows.Forms.ComboBox cbo_setting_key;
+        private System.Windows.Forms.TextBox txt_setting_value;
+        private System.Windows.Forms.Button bt_setting_save;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
         private int rowTop = 12;
@@ -151,6 +154,26 @@ namespace TruckSTD_weight
             }
         }
 
+        /// <summary>
+        /// One tbl_system value by its key, stored at once through UpdateSetting.
+        /// </summary>
+        private void bt_setting_save_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                cs_systemConfig.UpdateSetting(cbo_setting_key.Text.Trim(), txt_setting_value.Text.Trim());
+                ShowMessageSaveComplete();
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                ShowWarning(ex.Message, "แจ้งเตือน");
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex.Message, "บันทึกค่า");
+            }
+        }
+
         private void bt_exit_Click(object sender, EventArgs e)
         {
             Close();
@@ -232,13 +255,23 @@ namespace TruckSTD_weight
             this.lbl_bg_file.AutoEllipsis = true;
             this.bt_bg_choose = NewButton("bt_bg_choose", "เลือกภาพ...", 200, new System.EventHandler(this.bt_bg_choose_Click));
             this.bt_bg_clear = NewButton("bt_bg_clear", "ล้างภาพ", 316, new System.EventHandler(this.bt_bg_clear_Click));
+            rowTop += 40;
+            this.cbo_setting_key = AddRow("ค่าอื่น (key / value)", new ComboBox(), "cbo_setting_key", 180);
+            this.cbo_setting_key.Items.AddRange(new object[] { cs_systemConfig.KeyVersionProject, cs_systemConfig.KeyUnlock,
+                cs_systemConfig.KeySnHarddisk, cs_systemConfig.KeySnHddUnlock });
+            rowTop -= 30;
+            this.txt_setting_value = AddRow("", new TextBox(), "txt_setting_value", 150);
+            this.txt_setting_value.Left = 390;
+            rowTop -= 30;
+            this.bt_setting_save = NewButton("bt_setting_save", "บันทึกค่า", 550, new System.EventHandler(this.bt_setting_save_Click));
+            this.bt_setting_save.Width = 80;
             rowTop += 46;
             this.bt_save = NewButton("bt_save", "บันทึก", 344, new System.EventHandler(this.bt_save_Click));
             this.bt_exit = NewButton("bt_exit", "ปิด", 460, new System.EventHandler(this.bt_exit_Click));
             // 
             // frm_systemSettings
             // 
-            this.ClientSize = new System.Drawing.Size(584, rowTop + 42);
+            this.ClientSize = new System.Drawing.Size(640, rowTop + 42);
             this.Font = new System.Drawing.Font("Tahoma", 10F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

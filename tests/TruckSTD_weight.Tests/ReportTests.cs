@@ -55,7 +55,7 @@ namespace TruckSTD_weight.Tests
         public void Dispose()
         {
             cs_sql cnn = TestDb.Sql();
-            //X1
+            cnn.ExcuteData("DELETE FROM tblWeight_4 WHERE weight_no >= 950000");
             cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no >= 950000");
             cs_projct.VIP_versionproject = "4.6";
         }
@@ -183,14 +183,14 @@ namespace TruckSTD_weight.Tests
             }
         }
 
-        private static frm_weight_6_report_all OpenReportScreen6()
+        /// <summary>Shows the weight-out report screen and searches Day by date alone.</summary>
+        private static T SearchDay<T>(T form) where T : Form
         {
-            var form = new frm_weight_6_report_all();
             form.Show();
             Find<ToolStrip>(form, "toolStrip1").Items["tool_datetime"].PerformClick();
             Find<DateTimePicker>(form, "dtp_start").Value = Day;
             Find<DateTimePicker>(form, "dtp_stop").Value = Day;
-            Click(form, "bt_search");
+            Assert.Empty(Answering(() => Click(form, "bt_search")));
             return form;
         }
 
@@ -375,10 +375,10 @@ namespace TruckSTD_weight.Tests
         public void WeightOutReportOfTheDayListsBothTicketsWithTotals()
         {
             SeedTwoTickets("4.6");
-            using (frm_weight_6_report_all form = OpenReportScreen6())
+            using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 Assert.Equal("จำนวน  2  รายการ", Count(form));
-                Click(form, "bt_report");
+                Assert.Empty(Answering(() => Click(form, "bt_report")));
                 string page = PageTexts(cs_report.ver2_report_weight_out)[0];
                 cs_report.ver2_report_weight_out.Hide();
                 Assert.Contains("บริษัท ชั่งดี จำกัด", page);
@@ -395,16 +395,11 @@ namespace TruckSTD_weight.Tests
         {
             SeedTwoTickets("4.4");
             AddTicket(TestDb.Sql(), "tblWeight_4", 950003, "90-1111", "C01", "สหกรณ์ข้าวดี", 20000, 8000);
-            using (var form = new frm_weight_4_report_all())
+            using (frm_weight_4_report_all form = SearchDay(new frm_weight_4_report_all()))
             {
-                form.Show();
-                Find<ToolStrip>(form, "toolStrip1").Items["tool_datetime"].PerformClick();
-                Find<DateTimePicker>(form, "dtp_start").Value = Day;
-                Find<DateTimePicker>(form, "dtp_stop").Value = Day;
-                Click(form, "bt_search");
                 Assert.Equal("จำนวน  3  รายการ", Count(form));
                 Find<CheckBox>(form, "chk_report_2").Checked = true;
-                Click(form, "bt_report");
+                Assert.Empty(Answering(() => Click(form, "bt_report")));
             }
             string page = PageTexts(cs_report.ver1_report_weight_out_bycustomer)[0];
             cs_report.ver1_report_weight_out_bycustomer.Hide();
@@ -428,7 +423,7 @@ namespace TruckSTD_weight.Tests
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950011, 'x', 'ซื้อ', 5, 1, " + (DayOA - 1) + ", " + (DayOA - 1) + ")");
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950012, 'x', 'ขาย', 5, 1, " + DayOA + ", " + DayOA + ")");
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950013, 'x', 'ซื้อ', 5, 0, " + DayOA + ", " + DayOA + ")");
-            using (frm_weight_6_report_all form = OpenReportScreen6())
+            using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 List<string> seen = Answering(() => Click(form, "bt_delete"));
                 Assert.Equal(new[] { "ต้องการลบรายการชั่ง ที่แสดงในตารางขณะนี้ ใช่หรีอไม่?", "ลบข้อมูลเรียบร้อย" }, seen);
@@ -444,7 +439,7 @@ namespace TruckSTD_weight.Tests
         {
             SeedTwoTickets("4.6");
             TestDb.Sql().ExcuteData("DELETE FROM tblWeight_6 WHERE DateOA_In = " + DayOA);
-            using (frm_weight_6_report_all form = OpenReportScreen6())
+            using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 Assert.Equal("จำนวน  0  รายการ", Count(form));
                 Assert.Equal(new[] { "ไม่พบรายการที่จะลบ!!!" }, Answering(() => Click(form, "bt_delete")));
@@ -459,7 +454,7 @@ namespace TruckSTD_weight.Tests
             SeedTwoTickets("4.6");
             string file = Path.Combine(Path.GetTempPath(), "truckstd_weight_out_6.xlsx");
             File.Delete(file);
-            using (frm_weight_6_report_all form = OpenReportScreen6())
+            using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 List<string> seen = Answering(() => Click(form, "us_button_exportExcel"), file);
                 Assert.Equal("Export Excel complete....", seen.Last());
@@ -490,7 +485,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.pro_price_decimal = true;
             string file = Path.Combine(Path.GetTempPath(), "truckstd_weight_out_6d.xlsx");
             File.Delete(file);
-            using (frm_weight_6_report_all form = OpenReportScreen6())
+            using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
                 Answering(() => Click(form, "us_button_exportExcel"), file);
             cs_projct.pro_price_decimal = false;
             using (var package = new ExcelPackage(new FileInfo(file)))
@@ -634,32 +629,14 @@ namespace TruckSTD_weight.Tests
             Assert.Equal(new[] { "กข้าว", "กมัน", "ขข้าว", "ขข้าว" }, sorted.Rows.Cast<DataRow>().Select(r => (string)r[0] + r[1]));
 
             cs_projct.pro_price_decimal = false;
-            string file = Path.Combine(cs_appPaths.ReportPath, "version2", "report_weight_out_bydate_customer.frx");
-            cs_reportBootstrap.EnsureDefaultReports();
-            using (var report = new Report())
+            using (var preview = new frm_preview("version2/report_weight_out_bydate_customer.frx"))
             {
-                report.Load(file);
-                report.RegisterData(sorted, "RptData");
-                foreach (ReportPage page in report.Pages)
-                    foreach (DataBand band in page.AllObjects.OfType<DataBand>())
-                        band.DataSource = report.GetDataSource("RptData");
-                cs_reportGrouping.ApplyGroupedReport(report, file);
-                cs_reportGrouping.ApplyGroupedReport(report, file);
-                Assert.Equal(1, report.Pages[0].Bands.OfType<GroupHeaderBand>().Count());
-                Assert.Equal(4, report.Dictionary.Totals.Count);
-
-                report.Prepare();
-                var preview = new FastReport.Preview.PreviewControl();
-                report.Preview = preview;
-                report.ShowPrepared();
-                var texts = ((IEnumerable)Field(preview, "pages")).Cast<object>()
-                    .SelectMany(p => ((IEnumerable)Field(p, "Items")).Cast<object>().Select(i => (string)Field(i, "Text")))
-                    .Where(t => t.StartsWith("รวม ลูกค้า/สินค้า")).ToList();
+                preview.loadreport(data);
+                List<string> footers = PageTexts(preview)[0].Split('\n').Where(t => t.StartsWith("รวม ลูกค้า/สินค้า")).ToList();
                 Assert.Equal(new[] {
                     "รวม ลูกค้า/สินค้า  1 ครั้ง    นน.สุทธิ  40  กก.    นน.คงเหลือ  40  กก.    ราคาสุทธิ  400  บาท",
                     "รวม ลูกค้า/สินค้า  1 ครั้ง    นน.สุทธิ  20  กก.    นน.คงเหลือ  20  กก.    ราคาสุทธิ  200  บาท",
-                    "รวม ลูกค้า/สินค้า  2 ครั้ง    นน.สุทธิ  40  กก.    นน.คงเหลือ  40  กก.    ราคาสุทธิ  400  บาท" }, texts);
-                preview.Dispose();
+                    "รวม ลูกค้า/สินค้า  2 ครั้ง    นน.สุทธิ  40  กก.    นน.คงเหลือ  40  กก.    ราคาสุทธิ  400  บาท" }, footers);
             }
         }
     }

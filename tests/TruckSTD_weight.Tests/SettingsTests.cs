@@ -286,6 +286,8 @@ namespace TruckSTD_weight.Tests
             {
                 SettingsUi.ClickMenu(main, "ตั้งค่าระบบ");
                 frm_systemSettings settings = SettingsUi.Opened<frm_systemSettings>();
+                // the customer password opens the guarded screens, so it is not shown here
+                Assert.NotEqual('\0', SettingsUi.Find<TextBox>(settings, "txt_pass_customer").PasswordChar);
                 SettingsUi.Find<TextBox>(settings, "txt_customer_name").Text = "ร้านแอบแก้";
                 Assert.Equal(new[] { SettingsUi.VendorRefusal }, SettingsUi.Answering(() => SettingsUi.Click(settings, "bt_save")));
                 settings.Close();
@@ -364,6 +366,7 @@ namespace TruckSTD_weight.Tests
             cs_systemConfig.UpdateSetting(cs_systemConfig.KeySnHarddisk, "");
             cs_systemConfig.UpdateSetting(cs_systemConfig.KeySnHddUnlock, "");
             string customer = cs_projct.VIP_customer_name;
+            string server = cs_systemConfig.GetSetting(cs_systemConfig.KeySqlServer, "");
             TestDb.LoginUser("u8", true, true);
             var refused = new Action[] {
                 () => cs_systemConfig.Save("4.6", "ร้านแอบแก้", "", false, "", false, "9", false, true, 0),
@@ -374,7 +377,7 @@ namespace TruckSTD_weight.Tests
                 Assert.Equal(SettingsUi.VendorRefusal, Assert.Throws<UnauthorizedAccessException>(write).Message);
             Assert.Equal(customer, cs_projct.VIP_customer_name);
             Assert.Equal(customer, cs_systemConfig.GetSetting(cs_systemConfig.KeyCustomerName, ""));
-            Assert.Equal("127.0.0.1,14331", cs_systemConfig.GetSetting(cs_systemConfig.KeySqlServer, ""));
+            Assert.Equal(server, cs_systemConfig.GetSetting(cs_systemConfig.KeySqlServer, ""));
 
             // while no disk serial is stored either one may be written once; then both are refused
             cs_systemConfig.UpdateSetting(cs_systemConfig.KeySnHarddisk, "HDD-1");
