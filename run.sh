@@ -5,6 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$ROOT/fonts.conf"
 SA_PASSWORD=Stand1n_sa
 
 start_xvfb() {

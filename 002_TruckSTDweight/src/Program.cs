@@ -18,6 +18,7 @@ namespace TruckSTD_weight
             try
             {
                 OpenDatabases();
+                cs_reportBootstrap.EnsureDefaultReports();
                 if (!cs_systemConfig.IsBusinessSetupComplete())
                 {
                     DialogResult version = MessageBox.Show(

@@ -328,7 +328,7 @@ namespace TruckSTD_weight
         {
             // A typed (DateTime) column cannot hold display text, so its values stay as they are;
             // the grid shows them and the report mapper and the export format them.
-            if (!table.Columns.Contains(columnName))
+            if (!table.Columns.Contains(columnName) || table.Columns[columnName].DataType != typeof(string))
                 return;
 
             object value = row[columnName];

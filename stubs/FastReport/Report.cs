@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using FastReport.Data;
 
@@ -172,7 +173,13 @@ namespace FastReport
             {
                 document.DocumentName = string.IsNullOrEmpty(FileName) ? "Report" : Path.GetFileNameWithoutExtension(FileName);
                 if (!string.IsNullOrEmpty(PrintSettings.Printer))
+                {
+                    // Mono's PrinterSettings fails with a NullReferenceException on a name it does not
+                    // know, so an unknown printer is reported here in Windows' words.
+                    if (!PrinterSettings.InstalledPrinters.Cast<string>().Contains(PrintSettings.Printer))
+                        throw new InvalidOperationException("Settings to access printer '" + PrintSettings.Printer + "' are not valid.");
                     document.PrinterSettings.PrinterName = PrintSettings.Printer;
+                }
 
                 if (PrintSettings.ShowDialog)
                 {

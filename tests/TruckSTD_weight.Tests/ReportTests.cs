@@ -17,8 +17,8 @@ namespace TruckSTD_weight.Tests
 {
     public class ReportTests : IDisposable
     {
-        /// <summary>The day the test tickets are weighed, far from the days other tests use.</summary>
-        private static readonly DateTime Day = new DateTime(2001, 2, 3);
+        /// <summary>The day the test tickets are weighed, far from the days other tests use (13: no month).</summary>
+        private static readonly DateTime Day = new DateTime(2001, 2, 13);
         private static readonly int DayOA = (int)Day.ToOADate();
 
         /// <summary>
@@ -90,8 +90,8 @@ namespace TruckSTD_weight.Tests
                 cnn.CreateParametor("Timetext_out", DbType.String, "10:00:00") };
             if (table == "tblWeight_6")
             {
-                values.Add(cnn.CreateParametor("DateInText", DbType.String, "03/02/2001"));
-                values.Add(cnn.CreateParametor("DateOutText", DbType.String, "03/02/2001"));
+                values.Add(cnn.CreateParametor("DateInText", DbType.String, "13/02/2001"));
+                values.Add(cnn.CreateParametor("DateOutText", DbType.String, "13/02/2001"));
             }
             Assert.True(cnn.ExcuceParametorVerObrodex(table, values.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, ""));
         }
@@ -263,7 +263,7 @@ namespace TruckSTD_weight.Tests
                 System.Threading.Thread.Sleep(200);
                 foreach (FileInfo pdf in new DirectoryInfo(folder).Exists ? new DirectoryInfo(folder).GetFiles("*.pdf") : new FileInfo[0])
                 {
-                    string content = pdf.LastWriteTime >= start ? Run("pdftotext", "-layout \"" + pdf.FullName + "\" -") : "";
+                    string content = pdf.LastWriteTime >= start ? Run("pdftotext", "-q -layout \"" + pdf.FullName + "\" -") : "";
                     if (content.Contains("70-1234"))
                     {
                         text = content;
@@ -271,17 +271,19 @@ namespace TruckSTD_weight.Tests
                     }
                 }
             }
+            // (the PDF printer turns a few Thai glyphs into pictures that pdftotext cannot read back)
             Assert.NotNull(text);
-            Assert.Contains("99 ถนนพหลโยธิน สระบุรี", text);
+            Assert.Contains("036-111222", text);
+            Assert.Contains("25,000", text);
             Assert.Contains("15,000", text);
             Assert.Contains("187,500", text);
             // THIRD is 210 x 99 mm, i.e. 595 x 281 points
             Assert.Matches(@"Page size:\s+59[45] x 28[01] pts", info);
 
-            // A printer that does not exist: the message says so and nothing is printed
+            // a printer that does not exist: the print message names it
             cs_projct.pro_slip_printer_out = "NoSuchPrinter";
             List<string> seen = Answering(() => new cs_showreport().print_slip_out("950001"));
-            Assert.Single(seen);
+            Assert.Contains("NoSuchPrinter", Assert.Single(seen));
             cs_projct.pro_slip_printer_out = "";
         }
 
@@ -382,7 +384,8 @@ namespace TruckSTD_weight.Tests
                 string page = PageTexts(cs_report.ver2_report_weight_out)[0];
                 cs_report.ver2_report_weight_out.Hide();
                 Assert.Contains("บริษัท ชั่งดี จำกัด", page);
-                Assert.Contains("ประเภทชั่งซื้อ   จากวันที่ 03/02/2001  ถึง  03/02/2001", page);
+                Assert.Contains("ประเภทชั่งซื้อ   จากวันที่ 13/02/2001  ถึง  13/02/2001", page);
+                Assert.Contains("13/02/2001 09:00:00", page);
                 Assert.Contains("70-1234", page);
                 Assert.Contains("80-5678", page);
                 Assert.Contains("รวม 2 รายการ    น้ำหนักเข้า 55,000 กก.    น้ำหนักสุทธิ 33,000 กก.", page);
@@ -465,7 +468,7 @@ namespace TruckSTD_weight.Tests
                 Assert.Equal("ทะเบียนรถ", sheet.Cells[1, 3].Value);
                 Assert.Equal("0950001", sheet.Cells[2, 1].Value);
                 Assert.Equal("70-1234", sheet.Cells[2, 3].Value);
-                Assert.Equal("03/02/2001", sheet.Cells[2, 7].Value);
+                Assert.Equal("13/02/2001", sheet.Cells[2, 7].Value);
                 Assert.Equal("09:00:00", sheet.Cells[2, 8].Value);
                 Assert.Equal("80-5678", sheet.Cells[3, 3].Value);
                 Assert.Equal("รวม", sheet.Cells[4, 1].Value);
@@ -574,7 +577,7 @@ namespace TruckSTD_weight.Tests
             foreach (string column in new[] { "weight_no", "car_register", "weight_net", "product_id", "product_cost", "price", "customer_id", "customer_name", "weight_desc", "product_unit" })
                 source.Columns.Add(column, column == "weight_no" ? typeof(int) : typeof(string));
             source.Columns.Add("datetime_in", typeof(DateTime));
-            source.Rows.Add(42, "70-1234", "15000", "P01", "1500", "187500.4", " C01 ", " สหกรณ์ ", "ฝน", "ตัน", new DateTime(2001, 2, 3, 9, 5, 0));
+            source.Rows.Add(42, "70-1234", "15000", "P01", "1500", "187500.4", " C01 ", " สหกรณ์ ", "ฝน", "ตัน", new DateTime(2001, 2, 13, 9, 5, 0));
             source.Rows.Add(43, "80-5678", "x", "", "", "", "", "ไม่มีรหัส", "", "", DBNull.Value);
 
             DataTable rows = cs_reportDataMapper.Normalize(source);
@@ -589,7 +592,7 @@ namespace TruckSTD_weight.Tests
             Assert.Equal("ราคา / ตัน :", first["price_label"]);
             Assert.Equal("1,500", first["price_text"]);
             Assert.Equal("187,500", first["net_price_text"]);
-            Assert.Equal("03/02/2001 09:05:00", first["datetime_in"]);
+            Assert.Equal("13/02/2001 09:05:00", first["datetime_in"]);
             Assert.Equal("09:05:00", first["time_in"]);
             // no product: no price line; text that is no number counts 0; a name without id stays
             Assert.Equal("", second["price_label"]);
