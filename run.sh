@@ -19,6 +19,7 @@ start_xvfb() {
 start_printer() {
     # CUPS with Debian's PDF printer; the PDFs land in ~/PDF
     pgrep -x cupsd >/dev/null || cupsd
+    for _ in $(seq 1 40); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
     if ! lpstat -p PDF >/dev/null 2>&1; then
         lpadmin -p PDF -v cups-pdf:/ -P "$(find /usr/share/ppd /usr/share/cups -name 'CUPS-PDF_opt.ppd*' 2>/dev/null | head -1)" -E
         lpadmin -d PDF
