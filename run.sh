@@ -51,7 +51,7 @@ test)
     dotnet build tests/TruckSTD_weight.Tests -c Release -nologo -v q -clp:ErrorsOnly
     OUT=tests/TruckSTD_weight.Tests/bin/Release/net48
     set +e
-    LD_PRELOAD="$INDICATOR_PRELOAD" mono "$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net48*' | head -1)" \
+    LD_PRELOAD="$INDICATOR_PRELOAD" timeout 1800 mono "$(find ~/.nuget/packages/xunit.runner.console/2.9.3 -name xunit.console.exe -path '*net48*' | head -1)" \
         "$OUT/TruckSTD_weight.Tests.dll" -noshadow -parallel none -xml "$DATA/results.xml" > "$DATA/xunit.log" 2>&1
     rc=$?
     set -e

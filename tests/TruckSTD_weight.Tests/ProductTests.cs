@@ -22,15 +22,15 @@ namespace TruckSTD_weight.Tests
 
         private static void Fill(Form form, string id, string name, string cost, string amount)
         {
-            SettingsUi.Find<TextBox>(form, "txt_product_id").Text = id;
-            SettingsUi.Find<TextBox>(form, "txt_product_name").Text = name;
-            SettingsUi.Find<TextBox>(form, "txi_product_cost").Text = cost;
-            SettingsUi.Find<TextBox>(form, "txi_product_amount").Text = amount;
+            TestUi.Find<TextBox>(form, "txt_product_id").Text = id;
+            TestUi.Find<TextBox>(form, "txt_product_name").Text = name;
+            TestUi.Find<TextBox>(form, "txi_product_cost").Text = cost;
+            TestUi.Find<TextBox>(form, "txi_product_amount").Text = amount;
         }
 
         private static ToolStrip Strip(Form form)
         {
-            return SettingsUi.Find<ToolStrip>(form, "toolStrip1");
+            return TestUi.Find<ToolStrip>(form, "toolStrip1");
         }
 
         private static DataRow[] Stored(string id)
@@ -46,12 +46,12 @@ namespace TruckSTD_weight.Tests
             using (frm_product_6 form = OpenProducts())
             {
                 Fill(form, "T6-1", "ข้าวเปลือกหอมมะลิ", "12.5", "1");
-                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(form, "bt_save")));
+                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(form, "bt_save")));
                 Fill(form, "T6-2", "มันสำปะหลัง", "3", "1");
-                SettingsUi.Answering(() => SettingsUi.Click(form, "bt_save"));
+                TestUi.Answering(() => TestUi.Click(form, "bt_save"));
 
                 Strip(form).Items["txt_search"].Text = "หอมมะลิ";
-                DataGridView grid = SettingsUi.Find<DataGridView>(form, "dataGridView1");
+                DataGridView grid = TestUi.Find<DataGridView>(form, "dataGridView1");
                 Assert.Equal("จำนวน  1  รายการ", Strip(form).Items["tool_count"].Text);
                 Assert.True(Strip(form).Items["txt_search"].Width >= 200);
                 Assert.Equal("T6-1", grid.Rows[0].Cells["product_id"].Value);
@@ -59,21 +59,22 @@ namespace TruckSTD_weight.Tests
                 // the found row is picked, its cost changed and saved with the edit button
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
-                Assert.Equal("ข้าวเปลือกหอมมะลิ", SettingsUi.Find<TextBox>(form, "txt_product_name").Text);
-                SettingsUi.Find<TextBox>(form, "txi_product_cost").Text = "14.75";
-                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(form, "bt_edit")));
+                Assert.Equal("ข้าวเปลือกหอมมะลิ", TestUi.Find<TextBox>(form, "txt_product_name").Text);
+                TestUi.Find<TextBox>(form, "txi_product_cost").Text = "14.75";
+                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(form, "bt_edit")));
                 Assert.Equal(14.75, Convert.ToDouble(Stored("T6-1")[0]["product_cost"]));
                 Assert.Equal(14.75, Convert.ToDouble(grid.Rows.Cast<DataGridViewRow>().Single(r => "T6-1".Equals(r.Cells["product_id"].Value)).Cells["product_cost"].Value));
 
-                SettingsUi.Click(form, "bt_report");
+                TestUi.Click(form, "bt_report");
                 frm_preview report = cs_report.ver2_rpm_product;
-                string page = SettingsUi.TakePages(report)[0].Item1;
+                string page = TestUi.PageTexts(report)[0];
+                report.Hide();
                 Assert.Contains("ข้าวเปลือกหอมมะลิ", page);
                 Assert.Contains("14.75", page);
 
-                SettingsUi.Find<TextBox>(form, "txt_product_id").Text = "T6-1";
+                TestUi.Find<TextBox>(form, "txt_product_id").Text = "T6-1";
                 Assert.Equal(new[] { "ต้องการลบรายการ T6-1 ใช่หรีอไม่?", "ลบข้อมูลเรียบร้อย" },
-                    SettingsUi.Answering(() => SettingsUi.Click(form, "bt_delete")));
+                    TestUi.Answering(() => TestUi.Click(form, "bt_delete")));
                 Assert.Empty(Stored("T6-1"));
                 Assert.Single(Stored("T6-2"));
                 form.Close();
@@ -86,7 +87,7 @@ namespace TruckSTD_weight.Tests
             using (frm_product_6 form = OpenProducts())
             {
                 Fill(form, "T6-3", "", "5", "1");
-                Assert.Equal(new[] { "กรุณากรอก ชื่อสินค้า ก่อน!!!" }, SettingsUi.Answering(() => SettingsUi.Click(form, "bt_save")));
+                Assert.Equal(new[] { "กรุณากรอก ชื่อสินค้า ก่อน!!!" }, TestUi.Answering(() => TestUi.Click(form, "bt_save")));
                 Assert.Empty(Stored("T6-3"));
                 form.Close();
             }

@@ -1,17 +1,16 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FastReport;
 using JallaRel;
 using OfficeOpenXml;
 using TruckSTD_weight;
 using Xunit;
+using static TruckSTD_weight.Tests.TestUi;
 
 namespace TruckSTD_weight.Tests
 {
@@ -96,91 +95,9 @@ namespace TruckSTD_weight.Tests
             Assert.True(cnn.ExcuceParametorVerObrodex(table, values.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, ""));
         }
 
-        /// <summary>The texts on the pages the preview shows (the FastReport stand-in's prepared pages), one string a page.</summary>
-        private static List<string> PageTexts(frm_preview form)
-        {
-            return Pages(form).Select(page => string.Join("\n", ((IEnumerable)Field(page, "Items")).Cast<object>().Select(item => (string)Field(item, "Text")))).ToList();
-        }
-
-        private static List<object> Pages(frm_preview form)
-        {
-            Control preview = form.Controls.OfType<FastReport.Preview.PreviewControl>().Single();
-            return ((IEnumerable)Field(preview, "pages")).Cast<object>().ToList();
-        }
-
-        private static object Field(object obj, string name)
-        {
-            return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
-        }
-
-        /// <summary>The slip preview ExecuteSlip opened last for this template; it is closed here.</summary>
-        private static List<string> TakeSlip(string fileName, out float heightMm)
-        {
-            frm_preview form = Application.OpenForms.OfType<frm_preview>().Last(f => Path.GetFileName(f.FileName) == fileName);
-            heightMm = (float)Field(Pages(form)[0], "HeightMm");
-            List<string> texts = PageTexts(form);
-            form.Dispose();
-            return texts;
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control form, string name)
-        {
-            Find<Button>(form, name).PerformClick();
-        }
-
         private static string Count(Form form)
         {
             return Find<ToolStrip>(form, "toolStrip3").Items["tool_count"].Text;
-        }
-
-        /// <summary>
-        /// Runs the action while a timer answers each modal window it opens, as a user would: a
-        /// message box gets Yes (or its only button), the save dialog gets the file name typed and
-        /// Save, a report preview or designer window is closed. Returns each box's message (or the
-        /// window's title), in order.
-        /// </summary>
-        private static List<string> Answering(Action action, string saveAs = null)
-        {
-            var seen = new List<string>();
-            var done = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !done.Contains(f)).ToList())
-                    {
-                        done.Add(form);
-                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        seen.Add(message != null ? (string)message.GetValue(form) : form.Text);
-                        ComboBox fileName = All(form).OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith(".xlsx"));
-                        if (fileName != null)
-                        {
-                            fileName.Text = saveAs;
-                            All(form).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                        }
-                        else
-                            form.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return seen;
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control inner in All(child))
-                    yield return inner;
-            }
         }
 
         /// <summary>Shows the weight-out report screen and searches Day by date alone.</summary>
@@ -264,7 +181,8 @@ namespace TruckSTD_weight.Tests
                 foreach (FileInfo pdf in new DirectoryInfo(folder).Exists ? new DirectoryInfo(folder).GetFiles("*.pdf") : new FileInfo[0])
                 {
                     string content = pdf.LastWriteTime >= start ? Run("pdftotext", "-q -layout \"" + pdf.FullName + "\" -") : "";
-                    if (content.Contains("70-1234"))
+                    // the slip, not a report of another test still leaving the print queue
+                    if (content.Contains("70-1234") && content.Contains("036-111222"))
                     {
                         text = content;
                         info = Run("pdfinfo", "\"" + pdf.FullName + "\"");
@@ -459,7 +377,7 @@ namespace TruckSTD_weight.Tests
             File.Delete(file);
             using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
-                List<string> seen = Answering(() => Click(form, "us_button_exportExcel"), file);
+                List<string> seen = Answering(() => Click(form, "us_button_exportExcel"), fileName: file);
                 Assert.Equal("Export Excel complete....", seen.Last());
             }
             using (var package = new ExcelPackage(new FileInfo(file)))
@@ -489,7 +407,7 @@ namespace TruckSTD_weight.Tests
             string file = Path.Combine(Path.GetTempPath(), "truckstd_weight_out_6d.xlsx");
             File.Delete(file);
             using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
-                Answering(() => Click(form, "us_button_exportExcel"), file);
+                Answering(() => Click(form, "us_button_exportExcel"), fileName: file);
             cs_projct.pro_price_decimal = false;
             using (var package = new ExcelPackage(new FileInfo(file)))
             {

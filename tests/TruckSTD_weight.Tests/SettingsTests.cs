@@ -1,12 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using JallaRel;
 using TruckSTD_weight;
@@ -14,20 +12,10 @@ using Xunit;
 
 namespace TruckSTD_weight.Tests
 {
-    /// <summary>What the settings, product and migration tests do as a user: find, click, answer dialogs, read slips.</summary>
+    /// <summary>What the settings and migration tests do as a user: the main menu, the password window, reading an in-slip.</summary>
     internal static class SettingsUi
     {
         public const string VendorRefusal = "ไม่มีสิทธิ์แก้ไขการตั้งค่าระบบ — ใช้ login ว่าง + รหัส <admin-password>";
-
-        public static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        public static void Click(Control form, string name)
-        {
-            Find<Button>(form, name).PerformClick();
-        }
 
         public static T Opened<T>() where T : Form
         {
@@ -44,70 +32,8 @@ namespace TruckSTD_weight.Tests
         /// <summary>Types the password into the open frm_password and presses OK.</summary>
         public static void EnterPassword(frm_password form, string password)
         {
-            Find<TextBox>(form, "txt_password").Text = password;
-            form.BeginInvoke((Action)(() => Click(form, "bt_ok")));
-        }
-
-        /// <summary>
-        /// Runs the action while a timer answers each modal window it opens: answer may handle it
-        /// (returns true), otherwise a message box gets Yes (or its only button) and a file dialog
-        /// gets openFile typed and Open. Returns each box's message (or the window's title), in order.
-        /// </summary>
-        public static List<string> Answering(Action action, Func<Form, bool> answer = null, string openFile = null)
-        {
-            var seen = new List<string>();
-            var done = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !done.Contains(f)).ToList())
-                    {
-                        done.Add(form);
-                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        seen.Add(message != null ? (string)message.GetValue(form) : form.Text);
-                        if (answer != null && answer(form))
-                            continue;
-                        Button open = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Open");
-                        if (open != null)
-                        {
-                            All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = openFile;
-                            open.PerformClick();
-                        }
-                        else
-                            form.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return seen;
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control inner in All(child))
-                    yield return inner;
-            }
-        }
-
-        /// <summary>The prepared pages of the preview (the FastReport stand-in's), closed here: each page's text and height.</summary>
-        public static List<Tuple<string, float>> TakePages(frm_preview form)
-        {
-            Control preview = form.Controls.OfType<FastReport.Preview.PreviewControl>().Single();
-            var pages = ((IEnumerable)Field(preview, "pages")).Cast<object>().Select(page => Tuple.Create(
-                string.Join("\n", ((IEnumerable)Field(page, "Items")).Cast<object>().Select(item => (string)Field(item, "Text"))),
-                (float)Field(page, "HeightMm"))).ToList();
-            form.Hide();
-            return pages;
-        }
-
-        private static object Field(object obj, string name)
-        {
-            return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
+            TestUi.Find<TextBox>(form, "txt_password").Text = password;
+            form.BeginInvoke((Action)(() => TestUi.Click(form, "bt_ok")));
         }
 
         /// <summary>The in-slip preview of a v4.6 ticket weighed in by truck 60-6006.</summary>
@@ -124,7 +50,9 @@ namespace TruckSTD_weight.Tests
                 cnn.CreateParametor("datetime_in", DbType.DateTime, new DateTime(2002, 3, 4, 9, 0, 0)),
                 cnn.CreateParametor("weight_in", DbType.Int32, 21000) }, cs_sql.SelectTypeVerObrodex.Insert, ""));
             new cs_showreport().show_slip_in("960001", 1, false);
-            return TakePages(Application.OpenForms.OfType<frm_preview>().Last(f => Path.GetFileName(f.FileName) == "slip_in.frx"))[0];
+            float heightMm;
+            string text = TestUi.TakeSlip("slip_in.frx", out heightMm)[0];
+            return Tuple.Create(text, heightMm);
         }
     }
 
@@ -157,9 +85,9 @@ namespace TruckSTD_weight.Tests
                 SettingsUi.EnterPassword(SettingsUi.Opened<frm_password>(), "<ADMIN_PASSWORD>");
                 TestDb.Pump(200);
                 frm_company company = SettingsUi.Opened<frm_company>();
-                SettingsUi.Find<TextBox>(company, "txt_company_name").Text = "บริษัท ตาชั่งทอง จำกัด";
-                SettingsUi.Find<TextBox>(company, "txt_company_tel").Text = "044-123456";
-                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(company, "bt_save")));
+                TestUi.Find<TextBox>(company, "txt_company_name").Text = "บริษัท ตาชั่งทอง จำกัด";
+                TestUi.Find<TextBox>(company, "txt_company_tel").Text = "044-123456";
+                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(company, "bt_save")));
                 company.Close();
                 main.Close();
             }
@@ -174,8 +102,8 @@ namespace TruckSTD_weight.Tests
             {
                 SettingsUi.ClickMenu(main, "ตั้งค่าเครื่องชั่ง");
                 frm_password password = SettingsUi.Opened<frm_password>();
-                SettingsUi.Find<TextBox>(password, "txt_password").Text = "wrong";
-                Assert.Equal(new[] { "รหัสผ่านไม่ถูกต้อง!!" }, SettingsUi.Answering(() => SettingsUi.Click(password, "bt_ok")));
+                TestUi.Find<TextBox>(password, "txt_password").Text = "wrong";
+                Assert.Equal(new[] { "รหัสผ่านไม่ถูกต้อง!!" }, TestUi.Answering(() => TestUi.Click(password, "bt_ok")));
                 Assert.Empty(Application.OpenForms.OfType<frm_setIndicator>());
                 password.Close();
 
@@ -193,7 +121,7 @@ namespace TruckSTD_weight.Tests
 
                 // re-registration: the password first, then the licence window
                 var shown = new List<string>();
-                SettingsUi.Answering(() => SettingsUi.ClickMenu(main, "ลงทะเบียนโปรแกรม"), form =>
+                TestUi.Answering(() => SettingsUi.ClickMenu(main, "ลงทะเบียนโปรแกรม"), form =>
                 {
                     shown.Add(form.GetType().Name);
                     if (form is frm_password)
@@ -217,9 +145,9 @@ namespace TruckSTD_weight.Tests
                 SettingsUi.ClickMenu(main, "ตั้งค่าโปรแกรม");
                 frm_projectSettings settings = SettingsUi.Opened<frm_projectSettings>();
                 TestDb.Pump(100);
-                ComboBox paper = SettingsUi.Find<ComboBox>(settings, "cbo_paper_in");
+                ComboBox paper = TestUi.Find<ComboBox>(settings, "cbo_paper_in");
                 paper.SelectedItem = paper.Items.Cast<cs_slipPrintSettings.PaperOption>().Single(p => p.Code == "A4");
-                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(settings, "bt_save")));
+                Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(settings, "bt_save")));
                 settings.Close();
                 main.Close();
             }
@@ -233,7 +161,7 @@ namespace TruckSTD_weight.Tests
                 SettingsUi.ClickMenu(main, "ตั้งค่าโปรแกรม");
                 frm_projectSettings settings = SettingsUi.Opened<frm_projectSettings>();
                 TestDb.Pump(100);
-                Assert.Equal("A4", cs_slipPrintSettings.GetPaperCodeFromCombo(SettingsUi.Find<ComboBox>(settings, "cbo_paper_in")));
+                Assert.Equal("A4", cs_slipPrintSettings.GetPaperCodeFromCombo(TestUi.Find<ComboBox>(settings, "cbo_paper_in")));
                 settings.Close();
                 main.Close();
             }
@@ -255,9 +183,9 @@ namespace TruckSTD_weight.Tests
                 {
                     SettingsUi.ClickMenu(main, "ตั้งค่าระบบ");
                     frm_systemSettings settings = SettingsUi.Opened<frm_systemSettings>();
-                    SettingsUi.Find<CheckBox>(settings, "chk_show_bg").Checked = true;
-                    SettingsUi.Answering(() => SettingsUi.Click(settings, "bt_bg_choose"), openFile: picture);
-                    Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(settings, "bt_save")));
+                    TestUi.Find<CheckBox>(settings, "chk_show_bg").Checked = true;
+                    TestUi.Answering(() => TestUi.Click(settings, "bt_bg_choose"), fileName: picture);
+                    Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(settings, "bt_save")));
                     settings.Close();
                     Assert.Equal(new Size(64, 48), main.BackgroundImage.Size);
                     main.Close();
@@ -287,9 +215,9 @@ namespace TruckSTD_weight.Tests
                 SettingsUi.ClickMenu(main, "ตั้งค่าระบบ");
                 frm_systemSettings settings = SettingsUi.Opened<frm_systemSettings>();
                 // the customer password opens the guarded screens, so it is not shown here
-                Assert.NotEqual('\0', SettingsUi.Find<TextBox>(settings, "txt_pass_customer").PasswordChar);
-                SettingsUi.Find<TextBox>(settings, "txt_customer_name").Text = "ร้านแอบแก้";
-                Assert.Equal(new[] { SettingsUi.VendorRefusal }, SettingsUi.Answering(() => SettingsUi.Click(settings, "bt_save")));
+                Assert.NotEqual('\0', TestUi.Find<TextBox>(settings, "txt_pass_customer").PasswordChar);
+                TestUi.Find<TextBox>(settings, "txt_customer_name").Text = "ร้านแอบแก้";
+                Assert.Equal(new[] { SettingsUi.VendorRefusal }, TestUi.Answering(() => TestUi.Click(settings, "bt_save")));
                 settings.Close();
                 main.Close();
             }
@@ -312,8 +240,8 @@ namespace TruckSTD_weight.Tests
                 SettingsUi.EnterPassword(SettingsUi.Opened<frm_password>(), "<ADMIN_PASSWORD>");
                 TestDb.Pump(200);
                 frm_migrateLegacyData migrate = SettingsUi.Opened<frm_migrateLegacyData>();
-                Assert.Equal(new[] { "แก้ไขข้อมูลเรียบร้อย" }, SettingsUi.Answering(() => SettingsUi.Click(migrate, "bt_run")));
-                Assert.Contains("rpm_customer.frx", SettingsUi.Find<TextBox>(migrate, "txt_result").Text);
+                Assert.Equal(new[] { "แก้ไขข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(migrate, "bt_run")));
+                Assert.Contains("rpm_customer.frx", TestUi.Find<TextBox>(migrate, "txt_result").Text);
                 migrate.Close();
                 main.Close();
             }

@@ -1,4 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JallaRel;
 using TruckSTD_weight;
@@ -82,6 +87,96 @@ namespace TruckSTD_weight.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             } while (DateTime.Now < end);
+        }
+    }
+
+    /// <summary>What the tests do as a user: find and click controls, answer modal windows, read the previews' pages.</summary>
+    public static class TestUi
+    {
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control form, string name)
+        {
+            Find<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers each modal window it opens, as a user would: answer
+        /// may handle it (returns true), otherwise a file dialog gets fileName (if given) typed and Open
+        /// or Save, a message box gets Yes (or its only button), a report preview or designer is closed.
+        /// Returns the message of each box (or the title of each window) answer left, in order.
+        /// </summary>
+        public static List<string> Answering(Action action, Func<Form, bool> answer = null, string fileName = null)
+        {
+            var seen = new List<string>();
+            var done = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !done.Contains(f)).ToList())
+                    {
+                        done.Add(form);
+                        if (answer != null && answer(form))
+                            continue;
+                        // Mono's MessageBoxForm keeps its text in msgbox_text
+                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        seen.Add(message != null ? (string)message.GetValue(form) : form.Text);
+                        Button openOrSave = All(form).OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+                        if (fileName != null && openOrSave != null)
+                        {
+                            // the file name box is the only one of the dialog that takes typing
+                            All(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                            openOrSave.PerformClick();
+                        }
+                        else
+                            form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                    yield return inner;
+            }
+        }
+
+        /// <summary>The texts on the pages the preview shows (the FastReport stand-in's prepared pages), one string a page.</summary>
+        public static List<string> PageTexts(frm_preview form)
+        {
+            return Pages(form).Select(page => string.Join("\n", ((IEnumerable)Field(page, "Items")).Cast<object>().Select(item => (string)Field(item, "Text")))).ToList();
+        }
+
+        private static List<object> Pages(frm_preview form)
+        {
+            Control preview = form.Controls.OfType<FastReport.Preview.PreviewControl>().Single();
+            return ((IEnumerable)Field(preview, "pages")).Cast<object>().ToList();
+        }
+
+        private static object Field(object obj, string name)
+        {
+            return obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
+        }
+
+        /// <summary>The slip preview ExecuteSlip opened last for this template; it is closed here.</summary>
+        public static List<string> TakeSlip(string fileName, out float heightMm)
+        {
+            frm_preview form = Application.OpenForms.OfType<frm_preview>().Last(f => Path.GetFileName(f.FileName) == fileName);
+            heightMm = (float)Field(Pages(form)[0], "HeightMm");
+            List<string> texts = PageTexts(form);
+            form.Dispose();
+            return texts;
         }
     }
 }

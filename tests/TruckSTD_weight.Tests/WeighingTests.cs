@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IxraVo;
 using JallaRel;
 using TruckSTD_weight;
 using Xunit;
+using static TruckSTD_weight.Tests.TestUi;
 
 namespace TruckSTD_weight.Tests
 {
@@ -22,7 +22,7 @@ namespace TruckSTD_weight.Tests
         private const string SaveComplete = "บันทึกข้อมูลเรียบร้อย";
         private const string NoReading = "กรุณารับน้ำหนัก ก่อน!!!";
         private static readonly string IndicatorDir = Environment.GetEnvironmentVariable("INDICATOR_DIR") ?? "/tmp/truckstd_tests/indicator";
-        private readonly DialogCloser dialogs = new DialogCloser();
+        private string pickFilter;
 
         public WeighingTests()
         {
@@ -67,12 +67,15 @@ namespace TruckSTD_weight.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is frm_weight_4 || f is frm_weight_6).ToList())
+            // a screen weighed but not saved asks before it closes
+            Answering(() =>
             {
-                form.Close();
-                form.Dispose();
-            }
-            dialogs.Dispose();
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is frm_weight_4 || f is frm_weight_6).ToList())
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            });
             SetWeight("12340");
         }
 
@@ -113,39 +116,42 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExcuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
             Form form = OpenWeighing();
-            WaitReading(form, "12340");
-            Find<ComboBox>(form, "cbo_car_register").Text = "OTHER-1";
-            Find<Button>(form, "bt_weight").PerformClick();
-            Find<Button>(form, "bt_save").PerformClick();
+            List<string> messages = Answering(() =>
+            {
+                WaitReading(form, "12340");
+                Find<ComboBox>(form, "cbo_car_register").Text = "OTHER-1";
+                Find<Button>(form, "bt_weight").PerformClick();
+                Find<Button>(form, "bt_save").PerformClick();
 
-            Find<ComboBox>(form, "cbo_car_register").Text = plate;
-            Pick(form, "bt_find_customer", "โรงสี");
-            Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
-            Find<Button>(form, "bt_weight").PerformClick();
-            Find<Button>(form, "bt_save").PerformClick();
-            DataRow row = Row(table, plate);
-            Assert.Equal(12340, Convert.ToInt32(row["weight_in"]));
-            Assert.Equal(0, Convert.ToInt32(row["weight_out"]));
-            Assert.Equal("C-W", row["customer_id"]);
-            Assert.Equal("ข้าวเปลือกทดสอบ", row["product_name"]);
-            Assert.Equal(cs_projct.GetComputerNo(), row["computer_no"]);
+                Find<ComboBox>(form, "cbo_car_register").Text = plate;
+                Pick(form, "bt_find_customer", "โรงสี");
+                Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
+                Find<Button>(form, "bt_weight").PerformClick();
+                Find<Button>(form, "bt_save").PerformClick();
+                DataRow row = Row(table, plate);
+                Assert.Equal(12340, Convert.ToInt32(row["weight_in"]));
+                Assert.Equal(0, Convert.ToInt32(row["weight_out"]));
+                Assert.Equal("C-W", row["customer_id"]);
+                Assert.Equal("ข้าวเปลือกทดสอบ", row["product_name"]);
+                Assert.Equal(cs_projct.GetComputerNo(), row["computer_no"]);
 
-            SetWeight("4560");
-            WaitReading(form, "4560");
-            Pick(form, "bt_find_car", plate);
-            Assert.Equal(plate, Find<ComboBox>(form, "cbo_car_register").Text);
-            Find<Button>(form, "bt_weight").PerformClick();
-            Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
-            Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
-            Find<Button>(form, "bt_save").PerformClick();
-            row = Row(table, plate);
-            Assert.Equal(4560, Convert.ToInt32(row["weight_out"]));
-            Assert.Equal(7780, Convert.ToInt32(row["weight_net"]));
-            Assert.Equal(62240d, Convert.ToDouble(row["price"]));
-            Assert.Equal(cs_projct.GetComputerNo(), row["computer_no_out"]);
-            Assert.Equal(0, Convert.ToInt32(Row(table, "OTHER-1")["weight_out"]));
-            Assert.All(dialogs.Messages, m => Assert.Equal(SaveComplete, m));
-            Assert.Equal(3, dialogs.Messages.Count);
+                SetWeight("4560");
+                WaitReading(form, "4560");
+                Pick(form, "bt_find_car", plate);
+                Assert.Equal(plate, Find<ComboBox>(form, "cbo_car_register").Text);
+                Find<Button>(form, "bt_weight").PerformClick();
+                Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
+                Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
+                Find<Button>(form, "bt_save").PerformClick();
+                row = Row(table, plate);
+                Assert.Equal(4560, Convert.ToInt32(row["weight_out"]));
+                Assert.Equal(7780, Convert.ToInt32(row["weight_net"]));
+                Assert.Equal(62240d, Convert.ToDouble(row["price"]));
+                Assert.Equal(cs_projct.GetComputerNo(), row["computer_no_out"]);
+                Assert.Equal(0, Convert.ToInt32(Row(table, "OTHER-1")["weight_out"]));
+            }, AnswerPicker);
+            Assert.All(messages, m => Assert.Equal(SaveComplete, m));
+            Assert.Equal(3, messages.Count);
         }
 
         [Theory]
@@ -157,17 +163,20 @@ namespace TruckSTD_weight.Tests
             cs_projct.pro_weightType = true;
             TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
             Form form = OpenWeighing();
-            WaitReading(form, "12340");
-            Find<ComboBox>(form, "cbo_car_register").Text = "ONE-1";
-            Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
-            Find<Button>(form, "bt_weight").PerformClick();
-            Find<Button>(form, "bt_save").PerformClick();
+            List<string> messages = Answering(() =>
+            {
+                WaitReading(form, "12340");
+                Find<ComboBox>(form, "cbo_car_register").Text = "ONE-1";
+                Pick(form, "txt_find_product", "ข้าวเปลือกทดสอบ");
+                Find<Button>(form, "bt_weight").PerformClick();
+                Find<Button>(form, "bt_save").PerformClick();
+            }, AnswerPicker);
             DataRow row = Row(Table(), "ONE-1");
             Assert.Equal(0, Convert.ToInt32(row["weight_in"]));
             Assert.Equal(12340, Convert.ToInt32(row["weight_out"]));
             Assert.Equal(12340, Convert.ToInt32(row["weight_net"]));
             Assert.Equal(98720d, Convert.ToDouble(row["price"]));
-            Assert.Equal(new[] { SaveComplete }, dialogs.Messages);
+            Assert.Equal(new[] { SaveComplete }, messages);
         }
 
         /// <summary>Save with a plate but no weighing: the form's warning, and no row.</summary>
@@ -183,8 +192,7 @@ namespace TruckSTD_weight.Tests
             TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
             Form form = OpenWeighing();
             Find<ComboBox>(form, "cbo_car_register").Text = "NONE-1";
-            Find<Button>(form, "bt_save").PerformClick();
-            Assert.Equal(new[] { NoReading }, dialogs.Messages);
+            Assert.Equal(new[] { NoReading }, Answering(() => Find<Button>(form, "bt_save").PerformClick()));
             DataTable dt = new DataTable();
             TestDb.Sql().GetTable("SELECT * FROM " + Table() + " WHERE car_register = 'NONE-1'", ref dt);
             Assert.Equal(0, dt.Rows.Count);
@@ -202,12 +210,11 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = version;
             TestDb.LoginUser("w-clerk", false, false);
             Form form = OpenWeighing();
-            Find<Button>(form, "bt_new").PerformClick();
+            Assert.Empty(Answering(() => Find<Button>(form, "bt_new").PerformClick()));
             Assert.False(Find<Button>(form, "bt_weight").Enabled);
             Assert.False(Find<Button>(form, "bt_save").Enabled);
             Assert.True(Find<Button>(form, "bt_new").Enabled);
             Assert.True(Find<Button>(form, "bt_exit").Enabled);
-            Assert.Empty(dialogs.Messages);
             form.Close();
 
             TestDb.LoginVendor();
@@ -272,17 +279,19 @@ namespace TruckSTD_weight.Tests
             }
             cnn.ExcuceParametorVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
             Form form = OpenWeighing();
-            WaitReading(form, "12340");
-            Find<ComboBox>(form, "cbo_car_register").Text = "NET-1";
-            Find<Button>(form, "bt_weight").PerformClick();
-            Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
-            Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
-            Find<TextBox>(form, "txi_weight_tare").Text = "780";
-            Assert.Equal("7,000", Find<Label>(form, "lbl_weight_total").Text);
-            Assert.Equal("56,000", Find<Label>(form, PriceLabel()).Text);
-            Find<TextBox>(form, "txi_product_amount").Text = "0";
-            Assert.Equal("0", Find<Label>(form, PriceLabel()).Text);
-            Assert.Empty(dialogs.Messages);
+            Assert.Empty(Answering(() =>
+            {
+                WaitReading(form, "12340");
+                Find<ComboBox>(form, "cbo_car_register").Text = "NET-1";
+                Find<Button>(form, "bt_weight").PerformClick();
+                Assert.Equal("7,780", Find<Label>(form, "lbl_weight_net").Text);
+                Assert.Equal("62,240", Find<Label>(form, PriceLabel()).Text);
+                Find<TextBox>(form, "txi_weight_tare").Text = "780";
+                Assert.Equal("7,000", Find<Label>(form, "lbl_weight_total").Text);
+                Assert.Equal("56,000", Find<Label>(form, PriceLabel()).Text);
+                Find<TextBox>(form, "txi_product_amount").Text = "0";
+                Assert.Equal("0", Find<Label>(form, PriceLabel()).Text);
+            }));
         }
 
         private static string Table()
@@ -320,12 +329,23 @@ namespace TruckSTD_weight.Tests
             Assert.True(reader.stable);
         }
 
-        /// <summary>Opens a frm_search picker with the button, types filter and presses OK.</summary>
+        /// <summary>Opens a frm_search picker with the button, types filter and presses OK (AnswerPicker).</summary>
         private void Pick(Form form, string button, string filter)
         {
-            dialogs.PickFilter = filter;
+            pickFilter = filter;
             Find<Button>(form, button).PerformClick();
-            Assert.Null(dialogs.PickFilter);
+            Assert.Null(pickFilter);
+        }
+
+        /// <summary>Answers the frm_search picker Pick opens: the filter is typed into the search box, then OK.</summary>
+        private bool AnswerPicker(Form form)
+        {
+            if (!(form is frm_search) || pickFilter == null)
+                return false;
+            Find<TextBox>(form, "txt_search").Text = pickFilter;
+            pickFilter = null;
+            Click(form, "bt_ok");
+            return true;
         }
 
         private static DataRow Row(string table, string plate)
@@ -334,54 +354,6 @@ namespace TruckSTD_weight.Tests
             TestDb.Sql().GetTable("SELECT * FROM " + table + " WHERE car_register = '" + plate + "'", ref dt);
             Assert.Equal(1, dt.Rows.Count);
             return dt.Rows[0];
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        /// Closes the modal dialogs the forms open, from a Forms timer: message boxes (their text is
-        /// kept in Messages; Mono's MessageBoxForm keeps it in msgbox_text) and frm_search
-        /// pickers (PickFilter is typed into the search box, then OK).
-        /// </summary>
-        private sealed class DialogCloser : IDisposable
-        {
-            public readonly List<string> Messages = new List<string>();
-            public string PickFilter;
-            private readonly Timer timer = new Timer();
-
-            public DialogCloser()
-            {
-                timer.Interval = 100;
-                timer.Tick += Tick;
-                timer.Start();
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name == "MessageBoxForm")
-                    {
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                        form.Close();
-                    }
-                    else if (form is frm_search && form.Visible && PickFilter != null)
-                    {
-                        Find<TextBox>(form, "txt_search").Text = PickFilter;
-                        PickFilter = null;
-                        Find<Button>(form, "bt_ok").PerformClick();
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-            }
         }
     }
 }
