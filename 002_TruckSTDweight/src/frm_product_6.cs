@@ -115,7 +115,7 @@ namespace TruckSTD_weight
                 txt_search.Text = "";
                 // Clear mode allows only inserts. Selecting a row or looking up an existing code
                 // switches the form to edit mode.
-                bt_save.Enabled = true;
+                bt_save.Enabled = cs_projct.use_save;
                 bt_edit.Enabled = false;
                 LoadData();
                 txt_product_id.Focus();
@@ -355,7 +355,7 @@ namespace TruckSTD_weight
                     // A row picked from the grid already exists, so only edit is enabled and a
                     // second insert of the same code is blocked.
                     bt_save.Enabled = false;
-                    bt_edit.Enabled = true;
+                    bt_edit.Enabled = cs_projct.use_edit;
                 }
             }
             catch (Exception ex)
@@ -419,7 +419,7 @@ namespace TruckSTD_weight
                     txi_product_amount.Text = dt.Rows[0]["product_amount"].ToString();
                     txt_product_desc.Text = dt.Rows[0]["product_desc"].ToString();
                     bt_save.Enabled = false;
-                    bt_edit.Enabled = true;
+                    bt_edit.Enabled = cs_projct.use_edit;
                 }
                 else
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -134,17 +135,22 @@ namespace TruckSTD_weight
                     cnn.CreateParametor("time_sleep", DbType.Int32, txi_time_sleep.Text.Trim()),
                     cnn.CreateParametor("NumArrayUseReadWeight", DbType.Int32, txi_num_array.Text.Trim())
                 };
-                // The computer name is quoted with '' doubled, as LoadSettingIndicator does.
-                string where = "Computer_name = N'" + computerNo.Replace("'", "''") + "'";
                 DataTable dt = new DataTable();
-                cnn.GetTable("SELECT Computer_name FROM tblSettingIndicator WHERE " + where, ref dt);
+                using (SqlConnection conn = new SqlConnection(Program.SqlConnectionString))
+                using (SqlDataAdapter adp = new SqlDataAdapter("SELECT Computer_name FROM tblSettingIndicator WHERE Computer_name = @Computer_name", conn))
+                {
+                    adp.SelectCommand.Parameters.Add("@Computer_name", SqlDbType.NVarChar, 50).Value = computerNo;
+                    adp.Fill(dt);
+                }
                 if (dt.Rows.Count == 0)
                 {
                     cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 }
                 else
                 {
-                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, where);
+                    // ExcuceParametorVerObrodex names obj's values @p0, @p1, ... in order, so @p0 is
+                    // the computer name above.
+                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "Computer_name = @p0");
                 }
                 // The weighing screens read cs_projct when they open, so the next one uses these.
                 LoadSettingIndicator();

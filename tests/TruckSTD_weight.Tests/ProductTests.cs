@@ -94,6 +94,27 @@ namespace TruckSTD_weight.Tests
         }
 
         [Fact]
+        public void UserWithoutEditAndSaveRightsGetsNeitherButtonBackBySelectingOrClearing()
+        {
+            TestDb.LoginUser("p-clerk", false, false, false);
+            TestDb.Sql().ExcuteData("DELETE FROM tblProduct_6 WHERE product_id LIKE 'T6-%'");
+            TestDb.Sql().ExcuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('T6-4', N'ข้าวโพด', 5, N'กก.', 1, '')");
+            using (var form = new frm_product_6())
+            {
+                form.Show();
+                TestDb.Pump(100);
+                DataGridView grid = TestUi.Find<DataGridView>(form, "dataGridView1");
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                Assert.NotEqual("", TestUi.Find<TextBox>(form, "txt_product_name").Text);
+                Assert.False(TestUi.Find<Button>(form, "bt_edit").Enabled);
+                TestUi.Click(form, "bt_new");
+                Assert.False(TestUi.Find<Button>(form, "bt_save").Enabled);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void SearchFilterMatchesCodeOrNameLiterallyAndNumbersAsText()
         {
             DataTable dt = new DataTable();

@@ -136,6 +136,29 @@ namespace TruckSTD_weight.Tests
         }
 
         [Fact]
+        public void IndicatorSettingsAreInsertedThenUpdatedForThisComputerAndReloaded()
+        {
+            TestDb.LoginVendor();
+            string computer = cs_projct.GetComputerNo();
+            TestDb.Sql().ExcuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + computer + "'");
+            foreach (string port in new[] { "/dev/ttyS7", "/dev/ttyS8" })
+            {
+                using (frm_setIndicator form = new frm_setIndicator())
+                {
+                    form.Show();
+                    TestDb.Pump(100);
+                    TestUi.Find<ComboBox>(form, "cbo_port_name").Text = port;
+                    Assert.Equal(new[] { "บันทึกข้อมูลเรียบร้อย" }, TestUi.Answering(() => TestUi.Click(form, "bt_save")));
+                    form.Close();
+                }
+            }
+            DataTable dt = new DataTable();
+            TestDb.Sql().GetTable("SELECT Port_name FROM tblSettingIndicator WHERE Computer_name = '" + computer + "'", ref dt);
+            Assert.Equal(new[] { "/dev/ttyS8" }, dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Equal("/dev/ttyS8", cs_projct.Comname);
+        }
+
+        [Fact]
         public void SlipPaperA4SavedInProjectSettingsMakesTheNextSlipA4AndSurvivesASecondStart()
         {
             TestDb.LoginVendor();

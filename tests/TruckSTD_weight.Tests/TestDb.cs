@@ -44,7 +44,7 @@ namespace TruckSTD_weight.Tests
         }
 
         /// <summary>Logs in as a user with the given rights, through frm_login.</summary>
-        public static void LoginUser(string userId, bool weight, bool save)
+        public static void LoginUser(string userId, bool weight, bool save, bool edit = true)
         {
             cs_sql cnn = Sql();
             cnn.ExcuteData("DELETE FROM tblPermission WHERE user_id = '" + userId + "'");
@@ -54,7 +54,7 @@ namespace TruckSTD_weight.Tests
                 cnn.CreateParametor("user_password", System.Data.DbType.String, "pw"),
                 cnn.CreateParametor("user_level", System.Data.DbType.String, "USER"),
                 cnn.CreateParametor("use_save", System.Data.DbType.Boolean, save),
-                cnn.CreateParametor("use_edit", System.Data.DbType.Boolean, true),
+                cnn.CreateParametor("use_edit", System.Data.DbType.Boolean, edit),
                 cnn.CreateParametor("use_delete", System.Data.DbType.Boolean, true),
                 cnn.CreateParametor("use_weight", System.Data.DbType.Boolean, weight),
                 cnn.CreateParametor("use_printSlip", System.Data.DbType.Boolean, true),
