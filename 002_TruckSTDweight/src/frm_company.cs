@@ -20,7 +20,6 @@ namespace TruckSTD_weight
         private System.Windows.Forms.TextBox txt_company_add_en;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
-        private int rowTop = 12;
 
         public frm_company()
         {
@@ -100,36 +99,19 @@ namespace TruckSTD_weight
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// Puts a caption and its box on the next row of the form.
-        /// </summary>
-        private TextBox AddRow(string caption, string name, int height)
-        {
-            Label lb = new Label();
-            lb.AutoSize = true;
-            lb.Location = new Point(12, rowTop + 3);
-            lb.Text = caption;
-            TextBox txt = new TextBox();
-            txt.Name = name;
-            txt.Location = new Point(170, rowTop);
-            txt.Size = new Size(400, height);
-            txt.Multiline = height > 30;
-            txt.TabIndex = Controls.Count;
-            Controls.Add(lb);
-            Controls.Add(txt);
-            rowTop += height + 8;
-            return txt;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.txt_company_name = AddRow("ชื่อบริษัท (ไทย)", "txt_company_name", 24);
-            this.txt_company_add = AddRow("ที่อยู่ (ไทย)", "txt_company_add", 60);
-            this.txt_company_tel = AddRow("โทรศัพท์", "txt_company_tel", 24);
-            this.txt_company_fax = AddRow("แฟกซ์", "txt_company_fax", 24);
-            this.txt_company_name_en = AddRow("ชื่อบริษัท (อังกฤษ)", "txt_company_name_en", 24);
-            this.txt_company_add_en = AddRow("ที่อยู่ (อังกฤษ)", "txt_company_add_en", 60);
+            this.txt_company_add = new System.Windows.Forms.TextBox();
+            this.txt_company_add.Multiline = true;
+            this.txt_company_add_en = new System.Windows.Forms.TextBox();
+            this.txt_company_add_en.Multiline = true;
+            this.txt_company_name = AddRow("ชื่อบริษัท (ไทย)", new TextBox(), "txt_company_name", 170, 400);
+            AddRow("ที่อยู่ (ไทย)", this.txt_company_add, "txt_company_add", 170, 400, 60);
+            this.txt_company_tel = AddRow("โทรศัพท์", new TextBox(), "txt_company_tel", 170, 400);
+            this.txt_company_fax = AddRow("แฟกซ์", new TextBox(), "txt_company_fax", 170, 400);
+            this.txt_company_name_en = AddRow("ชื่อบริษัท (อังกฤษ)", new TextBox(), "txt_company_name_en", 170, 400);
+            AddRow("ที่อยู่ (อังกฤษ)", this.txt_company_add_en, "txt_company_add_en", 170, 400, 60);
             // 
             // bt_save
             // 

@@ -35,7 +35,6 @@ namespace TruckSTD_weight
         private System.Windows.Forms.ComboBox cbo_paper_out;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
-        private int rowTop = 12;
 
         public frm_projectSettings()
         {
@@ -136,41 +135,16 @@ namespace TruckSTD_weight
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// Puts a control on the next row of the form, after its caption when there is one.
-        /// </summary>
-        private T AddRow<T>(string caption, T control, int width) where T : Control
-        {
-            int left = 12;
-            if (caption != "")
-            {
-                Label lb = new Label();
-                lb.AutoSize = true;
-                lb.Location = new Point(12, rowTop + 3);
-                lb.Text = caption;
-                Controls.Add(lb);
-                left = 200;
-            }
-            control.Location = new Point(left, rowTop);
-            control.Size = new Size(width, 24);
-            control.TabIndex = Controls.Count;
-            Controls.Add(control);
-            rowTop += 30;
-            return control;
-        }
-
-        private CheckBox NewCheck(string name, string text)
+        private CheckBox NewCheck(string text)
         {
             CheckBox chk = new CheckBox();
-            chk.Name = name;
             chk.Text = text;
             return chk;
         }
 
-        private ComboBox NewCombo(string name)
+        private ComboBox NewCombo()
         {
             ComboBox cbo = new ComboBox();
-            cbo.Name = name;
             cbo.DropDownStyle = ComboBoxStyle.DropDownList;
             return cbo;
         }
@@ -188,33 +162,32 @@ namespace TruckSTD_weight
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.chk_weightType = AddRow("", NewCheck("chk_weightType", "ชั่งครั้งเดียว (ชั่งเข้า-ออกในครั้งเดียว)"), 560);
-            this.chk_print1 = AddRow("", NewCheck("chk_print1", "ถามพิมพ์สลิปเมื่อชั่งครั้งที่ 1"), 560);
-            this.chk_print2 = AddRow("", NewCheck("chk_print2", "ถามพิมพ์สลิปเมื่อชั่งเสร็จ (ครั้งที่ 2)"), 560);
-            this.chk_printType = AddRow("", NewCheck("chk_printType", "พิมพ์สลิปทันที (ไม่แสดงตัวอย่างก่อนพิมพ์)"), 560);
-            this.chk_tareWeight = AddRow("", NewCheck("chk_tareWeight", "กรอกน้ำหนักภาชนะ (หักภาชนะ) เองได้"), 560);
-            this.chk_dateType = AddRow("", NewCheck("chk_dateType", "รายงานใช้วันที่ชั่งเข้า (ไม่เลือก = วันที่ชั่งออก)"), 560);
-            this.chk_price_decimal = AddRow("", NewCheck("chk_price_decimal", "ราคามีทศนิยม"), 560);
-            this.chk_buddhist_era = AddRow("", NewCheck("chk_buddhist_era", "แสดงปีเป็น พ.ศ."), 560);
+            this.chk_weightType = AddRow("", NewCheck("ชั่งครั้งเดียว (ชั่งเข้า-ออกในครั้งเดียว)"), "chk_weightType", 200, 560);
+            this.chk_print1 = AddRow("", NewCheck("ถามพิมพ์สลิปเมื่อชั่งครั้งที่ 1"), "chk_print1", 200, 560);
+            this.chk_print2 = AddRow("", NewCheck("ถามพิมพ์สลิปเมื่อชั่งเสร็จ (ครั้งที่ 2)"), "chk_print2", 200, 560);
+            this.chk_printType = AddRow("", NewCheck("พิมพ์สลิปทันที (ไม่แสดงตัวอย่างก่อนพิมพ์)"), "chk_printType", 200, 560);
+            this.chk_tareWeight = AddRow("", NewCheck("กรอกน้ำหนักภาชนะ (หักภาชนะ) เองได้"), "chk_tareWeight", 200, 560);
+            this.chk_dateType = AddRow("", NewCheck("รายงานใช้วันที่ชั่งเข้า (ไม่เลือก = วันที่ชั่งออก)"), "chk_dateType", 200, 560);
+            this.chk_price_decimal = AddRow("", NewCheck("ราคามีทศนิยม"), "chk_price_decimal", 200, 560);
+            this.chk_buddhist_era = AddRow("", NewCheck("แสดงปีเป็น พ.ศ."), "chk_buddhist_era", 200, 560);
             // The three buttons sit in their own panel, so they form one group; their texts are the
             // values cs_weightTypeSettings stores.
-            Panel pn_weight_type = AddRow("ประเภทการชั่งเริ่มต้น", new Panel(), 300);
+            Panel pn_weight_type = AddRow("ประเภทการชั่งเริ่มต้น", new Panel(), "pn_weight_type", 200, 300);
             this.rdo_buy = NewRadio("rdo_buy", cs_weightTypeSettings.TypeBuy, 0);
             this.rdo_sale = NewRadio("rdo_sale", cs_weightTypeSettings.TypeSale, 95);
             this.rdo_other = NewRadio("rdo_other", cs_weightTypeSettings.TypeOther, 190);
             pn_weight_type.Controls.Add(this.rdo_buy);
             pn_weight_type.Controls.Add(this.rdo_sale);
             pn_weight_type.Controls.Add(this.rdo_other);
-            this.cbo_slip_language = AddRow("ภาษาสลิป", NewCombo("cbo_slip_language"), 120);
-            this.chk_line_open = AddRow("", NewCheck("chk_line_open", "ส่งแจ้งเตือน Telegram เมื่อชั่งเสร็จ"), 560);
-            this.txt_line_token = AddRow("Telegram (token|chat_id)", new TextBox(), 370);
-            this.txt_line_token.Name = "txt_line_token";
-            this.cbo_slip_in = AddRow("แบบสลิปชั่งเข้า", NewCombo("cbo_slip_in"), 370);
-            this.cbo_printer_in = AddRow("เครื่องพิมพ์สลิปชั่งเข้า", NewCombo("cbo_printer_in"), 370);
-            this.cbo_paper_in = AddRow("กระดาษสลิปชั่งเข้า", NewCombo("cbo_paper_in"), 370);
-            this.cbo_slip_out = AddRow("แบบสลิปชั่งออก", NewCombo("cbo_slip_out"), 370);
-            this.cbo_printer_out = AddRow("เครื่องพิมพ์สลิปชั่งออก", NewCombo("cbo_printer_out"), 370);
-            this.cbo_paper_out = AddRow("กระดาษสลิปชั่งออก", NewCombo("cbo_paper_out"), 370);
+            this.cbo_slip_language = AddRow("ภาษาสลิป", NewCombo(), "cbo_slip_language", 200, 120);
+            this.chk_line_open = AddRow("", NewCheck("ส่งแจ้งเตือน Telegram เมื่อชั่งเสร็จ"), "chk_line_open", 200, 560);
+            this.txt_line_token = AddRow("Telegram (token|chat_id)", new TextBox(), "txt_line_token", 200, 370);
+            this.cbo_slip_in = AddRow("แบบสลิปชั่งเข้า", NewCombo(), "cbo_slip_in", 200, 370);
+            this.cbo_printer_in = AddRow("เครื่องพิมพ์สลิปชั่งเข้า", NewCombo(), "cbo_printer_in", 200, 370);
+            this.cbo_paper_in = AddRow("กระดาษสลิปชั่งเข้า", NewCombo(), "cbo_paper_in", 200, 370);
+            this.cbo_slip_out = AddRow("แบบสลิปชั่งออก", NewCombo(), "cbo_slip_out", 200, 370);
+            this.cbo_printer_out = AddRow("เครื่องพิมพ์สลิปชั่งออก", NewCombo(), "cbo_printer_out", 200, 370);
+            this.cbo_paper_out = AddRow("กระดาษสลิปชั่งออก", NewCombo(), "cbo_paper_out", 200, 370);
             // 
             // bt_save
             // 

@@ -33,7 +33,6 @@ namespace TruckSTD_weight
         private System.Windows.Forms.Label lb_computer;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
-        private int rowTop = 40;
 
         public frm_setIndicator()
         {
@@ -176,25 +175,6 @@ namespace TruckSTD_weight
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// Puts a caption and its control on the next row of the form.
-        /// </summary>
-        private T AddRow<T>(string caption, T control, string name) where T : Control
-        {
-            Label lb = new Label();
-            lb.AutoSize = true;
-            lb.Location = new Point(12, rowTop + 3);
-            lb.Text = caption;
-            control.Name = name;
-            control.Location = new Point(250, rowTop);
-            control.Size = new Size(200, 24);
-            control.TabIndex = Controls.Count;
-            Controls.Add(lb);
-            Controls.Add(control);
-            rowTop += 30;
-            return control;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -208,22 +188,23 @@ namespace TruckSTD_weight
             this.lb_computer.Name = "lb_computer";
             this.lb_computer.Text = "เครื่องที่";
             this.Controls.Add(this.lb_computer);
-            this.cbo_port_name = AddRow("พอร์ต (Port)", new ComboBox(), "cbo_port_name");
-            this.cbo_buadrate = AddRow("ความเร็ว (Baud rate)", new ComboBox(), "cbo_buadrate");
-            this.cbo_databits = AddRow("Data bits", new ComboBox(), "cbo_databits");
-            this.cbo_paritybits = AddRow("Parity", new ComboBox(), "cbo_paritybits");
-            this.cbo_stopbits = AddRow("Stop bits", new ComboBox(), "cbo_stopbits");
-            this.cbo_indicator_name = AddRow("ชื่อหน้าจอ (Indicator)", new ComboBox(), "cbo_indicator_name");
-            this.cbo_indicator_type = AddRow("ตัวจบบรรทัด (13 = CR, 10 = LF)", new ComboBox(), "cbo_indicator_type");
-            this.txi_code1 = AddRow("ตำแหน่งเริ่มอ่าน (code1)", new TextBox(), "txi_code1");
-            this.txi_code2 = AddRow("จำนวนตัวอักษร (code2)", new TextBox(), "txi_code2");
-            this.txi_point_tidlob = AddRow("ตำแหน่งเครื่องหมายลบ", new TextBox(), "txi_point_tidlob");
-            this.txt_lob_ning = AddRow("เครื่องหมายลบ (นิ่ง)", new TextBox(), "txt_lob_ning");
-            this.txt_lob_mai_ning = AddRow("เครื่องหมายลบ (ไม่นิ่ง)", new TextBox(), "txt_lob_mai_ning");
-            this.txi_capacity_weight = AddRow("พิกัดเครื่องชั่ง (กก.)", new TextBox(), "txi_capacity_weight");
-            this.txi_stable_time = AddRow("เวลานิ่ง (stable_time)", new TextBox(), "txi_stable_time");
-            this.txi_time_sleep = AddRow("หน่วงเวลาอ่าน (มิลลิวินาที)", new TextBox(), "txi_time_sleep");
-            this.txi_num_array = AddRow("บรรทัดที่ใช้อ่าน (-1 = ล่าสุด)", new TextBox(), "txi_num_array");
+            this.rowTop = 40;
+            this.cbo_port_name = AddRow("พอร์ต (Port)", new ComboBox(), "cbo_port_name", 250, 200);
+            this.cbo_buadrate = AddRow("ความเร็ว (Baud rate)", new ComboBox(), "cbo_buadrate", 250, 200);
+            this.cbo_databits = AddRow("Data bits", new ComboBox(), "cbo_databits", 250, 200);
+            this.cbo_paritybits = AddRow("Parity", new ComboBox(), "cbo_paritybits", 250, 200);
+            this.cbo_stopbits = AddRow("Stop bits", new ComboBox(), "cbo_stopbits", 250, 200);
+            this.cbo_indicator_name = AddRow("ชื่อหน้าจอ (Indicator)", new ComboBox(), "cbo_indicator_name", 250, 200);
+            this.cbo_indicator_type = AddRow("ตัวจบบรรทัด (13 = CR, 10 = LF)", new ComboBox(), "cbo_indicator_type", 250, 200);
+            this.txi_code1 = AddRow("ตำแหน่งเริ่มอ่าน (code1)", new TextBox(), "txi_code1", 250, 200);
+            this.txi_code2 = AddRow("จำนวนตัวอักษร (code2)", new TextBox(), "txi_code2", 250, 200);
+            this.txi_point_tidlob = AddRow("ตำแหน่งเครื่องหมายลบ", new TextBox(), "txi_point_tidlob", 250, 200);
+            this.txt_lob_ning = AddRow("เครื่องหมายลบ (นิ่ง)", new TextBox(), "txt_lob_ning", 250, 200);
+            this.txt_lob_mai_ning = AddRow("เครื่องหมายลบ (ไม่นิ่ง)", new TextBox(), "txt_lob_mai_ning", 250, 200);
+            this.txi_capacity_weight = AddRow("พิกัดเครื่องชั่ง (กก.)", new TextBox(), "txi_capacity_weight", 250, 200);
+            this.txi_stable_time = AddRow("เวลานิ่ง (stable_time)", new TextBox(), "txi_stable_time", 250, 200);
+            this.txi_time_sleep = AddRow("หน่วงเวลาอ่าน (มิลลิวินาที)", new TextBox(), "txi_time_sleep", 250, 200);
+            this.txi_num_array = AddRow("บรรทัดที่ใช้อ่าน (-1 = ล่าสุด)", new TextBox(), "txi_num_array", 250, 200);
             // 
             // bt_save
             // 

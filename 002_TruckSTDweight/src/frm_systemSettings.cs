@@ -33,7 +33,6 @@ namespace TruckSTD_weight
         private System.Windows.Forms.Button bt_setting_save;
         private System.Windows.Forms.Button bt_save;
         private System.Windows.Forms.Button bt_exit;
-        private int rowTop = 12;
         // The picture chosen or cleared is only copied or deleted when the settings are saved.
         string bgChosenFile = "";
         bool bgClear;
@@ -188,30 +187,6 @@ namespace TruckSTD_weight
             base.Dispose(disposing);
         }
 
-        /// <summary>
-        /// Puts a control on the next row of the form, after its caption when there is one.
-        /// </summary>
-        private T AddRow<T>(string caption, T control, string name, int width) where T : Control
-        {
-            int left = 12;
-            if (caption != "")
-            {
-                Label lb = new Label();
-                lb.AutoSize = true;
-                lb.Location = new Point(12, rowTop + 3);
-                lb.Text = caption;
-                Controls.Add(lb);
-                left = 200;
-            }
-            control.Name = name;
-            control.Location = new Point(left, rowTop);
-            control.Size = new Size(width, 24);
-            control.TabIndex = Controls.Count;
-            Controls.Add(control);
-            rowTop += 30;
-            return control;
-        }
-
         private Button NewButton(string name, string text, int left, EventHandler click)
         {
             Button bt = new Button();
@@ -229,38 +204,38 @@ namespace TruckSTD_weight
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.txt_customer_name = AddRow("ชื่อลูกค้า", new TextBox(), "txt_customer_name", 370);
-            this.txt_pass_customer = AddRow("รหัสผ่านลูกค้า", new TextBox(), "txt_pass_customer", 200);
+            this.txt_customer_name = AddRow("ชื่อลูกค้า", new TextBox(), "txt_customer_name", 200, 370);
+            this.txt_pass_customer = AddRow("รหัสผ่านลูกค้า", new TextBox(), "txt_pass_customer", 200, 200);
             // It opens the password-guarded screens, and a plain user may open this form too.
             this.txt_pass_customer.PasswordChar = '●';
-            this.chk_lock_project = AddRow("", new CheckBox(), "chk_lock_project", 560);
+            this.chk_lock_project = AddRow("", new CheckBox(), "chk_lock_project", 200, 560);
             this.chk_lock_project.Text = "ล็อคโปรแกรม (ตรวจสอบการลงทะเบียน)";
-            this.chk_stand_alone = AddRow("", new CheckBox(), "chk_stand_alone", 560);
+            this.chk_stand_alone = AddRow("", new CheckBox(), "chk_stand_alone", 200, 560);
             this.chk_stand_alone.Text = "ใช้งานเครื่องเดียว (Stand alone)";
-            this.txt_computer_no = AddRow("เครื่องที่ (Computer no)", new TextBox(), "txt_computer_no", 120);
-            this.chk_edit_weight = AddRow("", new CheckBox(), "chk_edit_weight", 560);
+            this.txt_computer_no = AddRow("เครื่องที่ (Computer no)", new TextBox(), "txt_computer_no", 200, 120);
+            this.chk_edit_weight = AddRow("", new CheckBox(), "chk_edit_weight", 200, 560);
             this.chk_edit_weight.Text = "แก้ไขน้ำหนักได้";
-            this.txt_sql_server = AddRow("SQL Server", new TextBox(), "txt_sql_server", 370);
-            this.txt_sql_database = AddRow("ฐานข้อมูล", new TextBox(), "txt_sql_database", 370);
-            this.txt_sql_user = AddRow("ผู้ใช้ SQL", new TextBox(), "txt_sql_user", 200);
-            this.txt_sql_password = AddRow("รหัสผ่าน SQL", new TextBox(), "txt_sql_password", 200);
+            this.txt_sql_server = AddRow("SQL Server", new TextBox(), "txt_sql_server", 200, 370);
+            this.txt_sql_database = AddRow("ฐานข้อมูล", new TextBox(), "txt_sql_database", 200, 370);
+            this.txt_sql_user = AddRow("ผู้ใช้ SQL", new TextBox(), "txt_sql_user", 200, 200);
+            this.txt_sql_password = AddRow("รหัสผ่าน SQL", new TextBox(), "txt_sql_password", 200, 200);
             this.txt_sql_password.PasswordChar = '●';
-            Label lb_sql_hint = AddRow("", new Label(), "lb_sql_hint", 560);
+            Label lb_sql_hint = AddRow("", new Label(), "lb_sql_hint", 200, 560);
             lb_sql_hint.ForeColor = System.Drawing.Color.DimGray;
             lb_sql_hint.Text = "การเชื่อมต่อ SQL ใหม่มีผลเมื่อเปิดโปรแกรมครั้งถัดไป";
-            this.txi_time_interval = AddRow("Timer (มิลลิวินาที)", new TextBox(), "txi_time_interval", 120);
-            this.chk_show_bg = AddRow("", new CheckBox(), "chk_show_bg", 560);
+            this.txi_time_interval = AddRow("Timer (มิลลิวินาที)", new TextBox(), "txi_time_interval", 200, 120);
+            this.chk_show_bg = AddRow("", new CheckBox(), "chk_show_bg", 200, 560);
             this.chk_show_bg.Text = "แสดงภาพพื้นหลังหน้าหลัก";
-            this.lbl_bg_file = AddRow("ภาพพื้นหลัง", new Label(), "lbl_bg_file", 370);
+            this.lbl_bg_file = AddRow("ภาพพื้นหลัง", new Label(), "lbl_bg_file", 200, 370);
             this.lbl_bg_file.AutoEllipsis = true;
             this.bt_bg_choose = NewButton("bt_bg_choose", "เลือกภาพ...", 200, new System.EventHandler(this.bt_bg_choose_Click));
             this.bt_bg_clear = NewButton("bt_bg_clear", "ล้างภาพ", 316, new System.EventHandler(this.bt_bg_clear_Click));
             rowTop += 40;
-            this.cbo_setting_key = AddRow("ค่าอื่น (key / value)", new ComboBox(), "cbo_setting_key", 180);
+            this.cbo_setting_key = AddRow("ค่าอื่น (key / value)", new ComboBox(), "cbo_setting_key", 200, 180);
             this.cbo_setting_key.Items.AddRange(new object[] { cs_systemConfig.KeyVersionProject, cs_systemConfig.KeyUnlock,
                 cs_systemConfig.KeySnHarddisk, cs_systemConfig.KeySnHddUnlock });
             rowTop -= 30;
-            this.txt_setting_value = AddRow("", new TextBox(), "txt_setting_value", 150);
+            this.txt_setting_value = AddRow("", new TextBox(), "txt_setting_value", 200, 150);
             this.txt_setting_value.Left = 390;
             rowTop -= 30;
             this.bt_setting_save = NewButton("bt_setting_save", "บันทึกค่า", 550, new System.EventHandler(this.bt_setting_save_Click));

@@ -84,6 +84,34 @@ namespace TruckSTD_weight
                 MessageBox.Show(ex.Message, "ShowWarning");
             }
         }
+        /// <summary>
+        /// For the settings forms' InitializeComponent: puts a control on the row at rowTop, after its
+        /// caption when there is one (at the left edge when there is none), and moves rowTop below it.
+        /// </summary>
+        protected int rowTop = 12;
+        protected T AddRow<T>(string caption, T control, string name, int left, int width, int height = 24) where T : Control
+        {
+            if (caption != "")
+            {
+                Label lb = new Label();
+                lb.AutoSize = true;
+                lb.Location = new Point(12, rowTop + 3);
+                lb.Text = caption;
+                Controls.Add(lb);
+            }
+            else
+            {
+                left = 12;
+            }
+            control.Name = name;
+            control.Location = new Point(left, rowTop);
+            control.Size = new Size(width, height);
+            control.TabIndex = Controls.Count;
+            Controls.Add(control);
+            rowTop += height + 6;
+            return control;
+        }
+
         public void ShowMessageSaveComplete()
         {
             try
