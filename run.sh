@@ -40,6 +40,9 @@ test)
     cat "$DATA"/*.pid "$DATA"/*/*.pid 2>/dev/null | xargs -r kill 2>/dev/null || true
     sleep 0.5
     rm -rf "$DATA" && mkdir -p "$DATA"
+    # Mono's file dialog opens in the folder it saved last (~/.mono/mwf_config); once that folder is gone it shows a
+    # message box that no test answers, so each run starts without that saved state
+    rm -f ~/.mono/mwf_config
     # the stand-ins must not keep the lock (fd 9) once this run ends
     start_xvfb 9>&-
     start_printer 9>&- || true
