@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace IxraVo
 {
@@ -62,8 +63,8 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = string.Format("{0:dd/MM/yyyy}", this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year);
-                DateTime DateDay = new DateTime(Convert.ToDateTime(doubleDate).Ticks);
+                string doubleDate = this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year;
+                DateTime DateDay = DateTime.ParseExact(doubleDate, "d/M/yyyy", CultureInfo.InvariantCulture);
                 TickOut = DateDay.Ticks.ToString();
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendTick"); }
@@ -97,7 +98,7 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = this.Value.Year + "-" + this.Value.Month + "-" + this.Value.Day;
+                string doubleDate = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
                 TickOut = String.Format("{0:yyyy-MM-dd}", doubleDate);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDate_EN_Format"); }
@@ -112,7 +113,7 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = this.Value.Year + "-" + this.Value.Month + "-" + this.Value.Day;
+                string doubleDate = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
                 TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, DateTime.Now);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateTime_EN_Format"); }
@@ -159,7 +160,7 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew + "-" + this.Value.Month + "-" + this.Value.Day;
+                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
                 TickOut = String.Format("{0:yyyy-MM-dd}", doubleDate);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGrean"); }
@@ -185,7 +186,7 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew + "-" + this.Value.Month + "-" + this.Value.Day;
+                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
                 TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, "00:00:00");
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGreanStart"); }
@@ -211,7 +212,7 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew + "-" + this.Value.Month + "-" + this.Value.Day;
+                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
                 TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, "23:59:59");
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGreanStart"); }

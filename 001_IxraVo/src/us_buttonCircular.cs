@@ -28,7 +28,10 @@ namespace IxraVo
             gp.AddEllipse(0, 0, this.ClientSize.Width, this.ClientSize.Width);
             // The region is rebuilt on every paint and set before base painting, so the clip
             // follows resizes.
+            Region oldRegion = this.Region;
             this.Region = new Region(gp);
+            if (oldRegion != null) oldRegion.Dispose();
+            gp.Dispose();
             base.OnPaint(pevent);
 
         }

@@ -925,6 +925,9 @@ namespace TruckSTD_weight
         public static string CopySelectedImage(string sourcePath)
         {
             cs_appPaths.EnsureRuntimeFolders();
+            // The picture is read before the stored files are cleared, so choosing the stored file
+            // itself, or a file that cannot be read, keeps the current background.
+            byte[] picture = File.ReadAllBytes(sourcePath);
             ClearStoredFiles();
 
             string ext = Path.GetExtension(sourcePath);
@@ -932,7 +935,7 @@ namespace TruckSTD_weight
                 ext = ".jpg";
 
             string dest = Path.Combine(cs_appPaths.ConfigPath, StoredFilePrefix + ext.ToLowerInvariant());
-            File.Copy(sourcePath, dest, true);
+            File.WriteAllBytes(dest, picture);
             return dest;
         }
 
@@ -945,7 +948,9 @@ namespace TruckSTD_weight
         {
             if (string.Equals(cs_projct.ShowBG, "N", StringComparison.OrdinalIgnoreCase))
             {
+                Image shown = mainForm.BackgroundImage;
                 mainForm.BackgroundImage = null;
+                if (shown != null) shown.Dispose();
                 return;
             }
 
@@ -955,8 +960,11 @@ namespace TruckSTD_weight
 
             using (Image source = Image.FromFile(path))
             {
-                // Copy into a Bitmap so the picture file is not kept locked.
+                // Copy into a Bitmap so the picture file is not kept locked; the one shown before
+                // is released.
+                Image shown = mainForm.BackgroundImage;
                 mainForm.BackgroundImage = new Bitmap(source);
+                if (shown != null) shown.Dispose();
             }
             mainForm.BackgroundImageLayout = ImageLayout.Center;
         }

@@ -47,10 +47,13 @@ namespace TruckSTD_weight
                     cs_weightTypeSettings.NormalizeDefault(weightTypeDefault)),
                 mySql.CreateParametor("pro_buddhist_era", DbType.Boolean, proBuddhistEra)
             };
-            // The table is kept to a single row by deleting everything and inserting anew. The two
-            // steps are not wrapped together, so if the insert fails after the delete, the table
-            // is left empty. In that case nothing is copied into cs_projct.
-            if (!(mySql.ExcuteData("DELETE FROM tblProject") && mySql.ExcuceParametorVerObrodex("tblProject", insObj, cs_sql.SelectTypeVerObrodex.INSERT, "")))
+            // The table is kept to a single row: a stored row is updated in one statement and only
+            // an empty table gets an insert, so a failed write leaves the old row as it was. In that
+            // case nothing is copied into cs_projct.
+            DataTable rows = new DataTable();
+            mySql.GetTable("SELECT COUNT(*) FROM tblProject", ref rows);
+            if (!mySql.ExcuceParametorVerObrodex("tblProject", insObj, Convert.ToInt32(rows.Rows[0][0]) > 0
+                ? cs_sql.SelectTypeVerObrodex.UPDATE : cs_sql.SelectTypeVerObrodex.INSERT, ""))
             {
                 return false;
             }

@@ -53,6 +53,7 @@ namespace TruckSTD_weight
         private static readonly Dictionary<string, string> SettingsCache =
             new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static bool _initialized;
+        private static bool _importedLegacyMdf;
 
         public static string SystemDatabaseFilePath
         {
@@ -99,10 +100,10 @@ namespace TruckSTD_weight
                     MigrateFromLegacyAppConfig();
                 TryReadRowIntoCache();
             }
-            // Only installs brought over from a legacy .mdf get the setup flag derived from
-            // version_project. Fresh or App.config installs have to go through
-            // SaveInitialBusinessSetup.
-            if (migratedFromLegacy)
+            // Only installs brought over from a legacy .mdf, here or already in Initialize, get the
+            // setup flag derived from version_project. Fresh or App.config installs have to go
+            // through SaveInitialBusinessSetup.
+            if (migratedFromLegacy || _importedLegacyMdf)
                 EnsureBusinessSetupCompleteForExistingInstall();
             ApplyToProject();
             EnsureMandatoryLicenseLock();
@@ -737,7 +738,7 @@ INSERT INTO dbo.tbl_system (
         {
             if (File.Exists(SystemDatabaseFilePath))
                 return;
-            TryImportLegacyMdf(AppDomain.CurrentDomain.BaseDirectory);
+            _importedLegacyMdf = TryImportLegacyMdf(AppDomain.CurrentDomain.BaseDirectory);
         }
 
         /// <summary>

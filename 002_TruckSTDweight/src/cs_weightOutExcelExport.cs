@@ -104,7 +104,7 @@ namespace TruckSTD_weight
                         else
                         {
                             sumCell.Value = sums[ci];
-                            sumCell.Style.Numberformat.Format = "#,##0";
+                            sumCell.Style.Numberformat.Format = columns[ci].Kind == ExportValueKind.Integer ? "#,##0" : "#,##0.00";
                         }
 
                         sumCell.Style.Font.Bold = true;
@@ -168,11 +168,11 @@ namespace TruckSTD_weight
                 Col("เวลาชั่งเข้า", "Timetext_in", ExportValueKind.Text, false),
                 Col("วันที่ชั่งออก", "DateOutText", ExportValueKind.Text, false),
                 Col("เวลาชั่งออก", "Timetext_out", ExportValueKind.Text, false),
-                Col("นน.เข้า", "weight_in", ExportValueKind.Number, true),
-                Col("นน.ออก", "weight_out", ExportValueKind.Number, true),
-                Col("นน.สุทธิ", "weight_net", ExportValueKind.Number, true),
-                Col("หัก นน.", "weight_tare", ExportValueKind.Number, true),
-                Col("นน.คงเหลือ", "weight_total", ExportValueKind.Number, true),
+                Col("นน.เข้า", "weight_in", ExportValueKind.Integer, true),
+                Col("นน.ออก", "weight_out", ExportValueKind.Integer, true),
+                Col("นน.สุทธิ", "weight_net", ExportValueKind.Integer, true),
+                Col("หัก นน.", "weight_tare", ExportValueKind.Integer, true),
+                Col("นน.คงเหลือ", "weight_total", ExportValueKind.Integer, true),
                 Col("ราคา/หน่วย", "product_cost", ExportValueKind.Number, false),
                 Col("ราคาสุทธิ", "price", ExportValueKind.Price, true)
             };
@@ -191,15 +191,15 @@ namespace TruckSTD_weight
                 Col("เวลาชั่งเข้า", "Timetext_in", ExportValueKind.Text, false),
                 Col("วันที่ชั่งออก", "DateOutText", ExportValueKind.Text, false),
                 Col("เวลาชั่งออก", "Timetext_out", ExportValueKind.Text, false),
-                Col("นน.เข้า", "weight_in", ExportValueKind.Number, true),
-                Col("นน.ออก", "weight_out", ExportValueKind.Number, true),
-                Col("นน.สุทธิ", "weight_net", ExportValueKind.Number, true),
-                Col("หักภาชนะ", "weight_tare", ExportValueKind.Number, true),
+                Col("นน.เข้า", "weight_in", ExportValueKind.Integer, true),
+                Col("นน.ออก", "weight_out", ExportValueKind.Integer, true),
+                Col("นน.สุทธิ", "weight_net", ExportValueKind.Integer, true),
+                Col("หักภาชนะ", "weight_tare", ExportValueKind.Integer, true),
                 Col("%เจือปน", "product_adulteration_per", ExportValueKind.Number, false),
-                Col("หักเจือปน", "product_adulteration_kg", ExportValueKind.Number, true),
+                Col("หักเจือปน", "product_adulteration_kg", ExportValueKind.Integer, true),
                 Col("%ชื้น", "product_humidity_per", ExportValueKind.Number, false),
-                Col("หักชื้น", "product_humidity_kg", ExportValueKind.Number, true),
-                Col("นน.คงเหลือ", "weight_total", ExportValueKind.Number, true),
+                Col("หักชื้น", "product_humidity_kg", ExportValueKind.Integer, true),
+                Col("นน.คงเหลือ", "weight_total", ExportValueKind.Integer, true),
                 Col("หักเงิน", "price_remove", ExportValueKind.Number, true),
                 Col("ราคา/หน่วย", "product_cost", ExportValueKind.Number, false),
                 Col("ราคาสุทธิ", "price", ExportValueKind.Price, true)
@@ -229,7 +229,7 @@ namespace TruckSTD_weight
                     return raw;
                 case ExportValueKind.Integer:
                 case ExportValueKind.Number:
-                    // Number and Integer cells are written as decimals so Excel can apply "#,##0".
+                    // Number and Integer cells are written as decimals so Excel can apply their format.
                     // Blank or unparsable text becomes 0.
                     return ToDecimal(raw);
                 case ExportValueKind.Price:
@@ -441,10 +441,10 @@ namespace TruckSTD_weight
                 case ExportValueKind.Price:
                     cell.Style.HorizontalAlignment = ExcelHorizontalAlignment.Right;
                     // Price cells get no number format, because their value is already formatted
-                    // text.
+                    // text. Weights are whole numbers; percentages and money keep two decimals.
                     if (kind == ExportValueKind.Number || kind == ExportValueKind.Integer)
                     {
-                        cell.Style.Numberformat.Format = "#,##0";
+                        cell.Style.Numberformat.Format = kind == ExportValueKind.Integer ? "#,##0" : "#,##0.00";
                     }
                     break;
             }

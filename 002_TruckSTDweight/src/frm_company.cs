@@ -67,14 +67,12 @@ namespace TruckSTD_weight
                     cnn.CreateParametor("company_name_en", DbType.String, txt_company_name_en.Text.Trim()),
                     cnn.CreateParametor("company_add_en", DbType.String, txt_company_add_en.Text.Trim())
                 };
-                // tblCompany holds one row: it is emptied and the row written anew, as
-                // cs_projectSettings does with tblProject.
-                if (!cnn.ExcuteData("DELETE FROM tblCompany"))
-                {
-                    ShowError(cnn.ErrMes, "บันทึกข้อมูลบริษัท");
-                    return;
-                }
-                cnn.ExcuceParametorVerObrodex("tblCompany", obj, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
+                // tblCompany holds one row: a stored row is updated in one statement and only an
+                // empty table gets an insert, as cs_projectSettings does with tblProject.
+                DataTable rows = new DataTable();
+                cnn.GetTable("SELECT COUNT(*) FROM tblCompany", ref rows);
+                cnn.ExcuceParametorVerObrodex("tblCompany", obj, Convert.ToInt32(rows.Rows[0][0]) > 0
+                    ? JallaRel.cs_sql.SelectTypeVerObrodex.Update : JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 // The slips and reports read cs_projct.Company_*, so they change at once.
                 LoadCompany();
                 ShowMessageSaveComplete();

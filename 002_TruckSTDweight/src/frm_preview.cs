@@ -230,10 +230,19 @@ namespace TruckSTD_weight
             // The data must be registered before the formula values and paper size are applied,
             // because the totals are parameters set during registration and values added with
             // Addformula then override them.
-            report.Load(FileName);
-            RegisterReportData(report, dt, FileName);
-            ApplyFormulaValues(report);
-            ApplySlipPaperSizeIfNeeded(report);
+            try
+            {
+                report.Load(FileName);
+                RegisterReportData(report, dt, FileName);
+                ApplyFormulaValues(report);
+                ApplySlipPaperSizeIfNeeded(report);
+            }
+            catch
+            {
+                // A report that fails to build is released here; the caller only gets the error.
+                report.Dispose();
+                throw;
+            }
             return report;
         }
 

@@ -424,10 +424,12 @@ namespace TruckSTD_weight
                 else
                 {
                     // No match: the other fields are cleared but the typed code is kept, so the
-                    // user can continue straight into saving a new product. Button states are left
-                    // as they were.
+                    // user can continue straight into saving a new product, as the clear button
+                    // leaves the buttons.
                     ClearTextinPanel(panel1);
                     txt_product_id.Text = ID;
+                    bt_save.Enabled = cs_projct.use_save;
+                    bt_edit.Enabled = false;
                 }
             }
             catch (Exception ex)

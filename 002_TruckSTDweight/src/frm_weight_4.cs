@@ -987,7 +987,7 @@ namespace TruckSTD_weight
                     // only, because Calweight and the TextChanged handlers then count it as zero.
                     if (dtb.Rows[0]["chk_humidity"].ToString() == "False" || dtb.Rows[0]["chk_humidity"].ToString() == "")
                     {
-                        check_humidity = bool.Parse(dtb.Rows[0]["chk_humidity"].ToString());
+                        check_humidity = false;
                         lbl_show_humi.Text = "ไม่คำนวณ หักความชื้น";
                         txi_product_humidity_kg.Enabled = true;
                     }
@@ -1010,7 +1010,7 @@ namespace TruckSTD_weight
                     }
                     if (dtb.Rows[0]["chk_adulteration"].ToString() == "False" || dtb.Rows[0]["chk_adulteration"].ToString() == "")
                     {
-                        check_adulteration = bool.Parse(dtb.Rows[0]["chk_adulteration"].ToString());
+                        check_adulteration = false;
                         lbl_show_adu.Text = "ไม่คำนวณ หักสิ่งเจือปน";
                         txi_product_adulteration_kg.Enabled = true;
                     }
@@ -1063,7 +1063,7 @@ namespace TruckSTD_weight
 
                     if (dtb.Rows[0]["chk_humidity"].ToString() == "False" || dtb.Rows[0]["chk_humidity"].ToString() == "")
                     {
-                        check_humidity = bool.Parse(dtb.Rows[0]["chk_humidity"].ToString());
+                        check_humidity = false;
                         lbl_show_humi.Text = "ไม่คำนวณ หักความชื้น";
                         txi_product_humidity_kg.Enabled = true;
                     }
@@ -1085,7 +1085,7 @@ namespace TruckSTD_weight
                     //--------Adulteration-------
                     if (dtb.Rows[0]["chk_adulteration"].ToString() == "False" || dtb.Rows[0]["chk_adulteration"].ToString() == "")
                     {
-                        check_adulteration = bool.Parse(dtb.Rows[0]["chk_adulteration"].ToString());
+                        check_adulteration = false;
                         lbl_show_adu.Text = "ไม่คำนวณ หักสิ่งเจือปน";
                         txi_product_adulteration_kg.Enabled = true;
                     }

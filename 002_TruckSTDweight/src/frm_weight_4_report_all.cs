@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TruckSTD_weight
@@ -191,11 +192,12 @@ namespace TruckSTD_weight
                 // grid, reports and export all see the same display values.
                 cs_dateHelper.ApplyDisplayFormatToTable(this.dtload);
 
-                // The delete statement is built from the same filter pieces as the select above,
-                // so it removes exactly the rows that query matched at the time of the last
-                // search. Changing one of the two WHERE clauses without the other makes delete act
-                // on rows that were never listed.
-                sqlForDelete = "DELETE from tblWeight_4 WHERE (weight_out <> 0) AND (weight_type = '" + whereType + "') AND (datetime_in >= '" + start + " " + startTime + "' and datetime_in <= '" + stop + " " + stopTime + "') " + subSQL;
+                // The delete statement is built from the same filter pieces as the select above
+                // and is limited to the weight numbers that query returned, so it removes exactly
+                // the rows listed at the time of the last search, not those another station
+                // completes later.
+                sqlForDelete = "DELETE from tblWeight_4 WHERE (weight_out <> 0) AND (weight_type = '" + whereType + "') AND (datetime_in >= '" + start + " " + startTime + "' and datetime_in <= '" + stop + " " + stopTime + "') " + subSQL
+                    + " AND weight_no IN (" + string.Join(",", this.dtload.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["weight_no"]))) + ")";
 
                 // Reports read from dvLoad while export reads dtload; both refer to the same
                 // loaded table, so any sort or filter added to the view later would reach reports

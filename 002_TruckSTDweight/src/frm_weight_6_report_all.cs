@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 namespace TruckSTD_weight
 {
@@ -166,10 +167,12 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
                 cs_dateHelper.ApplyDisplayFormatToTable(this.dtload);
 
                 // The delete statement reuses the same type, date range and panel filter as the
-                // SELECT above, so it removes exactly the rows the search returned. It is captured
+                // SELECT above and is limited to the weight numbers it returned, so it removes
+                // exactly the rows shown, not those another station completes later. It is captured
                 // at search time: changing the controls afterwards does not change what gets
                 // deleted until the next search.
-                sqlForDelete = $"DELETE from tblWeight_6 WHERE (weight_out <> 0) AND (weight_type = '{typeWeight}') AND ({str_date_type} between {_start} and {_stop}) {cmdchk}";
+                sqlForDelete = $"DELETE from tblWeight_6 WHERE (weight_out <> 0) AND (weight_type = '{typeWeight}') AND ({str_date_type} between {_start} and {_stop}) {cmdchk}"
+                    + " AND weight_no IN (" + string.Join(",", dtload.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["weight_no"]))) + ")";
 
                 // A DataGridView bound to a DataTable shows its DefaultView. Reports built from
                 // dvLoad.ToTable() therefore follow any sort the user applied by clicking grid
@@ -1524,6 +1527,7 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
             rdo_other.TabIndex = 11;
             rdo_other.Text = "ทั่วไป";
             rdo_other.UseVisualStyleBackColor = true;
+            rdo_other.CheckedChanged += rdo_buy_CheckedChanged;
             // 
             // frm_weight_6_report_all
             // 

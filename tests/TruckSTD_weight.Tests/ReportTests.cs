@@ -340,19 +340,21 @@ namespace TruckSTD_weight.Tests
             SeedTwoTickets("4.6");
             cs_sql cnn = TestDb.Sql();
             // the day before, a sale on the day, and a truck not yet weighed out stay
-            cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no IN (950011, 950012, 950013)");
+            cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no IN (950011, 950012, 950013, 950014)");
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950011, 'x', 'ซื้อ', 5, 1, " + (DayOA - 1) + ", " + (DayOA - 1) + ")");
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950012, 'x', 'ขาย', 5, 1, " + DayOA + ", " + DayOA + ")");
             cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950013, 'x', 'ซื้อ', 5, 0, " + DayOA + ", " + DayOA + ")");
             using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
+                // another station completes a weighing of the day after the search: it was not listed
+                cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950014, 'x', 'ซื้อ', 5, 1, " + DayOA + ", " + DayOA + ")");
                 List<string> seen = Answering(() => Click(form, "bt_delete"));
                 Assert.Equal(new[] { "ต้องการลบรายการชั่ง ที่แสดงในตารางขณะนี้ ใช่หรีอไม่?", "ลบข้อมูลเรียบร้อย" }, seen);
-                Assert.Equal("จำนวน  0  รายการ", Count(form));
+                Assert.Equal("จำนวน  1  รายการ", Count(form));
             }
             DataTable left = new DataTable();
             cnn.GetTable("SELECT weight_no FROM tblWeight_6 WHERE weight_no >= 950000 ORDER BY weight_no", ref left);
-            Assert.Equal(new[] { 950011, 950012, 950013 }, left.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+            Assert.Equal(new[] { 950011, 950012, 950013, 950014 }, left.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
         }
 
         [Fact]
@@ -393,6 +395,9 @@ namespace TruckSTD_weight.Tests
                 Assert.Equal("2 ครั้ง", sheet.Cells[4, 2].Value);
                 Assert.Equal(55000m, Convert.ToDecimal(sheet.Cells[4, 11].Value));
                 Assert.Equal(33000m, Convert.ToDecimal(sheet.Cells[4, 13].Value));
+                // weights are whole numbers, the unit price keeps its decimals
+                Assert.Equal("55,000", sheet.Cells[4, 11].Text);
+                Assert.Equal("12.50", sheet.Cells[2, 16].Text);
                 Assert.Equal("412,500", sheet.Cells[4, 17].Value);
                 Assert.Null(sheet.Cells[4, 16].Value);
             }

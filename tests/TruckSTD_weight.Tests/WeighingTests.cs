@@ -179,6 +179,20 @@ namespace TruckSTD_weight.Tests
             Assert.Equal(new[] { SaveComplete }, messages);
         }
 
+        /// <summary>A v4 product stored without deduction flags deducts neither, with no error.</summary>
+        [Fact]
+        public void Version4ProductWithoutDeductionFlagsDeductsNeither()
+        {
+            cs_projct.VIP_versionproject = "4.4";
+            cs_sql cnn = TestDb.Sql();
+            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-N'");
+            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost) VALUES ('P-N', N'ข้าวไม่ระบุการหัก', N'กก.', 1, 8)");
+            Form form = OpenWeighing();
+            Assert.Empty(Answering(() => Pick(form, "txt_find_product", "ข้าวไม่ระบุการหัก"), AnswerPicker));
+            Assert.Equal("ไม่คำนวณ หักความชื้น", Find<Label>(form, "lbl_show_humi").Text);
+            Assert.Equal("ไม่คำนวณ หักสิ่งเจือปน", Find<Label>(form, "lbl_show_adu").Text);
+        }
+
         /// <summary>Save with a plate but no weighing: the form's warning, and no row.</summary>
         [Theory]
         [InlineData("4.4", false)]
