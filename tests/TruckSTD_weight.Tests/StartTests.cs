@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TruckSTD_weight;
 using Xunit;
@@ -35,6 +36,38 @@ namespace TruckSTD_weight.Tests
             Assert.True(cs_projct.VIP_lock_project);
             Assert.Equal(15, cs_license.GetTrialDaysRemaining());
             Assert.Contains("127.0.0.1,14331", Program.SqlConnectionString);
+        }
+
+        /// <summary>
+        /// A settings file of an earlier install beside the program, with the version and no setup
+        /// flag, is taken over at start and counts as set up.
+        /// </summary>
+        [Fact]
+        public void LegacySettingsBesideTheProgramCountAsSetUp()
+        {
+            TestDb.Start();
+            string config = cs_systemConfig.SystemDatabaseFilePath;
+            string legacy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(config));
+            File.Copy(config, legacy, true);
+            try
+            {
+                using (SqlConnection conn = new SqlConnection("Server=127.0.0.1,14331;User ID=sa;Password=Stand1n_sa;AttachDbFilename=" + legacy))
+                {
+                    conn.Open();
+                    new SqlCommand("UPDATE tbl_system SET business_setup_complete = NULL", conn).ExecuteNonQuery();
+                }
+                SqlConnection.ClearAllPools();
+                File.Move(config, config + ".old");
+                typeof(cs_systemConfig).GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                cs_systemConfig.Load();
+                Assert.True(cs_systemConfig.IsBusinessSetupComplete());
+                Assert.Equal("4.6", cs_projct.VIP_versionproject);
+            }
+            finally
+            {
+                File.Delete(legacy);
+                File.Delete(config + ".old");
+            }
         }
 
         [Fact]
