@@ -618,7 +618,7 @@ namespace TruckSTD_weight
                 segment = segment.Replace("?", "");
                 debugSegment = segment;
                 string sideDot = segment.Substring(pointTidlob, 1);
-                string numberPart = segment.Substring(1, segment.Length - 1);
+                string numberPart = segment.Remove(pointTidlob, 1);
                 string signed = (sideDot == lobNing || sideDot == lobMaining ? "-" : "") + numberPart.Trim();
                 return double.TryParse(signed.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out weight);
             }

@@ -137,12 +137,15 @@ namespace JallaRel
 
         row = cmd.ExecuteNonQuery();
 
-        cnn.Close();
         cmd = null;
       }
       catch (Exception)
       {
         throw;
+      }
+      finally
+      {
+        cnn.Close();
       }
       return row;
     }
@@ -161,9 +164,11 @@ namespace JallaRel
         FileInfo objfile = new FileInfo(imagelocation);
         long index1 = objfile.Length;
 
-        FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read);
-        BinaryReader objreader = new BinaryReader(objstream);
-        imagDate = objreader.ReadBytes((int)index1);
+        using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
+        using (BinaryReader objreader = new BinaryReader(objstream))
+        {
+          imagDate = objreader.ReadBytes((int)index1);
+        }
       }
       catch (Exception ex)
       {
@@ -242,8 +247,9 @@ namespace JallaRel
       MemoryStream ms = new MemoryStream();
       byte[] data = b;
       ms.Write(data, 0, Convert.ToInt32(data.Length));
+      ms.Position = 0;
+      // the bitmap reads from ms for as long as it lives, so ms is left open
       Bitmap bm = new Bitmap(ms, false);
-      ms.Dispose();
       return bm;
     }
 

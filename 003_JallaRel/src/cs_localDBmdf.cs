@@ -67,6 +67,7 @@ namespace JallaRel
     /// </summary>
     public DataTable Dtable(string sqldata)
     {
+      ErrMes = "";
       try
       {
         adap = new SqlDataAdapter(sqldata, cnn);
@@ -78,7 +79,7 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string a = ex.Message;
+        ErrMes = ex.Message;
         return null;
       }
     }

@@ -33,7 +33,7 @@ namespace JallaRel
     /// </summary>
     public cs_odbc(string DSN_NAME,string UID_NAME,string PWD_NAME, string passDll)
     {
-      string Connectionstring = "DSN=" + DSN_NAME + ";uid=" + UID_NAME + ";pwd=" + PWD_NAME + ";";
+      Connectionstring = "DSN=" + DSN_NAME + ";uid=" + UID_NAME + ";pwd=" + PWD_NAME + ";";
 
       if (passDll != PassDllDefault) return;
 
@@ -45,7 +45,7 @@ namespace JallaRel
     /// </summary>
     public cs_odbc(string ConnectionStringODBC, string passDll)
     {
-      string Connectionstring = ConnectionStringODBC;
+      Connectionstring = ConnectionStringODBC;
 
       if (passDll != PassDllDefault) return;
 
@@ -111,6 +111,7 @@ namespace JallaRel
     /// </summary>
     public DataTable Dtable(string sqldata)
     {
+      ErrMes = "";
       try
       {
         adap = new OdbcDataAdapter(sqldata, cnn);
@@ -122,7 +123,7 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string a =  ex.Message;
+        ErrMes = ex.Message;
         return null;
       }
     }
@@ -131,6 +132,7 @@ namespace JallaRel
     /// </summary>    
     public DataSet Dset(string sql)
     {
+      ErrMes = "";
       try
       {
         adap = new OdbcDataAdapter(sql, cnn);
@@ -141,7 +143,7 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string a = ex.Message;
+        ErrMes = ex.Message;
         return null;
       }
     }
@@ -244,7 +246,8 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string mgsex = ex.Message;
+        // a failed query has already left its own message in ErrMes
+        if (ErrMes == "") ErrMes = ex.Message;
         MaxID = 0;
       }
       finally
@@ -277,7 +280,8 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string mgsex = ex.Message;
+        // a failed query has already left its own message in ErrMes
+        if (ErrMes == "") ErrMes = ex.Message;
         MaxID = 0;
       }
       finally
@@ -312,7 +316,8 @@ namespace JallaRel
       }
       catch (Exception ex)
       {
-        string mss = ex.Message;
+        // a failed query has already left its own message in ErrMes
+        if (ErrMes == "") ErrMes = ex.Message;
         return null;
       }
       finally
@@ -379,7 +384,7 @@ namespace JallaRel
         // ใช้ InvariantCulture ป้องกัน error ตอนเครื่องตั้ง culture ไทย
         else
         {
-          string s = value.ToString().Trim().Replace(',', '.');
+          string s = value.ToString().Trim();
           double d = Convert.ToDouble(s, CultureInfo.InvariantCulture);
           temp.Value = type == DbType.Int32 ? (int)Math.Round(d) : (long)Math.Round(d);
         }
@@ -486,12 +491,15 @@ namespace JallaRel
 
         row = cmd.ExecuteNonQuery();
 
-        cnn.Close();
         cmd = null;
       }
       catch (Exception)
       {
         throw;
+      }
+      finally
+      {
+        cnn.Close();
       }
       return row;
     }
@@ -510,9 +518,11 @@ namespace JallaRel
         FileInfo objfile = new FileInfo(imagelocation);
         long index1 = objfile.Length;
 
-        FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read);
-        BinaryReader objreader = new BinaryReader(objstream);
-        imagDate = objreader.ReadBytes((int)index1);
+        using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
+        using (BinaryReader objreader = new BinaryReader(objstream))
+        {
+          imagDate = objreader.ReadBytes((int)index1);
+        }
       }
       catch (Exception ex)
       {
@@ -591,8 +601,9 @@ namespace JallaRel
       MemoryStream ms = new MemoryStream();
       byte[] data = b;
       ms.Write(data, 0, Convert.ToInt32(data.Length));
+      ms.Position = 0;
+      // the bitmap reads from ms for as long as it lives, so ms is left open
       Bitmap bm = new Bitmap(ms, false);
-      ms.Dispose();
       return bm;
     }
 
@@ -612,7 +623,7 @@ namespace JallaRel
         }
         else
         {
-          Int32 MxNO = Convert.ToInt32(dt.Rows[0][0].ToString());
+          Int32 MxNO = Convert.ToInt32(dt.Rows[0][0]);
           MaxID = MxNO;
         }
       }

@@ -168,8 +168,7 @@ namespace JallaRel
                 else
                 {
                     string number = (value.ToString() ?? "")
-                        .Trim()
-                        .Replace(',', '.');
+                        .Trim();
 
                     double dValue = Convert.ToDouble(number, CultureInfo.InvariantCulture);
                     d.Value = type == DbType.Int32
@@ -412,10 +411,9 @@ namespace JallaRel
                 if (data != DBNull.Value)
                 {
                     byte[] image = (byte[])data;
-                    using (MemoryStream ms = new MemoryStream(image))
-                    {
-                        picOut.Image = Image.FromStream(ms);
-                    }
+                    // the image reads from ms for as long as it lives, so ms is left open
+                    MemoryStream ms = new MemoryStream(image);
+                    picOut.Image = Image.FromStream(ms);
                 }
                 else
                 {

@@ -123,6 +123,7 @@ namespace JallaRel
 
         public DataTable Dtable(string sqldata)
         {
+            ErrMes = "";
             try
             {
                 adap = new SqlDataAdapter(sqldata , cnn);
@@ -132,14 +133,16 @@ namespace JallaRel
                 dt = ds.Tables[0];
                 return dt;
             }
-            catch
+            catch (Exception ex)
             {
+                ErrMes = ex.Message;
                 return null;
             }
         }
 
         public DataSet Dset(string sql)
         {
+            ErrMes = "";
             try
             {
                 adap = new SqlDataAdapter(sql, cnn);
@@ -147,8 +150,9 @@ namespace JallaRel
                 adap.Fill(ds, "data");
                 return ds;
             }
-            catch
+            catch (Exception ex)
             {
+                ErrMes = ex.Message;
                 return null;
             }
         }
@@ -216,7 +220,9 @@ namespace JallaRel
             try
             {
                 DataTable dt = Dtable("Select MAX(" + columnsName + ") FROM " + tableName);
-                if (dt == null || dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
+                // a failed query is no empty table: it ends in the catch with ErrMes set
+                if (dt == null) throw new Exception(ErrMes);
+                if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
                 {
                     num = 1;
                 }
@@ -240,7 +246,9 @@ namespace JallaRel
             try
             {
                 DataTable dt = Dtable("Select MAX(" + columnsName + ") FROM " + tableName + " WHERE " + whereArai);
-                if (dt == null || dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
+                // a failed query is no empty table: it ends in the catch with ErrMes set
+                if (dt == null) throw new Exception(ErrMes);
+                if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
                 {
                     num = 1;
                 }
@@ -263,7 +271,9 @@ namespace JallaRel
             try
             {
                 DataTable dt = Dtable(sql);
-                if (dt == null || dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
+                // a failed query is no empty table: it ends in the catch with ErrMes set
+                if (dt == null) throw new Exception(ErrMes);
+                if (dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value || dt.Rows[0][0].ToString() == "")
                 {
                     return formattext + "1";
                 }
@@ -345,8 +355,7 @@ namespace JallaRel
                 else
                 {
                     string number = (value.ToString() ?? "")
-                        .Trim()
-                        .Replace(',', '.');
+                        .Trim();
 
                     double dValue = Convert.ToDouble(number, CultureInfo.InvariantCulture);
                     d.Value = type == DbType.Int32
@@ -381,6 +390,10 @@ namespace JallaRel
                 case DbType.Single: return SqlDbType.Real;
                 case DbType.Double: return SqlDbType.Float;
                 case DbType.DateTime: return SqlDbType.DateTime;
+                case DbType.String: return SqlDbType.NVarChar;
+                case DbType.Date: return SqlDbType.Date;
+                case DbType.Guid: return SqlDbType.UniqueIdentifier;
+                case DbType.Binary: return SqlDbType.VarBinary;
                 default: return SqlDbType.VarChar;
             }
         }
@@ -531,10 +544,10 @@ namespace JallaRel
                 cmd = new SqlCommand(sqlcmd, cnn);
                 cmd.Parameters.Add(new SqlParameter(paraName, paraValue));
                 res = cmd.ExecuteNonQuery();
-                cnn.Close();
                 cmd = null;
             }
             catch (Exception ex) { throw new Exception(ex.Message); }
+            finally { cnn.Close(); }
             return res;
         }
 

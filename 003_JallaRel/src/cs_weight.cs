@@ -151,6 +151,8 @@ namespace JallaRel
             {
                 if (!this.chk_passDll)
                     return false;
+                // A port opened by an earlier call is closed before its object is replaced.
+                this.sp1.Close();
                 this.sp1 = new SerialPort();
                 this.sp1.PortName = PortNo;
                 this.sp1.BaudRate = Buadrate;
@@ -175,8 +177,7 @@ namespace JallaRel
                     this.sp1.StopBits = StopBits.OnePointFive;
                 else if (Stop_Bit == "2")
                     this.sp1.StopBits = StopBits.Two;
-                // sp1 was just created, so it is not open yet; an earlier port object is replaced
-                // without being closed here.
+                // sp1 was just created, so it is not open yet.
                 if (this.sp1.IsOpen)
                     this.sp1.Close();
                 this.sp1.Open();
@@ -220,8 +221,8 @@ namespace JallaRel
                 System.Threading.Thread.Sleep(timeSleep);
                 if (str1 == "")
                 {
-                    // count_error is never reset on a good read, so once five empty reads have
-                    // occurred, every later empty read sets "-----" at once.
+                    // Five empty reads in a row mean the signal is lost; a good read starts the
+                    // count again.
                     ++this.count_error;
                     if (this.count_error < 5)
                         return;
@@ -236,6 +237,7 @@ namespace JallaRel
                 else
                 {
                     this.showMessError = false;
+                    this.count_error = 0;
                     // typeW "13" splits readings on carriage return; any other value splits on
                     // line feed.
                     if (typeW == "13")
@@ -249,10 +251,9 @@ namespace JallaRel
                         // segment of the split buffer is parsed.
                         str2 = this.arrayna[0].Substring(code1 - 1, code2);
                         string str3 = str2.Substring(point_tidlob, 1);
-                        // The first character is always dropped before parsing, whatever
-                        // point_tidlob selects as the sign position. Example: "+ 12.50" gives "
-                        // 12.50", then "12.50" after Trim.
-                        string str4 = str2.Substring(1, str2.Length - 1);
+                        // The sign character at point_tidlob is dropped before parsing. Example:
+                        // "+ 12.50" with point_tidlob 0 gives " 12.50", then "12.50" after Trim.
+                        string str4 = str2.Remove(point_tidlob, 1);
                         string str5;
                         // Either of two configured characters marks a negative reading, so "-" is
                         // prepended before parsing.

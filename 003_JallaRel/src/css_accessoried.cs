@@ -115,7 +115,7 @@ namespace JallaRel
       bool chk = false;
       try
       {
-        Convert.ToDouble(strtext);
+        Convert.ToInt32(strtext);
         chk = true;
       }
       catch (Exception)
@@ -205,7 +205,7 @@ namespace JallaRel
           if (cs is TextBox)
           {
             TextBox mytext = (TextBox)cs;
-            if (mytext.Name.Substring(0, 3).ToUpper() == "TXI")
+            if (mytext.Name.ToUpper().StartsWith("TXI"))
             {
               mytext.Text = "0";
             }
@@ -234,7 +234,7 @@ namespace JallaRel
           if (cs is TextBox)
           {
             TextBox mytext = (TextBox)cs;
-            if (mytext.Name.Substring(0, 3).ToUpper() == "TXI")
+            if (mytext.Name.ToUpper().StartsWith("TXI"))
             {
               mytext.Text = "0";
             }

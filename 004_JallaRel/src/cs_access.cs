@@ -119,12 +119,15 @@ namespace JallaRel
                 cmd.Parameters.Add(new OleDbParameter("?", paraValue));
                 result = cmd.ExecuteNonQuery();
 
-                cnn.Close();
                 cmd = null;
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                cnn.Close();
             }
 
             return result;
@@ -143,9 +146,11 @@ namespace JallaRel
             {
                 FileInfo FI = new FileInfo(imagelocation);
                 long iFileSize = FI.Length;
-                FileStream FS = new FileStream(imagelocation, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                BinaryReader BR = new BinaryReader(FS);
-                ImageData = BR.ReadBytes((Int32)iFileSize);
+                using (FileStream FS = new FileStream(imagelocation, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                using (BinaryReader BR = new BinaryReader(FS))
+                {
+                    ImageData = BR.ReadBytes((Int32)iFileSize);
+                }
 
             }
             catch (Exception ex)
@@ -218,8 +223,9 @@ namespace JallaRel
         {
             MemoryStream ms = new MemoryStream();
             ms.Write(b, 0, Convert.ToInt32(b.Length));
+            ms.Position = 0;
+            // the bitmap reads from ms for as long as it lives, so ms is left open
             Bitmap bm = new Bitmap(ms, false);
-            ms.Dispose();
             return bm;
         }
     }

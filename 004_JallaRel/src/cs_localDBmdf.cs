@@ -53,6 +53,7 @@ namespace JallaRel
 
         public DataTable Dtable(string sqldata)
         {
+            ErrMes = "";
             try
             {
                 adap = new SqlDataAdapter(sqldata, cnn);
@@ -66,7 +67,7 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
+                ErrMes = ex.Message;
                 return null;
             }
         }

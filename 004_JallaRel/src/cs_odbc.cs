@@ -32,7 +32,7 @@ namespace JallaRel
 
         public cs_odbc(string DSN_NAME, string UID_NAME, string PWD_NAME,string passDll)
         {
-            string Cnn = ("DSN=" + DSN_NAME + ";" + "uid=" + UID_NAME + ";pwd=" + PWD_NAME+";" );
+            Connectionstring = ("DSN=" + DSN_NAME + ";" + "uid=" + UID_NAME + ";pwd=" + PWD_NAME+";" );
             
             if ( passDll !=PassDllDefault)
             {
@@ -41,13 +41,13 @@ namespace JallaRel
 
             //connection
             cnn = null;
-            cnn = new OdbcConnection(Cnn);
+            cnn = new OdbcConnection(Connectionstring);
 
         }
 
         public cs_odbc(string ConnectionStringODBC, string passDll)
         {
-            string Cnn = ConnectionStringODBC;
+            Connectionstring = ConnectionStringODBC;
 
             if (passDll != PassDllDefault)
             {
@@ -57,7 +57,7 @@ namespace JallaRel
             //connection
 
             cnn = null;
-            cnn = new OdbcConnection(Cnn);
+            cnn = new OdbcConnection(Connectionstring);
 
         }
 
@@ -120,6 +120,7 @@ namespace JallaRel
 
         public DataTable Dtable(string sqldata)
         {
+            ErrMes = "";
             try
             {
                 adap = new OdbcDataAdapter(sqldata, cnn);
@@ -133,7 +134,7 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
+                ErrMes = ex.Message;
                 
                 return null;
             }
@@ -142,6 +143,7 @@ namespace JallaRel
 
         public DataSet Dset(string sql)
         {
+            ErrMes = "";
             try
             {
 
@@ -155,7 +157,7 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
+                ErrMes = ex.Message;
 
                 return null;
             }
@@ -265,7 +267,8 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                 string sxs = ex.Message;
+                // a failed query has already left its own message in ErrMes
+                if (ErrMes == "") ErrMes = ex.Message;
 
                 max_text = 0;
             }
@@ -297,7 +300,8 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                string sxs = ex.Message;
+                // a failed query has already left its own message in ErrMes
+                if (ErrMes == "") ErrMes = ex.Message;
 
                 max_text = 0;
             }
@@ -338,7 +342,8 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                string sxs = ex.Message;
+                // a failed query has already left its own message in ErrMes
+                if (ErrMes == "") ErrMes = ex.Message;
               
                 return null;
             }
@@ -403,7 +408,7 @@ namespace JallaRel
                 else
                 {
                   
-                    double num = Convert.ToDouble(value.ToString().Trim().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                    double num = Convert.ToDouble(value.ToString().Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                     obj.Value = type == DbType.Int32 ? (int)Math.Round(num) : (long)Math.Round(num);
 
@@ -551,12 +556,15 @@ namespace JallaRel
                 cmd.Parameters.Add(new OdbcParameter("?", paraValue));
                 result = cmd.ExecuteNonQuery();
 
-                cnn.Close();
                 cmd = null;
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                cnn.Close();
             }
 
             return result;
@@ -574,9 +582,11 @@ namespace JallaRel
             {
                 FileInfo FI = new FileInfo(imagelocation);
                 long iFileSize = FI.Length;
-                FileStream FS = new FileStream(imagelocation, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                BinaryReader BR = new BinaryReader(FS);
-                ImageData = BR.ReadBytes((Int32)iFileSize);
+                using (FileStream FS = new FileStream(imagelocation, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                using (BinaryReader BR = new BinaryReader(FS))
+                {
+                    ImageData = BR.ReadBytes((Int32)iFileSize);
+                }
 
             }
             catch (Exception ex)
@@ -649,8 +659,9 @@ namespace JallaRel
         {
             MemoryStream ms = new MemoryStream();
             ms.Write(b, 0, Convert.ToInt32(b.Length));
+            ms.Position = 0;
+            // the bitmap reads from ms for as long as it lives, so ms is left open
             Bitmap bm = new Bitmap(ms, false);
-            ms.Dispose();
             return bm;
         }
         public int GetSum(string tableName, string columnsName, string WhereArai)
@@ -668,7 +679,7 @@ namespace JallaRel
                 }
                 else
                 {
-                    max_text = Convert.ToInt32(dtx.Rows[0][0].ToString());
+                    max_text = Convert.ToInt32(dtx.Rows[0][0]);
                 }
 
             }

@@ -159,7 +159,8 @@ namespace JallaRel
                    return false;
                }
                 // Each call builds a new SerialPort with the chosen settings rather than
-                // reconfiguring the existing one.
+                // reconfiguring the existing one; a port opened by an earlier call is closed first.
+                sp1.Close();
                 sp1 = new System.IO.Ports.SerialPort();
                 sp1.PortName = PortNo;
                 sp1.BaudRate = Convert.ToInt32(Buadrate);
@@ -255,9 +256,8 @@ namespace JallaRel
                      System.Threading.Thread.Sleep(timeSleep);
                      if (s1 == "")
                      {
-                         // count_error is not cleared when data arrives. Once five empty reads
-                         // have been counted in total, every later empty read sets the "-----"
-                         // placeholder.
+                         // count_error is cleared when data arrives, so five empty reads in a row
+                         // set the "-----" placeholder.
                          count_error++;
                          if(count_error >= 5)
                          {
@@ -276,6 +276,7 @@ namespace JallaRel
                      else
                      {
                          showMessError = false;
+                         count_error = 0;
                          // The frame ends with CR when typeW is "13" and with LF for any other
                          // value. Only the first piece is parsed, so later frames in the same read
                          // are ignored.
@@ -297,13 +298,12 @@ namespace JallaRel
                              string s4;
                              double s5;
 
-                             // The sign is read from position point_tidlob of the slice, but s4
-                             // always drops only the first character. For example, with line
-                             // "X-0012.50", code1=2, code2=8, point_tidlob=0 and lobning "-", s2
-                             // is "-0012.50", s3 becomes "-", s4 is "0012.50", and the weight is
-                             // -12.5.
+                             // The sign is read from position point_tidlob of the slice and s4 is
+                             // the slice without it. For example, with line "X-0012.50", code1=2,
+                             // code2=8, point_tidlob=0 and lobning "-", s2 is "-0012.50", s3
+                             // becomes "-", s4 is "0012.50", and the weight is -12.5.
                              s3 = ((s2.Substring(point_tidlob, 1)));
-                             s4 = (s2.Substring(1, s2.Length - 1));
+                             s4 = (s2.Remove(point_tidlob, 1));
                              // Either of two marker characters means negative; any other character
                              // at that position gives a positive weight.
                              if (s3 == lobning || s3 == lobmaining)

@@ -112,7 +112,7 @@ namespace JallaRel
 
             try
             {
-                Convert.ToDouble(strtext);
+                Convert.ToInt32(strtext);
                 chkint = true;
             }
             catch (Exception)
@@ -149,7 +149,7 @@ namespace JallaRel
         }
         public void ShowUpdateError()
         {
-            MessageBox.Show("ผิดพลาดในการแก้ไขข้อมูล !!!", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("ผิดพลาดในการแก้ไขข้อมูล !!!", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public void ShowDellOK()
@@ -170,7 +170,7 @@ namespace JallaRel
                     if (ctr is TextBox)
                     {
                         TextBox ctl = (TextBox)ctr;
-                        if (ctl.Name.Substring(0, 3).ToUpper() == "TXI")
+                        if (ctl.Name.ToUpper().StartsWith("TXI"))
                         {
                             ctl.Text = "0";
                         }
@@ -199,7 +199,7 @@ namespace JallaRel
                     if (ctr is TextBox)
                     {
                         TextBox ctl = (TextBox)ctr;
-                        if (ctl.Name.Substring(0, 3).ToUpper() == "TXI")
+                        if (ctl.Name.ToUpper().StartsWith("TXI"))
                         {
                             ctl.Text = "0";
                         }

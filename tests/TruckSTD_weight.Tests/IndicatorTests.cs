@@ -51,15 +51,16 @@ namespace TruckSTD_weight.Tests
         [Theory]
         [InlineData("CONFIG", "ST,GS,+0012340kg", 12340)]
         [InlineData("CONFIG", "ST,GS,-0000120kg", -120)]
+        [InlineData("CONFIG", "ST,GS,0000120-kg", -120, 7)]
         [InlineData("AUTO1", "\u0002ST,GS+0012340   040,1   4 kg", 12340)]
         [InlineData("AUTO1", "\u0002ST,GS-0000120   040,1   4 kg", -120)]
         [InlineData("AUTO2", "\u0002ST,GS,+0012340   12340,0   kg", 12340)]
         [InlineData("AUTO2", "\u0002ST,GS,-0000151   151,0   kg", -151)]
-        public void EachFormatGivesTheWeightWithItsSign(string name, string line, double expected)
+        public void EachFormatGivesTheWeightWithItsSign(string name, string line, double expected, int signAt = 0)
         {
             double weight;
             string segment;
-            Assert.True(cs_indicatorParser.TryParseWeightValue(name, new[] { line + "\r" }, -1, 7, 8, 0, "-", "-", out weight, out segment));
+            Assert.True(cs_indicatorParser.TryParseWeightValue(name, new[] { line + "\r" }, -1, 7, 8, signAt, "-", "-", out weight, out segment));
             Assert.Equal(expected, weight);
         }
 

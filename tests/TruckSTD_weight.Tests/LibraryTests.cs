@@ -49,6 +49,22 @@ namespace TruckSTD_weight.Tests
             odbcSql.GetTable("SELECT item_name, item_note FROM tblOdbc", out dt);
             Assert.Equal("ข้าว", dt.Rows[0]["item_name"]);
             Assert.Equal("แห้ง", dt.Rows[0]["item_note"]);
+            // a failed or non-number query gives 0 or null with its reason in ErrMes
+            Assert.Equal(0, odbc.GetMax("tblNoMax", "item_id"));
+            Assert.Contains("tblNoMax", odbc.ErrMes);
+            Assert.Equal(0, odbc.GetMax("tblOdbc", "item_name"));
+            Assert.NotEqual("", odbc.ErrMes);
+            Assert.Equal(0, odbc.GetMax("tblOdbc", "item_name", "item_id = 1"));
+            Assert.NotEqual("", odbc.ErrMes);
+            Assert.Null(odbc.AutoRunID("SELECT MAX(item_name) FROM tblOdbc", "000"));
+            Assert.NotEqual("", odbc.ErrMes);
+            Assert.Null(odbc.Dset("SELECT * FROM tblNoSet"));
+            Assert.Contains("tblNoSet", odbc.ErrMes);
+            // a picture file that was read can be replaced at once
+            File.WriteAllBytes(file + ".png", new byte[] { 1, 2, 3 });
+            Assert.Equal(3, odbc.ReadImageFile(file + ".png").Length);
+            File.WriteAllBytes(file + ".png", new byte[] { 4 });
+            File.Delete(file + ".png");
             File.Delete(file);
         }
 
@@ -68,6 +84,13 @@ namespace TruckSTD_weight.Tests
                 for (int i = 0; i < 20 && weight.weight_ok != "12340"; i++)
                     weight.ReadWeight(300, "10", 7, 8, 0, "-", "-");
                 Assert.Equal("12340", weight.weight_ok);
+                // opening again (new settings) closes the port opened before
+                System.IO.Ports.SerialPort first = (System.IO.Ports.SerialPort)typeof(cs_weight).GetField("sp1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(weight);
+                Assert.True(weight.OpenPort(port, 9600, "8", "None", "One"));
+                Assert.False(first.IsOpen);
+                // an empty read between good ones is no lost signal, however many came before
+                Assert.Empty(TestUi.Answering(() => { for (int i = 0; i < 11; i++) weight.ReadWeight(i % 2 == 0 ? 300 : 0, "10", 7, 8, 0, "-", "-"); }));
+                Assert.Equal("12340", weight.weight_ok);
             }
             finally
             {
@@ -80,9 +103,15 @@ namespace TruckSTD_weight.Tests
         {
             IxraVo.us_DateTimePickerEN picker = new IxraVo.us_DateTimePickerEN();
             picker.Value = new DateTime(2024, 3, 5, 14, 30, 0);
-            Assert.Equal("2024-3-5 00:00:00", picker.SendDateFormat_YearGreanStart());
-            Assert.Equal("2024-3-5 23:59:59", picker.SendDateFormat_YearGreanStop());
+            Assert.Equal("2024-03-05 00:00:00", picker.SendDateFormat_YearGreanStart());
+            Assert.Equal("2024-03-05 23:59:59", picker.SendDateFormat_YearGreanStop());
+            Assert.Equal("2024-03-05", picker.SendDate_EN_Format());
             Assert.Equal("45356", picker.SendOA5());
+            // the ticks are those of the chosen day whatever the machine's date order
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try { Assert.Equal(new DateTime(2024, 3, 5).Ticks.ToString(), picker.SendTick()); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -23,10 +23,12 @@ namespace TruckSTD_weight.Tests
             Assert.Equal("บริษัท ข้าวไทย จำกัด", dt.Rows[0]["customer_name"]);
 
             Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
-                cnn.CreateParametor("customer_name", DbType.String, "ร้านใหม่") },
+                cnn.CreateParametor("customer_name", DbType.String, "ร้านใหม่ Café") },
                 cs_sql.SelectTypeVerObrodex.Edit_, "customer_id = 'C-TH'"));
             cnn.GetTable("SELECT TOP 1 customer_name FROM tblCustomer WHERE customer_id = 'C-TH' ORDER BY customer_id", ref dt);
-            Assert.Equal("ร้านใหม่", dt.Rows[0][0]);
+            Assert.Equal("ร้านใหม่ Café", dt.Rows[0][0]);
+            // a number typed with a thousands separator keeps its value
+            Assert.Equal(12340, Convert.ToInt32(((SqlParameter)cnn.CreateParametor("weight_in", DbType.Int32, "12,340")).Value));
         }
 
         [Fact]
@@ -41,6 +43,10 @@ namespace TruckSTD_weight.Tests
             DataTable dt = new DataTable();
             Assert.Throws<Exception>(() => TestDb.Sql().GetTable("SELECT * FROM tblMissing", ref dt));
             Assert.Null(TestDb.Sql().Dtable("SELECT missing_column FROM tblCustomer"));
+            // a failed MAX query gives no next number (0) and its reason, not 1 as for an empty table
+            cs_sql cnn = TestDb.Sql();
+            Assert.Equal(0, cnn.GetMax("tblMissing", "weight_no"));
+            Assert.Contains("tblMissing", cnn.ErrMes);
         }
 
         [Fact]
