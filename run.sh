@@ -79,7 +79,7 @@ start)
     PRELOAD=$(bash stubs/indicator/start.sh "$DATA/indicator" "${WEIGHT:-12340}" | tail -1)
     build
     export PATH="$ROOT/stubs/explorer:$PATH"
-    cd 002_TruckSTDweight/bin/Release/net48
+    cd TruckSTD_weight/bin/Release/net48
     LD_PRELOAD="$PRELOAD" exec mono TruckSTD_weight.exe
     ;;
 *)
