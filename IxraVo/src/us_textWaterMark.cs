@@ -39,12 +39,10 @@ namespace IxraVo
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            string addrtemp = "";
-            addrtemp = "Please Enter";
 
             // A real entry equal to the placeholder is also treated as the placeholder and cleared
             // on entry.
-            if (this.Text == addrtemp) //ถ้าข้อความ = Please Enter ให้ text เป็นค่าว่าง
+            if (this.Text == "Please Enter") //ถ้าข้อความ = Please Enter ให้ text เป็นค่าว่าง
             {
                 this.Text = "";
                 this.ForeColor = SystemColors.WindowText;//เปิดให้เป็นปกติ
