@@ -39,11 +39,11 @@ namespace IxraVo
         public string StartDateTime { get { return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", DTP_Dstart.Value, DTP_Tstart.Value); } set { } }
         public string StopDatetime { get { return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", DTP_Dstop.Value, DTP_Tstop.Value); } set { } }
         /// <summary>
-        /// dsss is already a string, so the yyyy-MM-dd format has no effect on it and month and day
-        /// are not zero-padded. For March 7 the date part reads yyyy-3-7.
+        /// dateText is already a string, so the yyyy-MM-dd format has no effect on it and month and
+        /// day are not zero-padded. For March 7 the date part reads yyyy-3-7.
         /// </summary>
-        public string StartDateTimeEn { get {  string dsss=DTP_Dstart.Value.Year+"-"+DTP_Dstart.Value.Month+"-"+DTP_Dstart.Value.Day;  return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dsss, DTP_Tstart.Value); } set { } }
-        public string StopDatetimeEn { get { string dsss = DTP_Dstop.Value.Year + "-" + DTP_Dstop.Value.Month + "-" + DTP_Dstop.Value.Day; return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dsss, DTP_Tstop.Value); } set { } }
+        public string StartDateTimeEn { get {  string dateText=DTP_Dstart.Value.Year+"-"+DTP_Dstart.Value.Month+"-"+DTP_Dstart.Value.Day;  return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dateText, DTP_Tstart.Value); } set { } }
+        public string StopDatetimeEn { get { string dateText = DTP_Dstop.Value.Year + "-" + DTP_Dstop.Value.Month + "-" + DTP_Dstop.Value.Day; return String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dateText, DTP_Tstop.Value); } set { } }
         public string StartDateOnly { get { return String.Format("{0:yyyy-MM-dd}", DTP_Dstart.Value); } set { } }
         public string StopDateOnly { get { return String.Format("{0:yyyy-MM-dd}", DTP_Dstop.Value); } set { } }
         /// <summary>
