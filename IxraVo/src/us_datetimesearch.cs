@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
-using System.Globalization;
 namespace IxraVo
 {
     ///<summary> User control for searching by date. Has a search button Can return format as datetime for other software.
     ///</summary>
     public partial class us_datetimesearch : UserControl
     {
-        CultureInfo cs = new CultureInfo("en-US");
         public us_datetimesearch()
         {
             InitializeComponent();
@@ -23,7 +21,6 @@ namespace IxraVo
 
         private void us_datetimesearch_Load(object sender, EventArgs e)
         {
-            CultureInfo cs = new CultureInfo("en-US");
             // By default both dates are today, and the times below span the whole day.
             DTP_Dstart.Value = DateTime.Now;
             DTP_Dstop.Value = DateTime.Now;
@@ -62,7 +59,6 @@ namespace IxraVo
         {
             try
             {
-                CultureInfo cs = new CultureInfo("en-US");
                 // Only raised when a subscriber exists. Any exception from a handler is shown in a
                 // message box and not passed to the caller.
                 if (OnClickNa != null)
