@@ -15,8 +15,7 @@ namespace IxraVo
         public us_DateTimePickerEN()
         {
             InitializeComponent();
-            string str = Convert.ToString(DateTime.Now.Day + "/" + DateTime.Now.Month + "/" + DateTime.Now.Year);
-            this.CustomFormat = str;
+            this.CustomFormat = DateTime.Now.Day + "/" + DateTime.Now.Month + "/" + DateTime.Now.Year;
             // Custom format is required for the CustomFormat string to be what the control
             // displays.
             this.Format = DateTimePickerFormat.Custom;
@@ -44,8 +43,7 @@ namespace IxraVo
             {
                 base.OnValueChanged(eventargs);
                 // Shows the chosen date as day/month/year, with no leading zeros.
-                string str = this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year;
-                this.CustomFormat = str;
+                this.CustomFormat = this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year;
                 this.Format = DateTimePickerFormat.Custom;
             }
             catch (Exception Ex)
@@ -130,11 +128,8 @@ namespace IxraVo
 
                 // Hash marks delimit a date literal in the target SQL. Fixed widths give, for
                 // example, #2024-03-05#. No Buddhist-era conversion is done here.
-                string doubleDate = "#" + this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00")
+                return "#" + this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00")
                 + "-" + this.Value.Day.ToString("00") + "#";
-
-
-                return doubleDate;
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message); }
             return TickOut;
