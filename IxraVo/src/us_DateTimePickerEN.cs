@@ -78,7 +78,7 @@ namespace IxraVo
             string TickOut = "";
             // A value shorter than five characters makes Substring throw, which ends in the
             // message box and an empty result.
-            try { TickOut = Convert.ToDateTime(this.Value).ToOADate().ToString().Substring(0, 5); }
+            try { TickOut = this.Value.ToOADate().ToString().Substring(0, 5); }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendTick"); }
             return TickOut;
         }
@@ -86,7 +86,7 @@ namespace IxraVo
         public string SendOAFull()
         {
             string TickOut = "";
-            try { TickOut = Convert.ToDateTime(this.Value).ToOADate().ToString(); }
+            try { TickOut = this.Value.ToOADate().ToString(); }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendOAFull"); }
             return TickOut;
         }

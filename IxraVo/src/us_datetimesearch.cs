@@ -47,8 +47,8 @@ namespace IxraVo
         /// Keeps the first five characters of the OLE Automation date number as it is formatted in
         /// the current culture.
         /// </summary>
-        public string StartDateOA { get { return Convert.ToDateTime(DTP_Dstart.Value).ToOADate().ToString().Substring(0, 5); } set { } }
-        public string StopDateOA { get { return Convert.ToDateTime(DTP_Dstop.Value).ToOADate().ToString().Substring(0,5); } set { } }
+        public string StartDateOA { get { return DTP_Dstart.Value.ToOADate().ToString().Substring(0, 5); } set { } }
+        public string StopDateOA { get { return DTP_Dstop.Value.ToOADate().ToString().Substring(0,5); } set { } }
         /// <summary>
         /// Time as six digits with no separators, for example 235959.
         /// </summary>
