@@ -61,8 +61,8 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year;
-                DateTime DateDay = DateTime.ParseExact(doubleDate, "d/M/yyyy", CultureInfo.InvariantCulture);
+                string dateText = this.Value.Day + "/" + this.Value.Month + "/" + this.Value.Year;
+                DateTime DateDay = DateTime.ParseExact(dateText, "d/M/yyyy", CultureInfo.InvariantCulture);
                 TickOut = DateDay.Ticks.ToString();
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendTick"); }
@@ -96,8 +96,8 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
-                TickOut = String.Format("{0:yyyy-MM-dd}", doubleDate);
+                string dateText = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
+                TickOut = String.Format("{0:yyyy-MM-dd}", dateText);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDate_EN_Format"); }
             return TickOut;
@@ -111,8 +111,8 @@ namespace IxraVo
             string TickOut = "";
             try
             {
-                string doubleDate = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
-                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, DateTime.Now);
+                string dateText = this.Value.Year.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
+                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dateText, DateTime.Now);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateTime_EN_Format"); }
             return TickOut;
@@ -155,8 +155,8 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
-                TickOut = String.Format("{0:yyyy-MM-dd}", doubleDate);
+                string dateText = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
+                TickOut = String.Format("{0:yyyy-MM-dd}", dateText);
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGrean"); }
             return TickOut;
@@ -181,8 +181,8 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
-                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, "00:00:00");
+                string dateText = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
+                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dateText, "00:00:00");
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGreanStart"); }
             return TickOut;
@@ -207,8 +207,8 @@ namespace IxraVo
                 {
                     YearNew = Year;
                 }
-                string doubleDate = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
-                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", doubleDate, "23:59:59");
+                string dateText = YearNew.ToString("0000") + "-" + this.Value.Month.ToString("00") + "-" + this.Value.Day.ToString("00");
+                TickOut = String.Format("{0:yyyy-MM-dd} {1:HH:mm:ss}", dateText, "23:59:59");
             }
             catch (Exception Ex) { MessageBox.Show(Ex.Message, "SendDateFormat_YearGreanStart"); }
             return TickOut;
