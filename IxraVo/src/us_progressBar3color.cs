@@ -8,8 +8,8 @@ namespace IxraVo
     ///</summary>
     public partial class us_progressBar3color : UserControl
     {
-        private int _color1, _color2, _color3, _maxa1, _maxa2, _maxa3, _minv1, _minv2, _minv3;
-        private string _sdAShow;
+        private int _color1, _color2, _color3, _maxv1, _maxv2, _maxv3, _minv1, _minv2, _minv3;
+        private string _sdataShow;
         public us_progressBar3color()
         {
             InitializeComponent();
@@ -33,18 +33,18 @@ namespace IxraVo
         }
         public int MaxV1
         {
-            get { return _maxa1; }
-            set { _maxa1 = value; }
+            get { return _maxv1; }
+            set { _maxv1 = value; }
         }
         public int MaxV2
         {
-            get { return _maxa2; }
-            set { _maxa2 = value; }
+            get { return _maxv2; }
+            set { _maxv2 = value; }
         }
         public int MaxV3
         {
-            get { return _maxa3; }
-            set { _maxa3 = value; }
+            get { return _maxv3; }
+            set { _maxv3 = value; }
         }
         public int MinV1
         {
@@ -63,8 +63,8 @@ namespace IxraVo
         }
         public string SdataShow
         {
-            get { return _sdAShow; }
-            set { _sdAShow = value; }
+            get { return _sdataShow; }
+            set { _sdataShow = value; }
         }
 
         /// <summary>
