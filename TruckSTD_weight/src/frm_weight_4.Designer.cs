@@ -394,7 +394,7 @@ namespace TruckSTD_weight
             this.us_weight1.Name = "us_weight1";
             this.us_weight1.Size = new System.Drawing.Size(292, 91);
             this.us_weight1.TabIndex = 37;
-            this.us_weight1.valueDefalut = "-----";
+            this.us_weight1.valueDefault = "-----";
             // 
             // lbl_weight
             // 

@@ -82,7 +82,7 @@ namespace TruckSTD_weight
                     return;
                 }
                 // "-----" is the indicator's idle text, which bt_new_Click also sets through
-                // valueDefalut. A zero or empty reading is treated the same as no reading.
+                // valueDefault. A zero or empty reading is treated the same as no reading.
                 if (us_weight1.weight_ok == "-----" || us_weight1.weight_ok == "0" || us_weight1.weight_ok == "")
                 {
                     ShowWarning("กรุณารับน้ำหนัก ก่อน!!!");
@@ -174,7 +174,7 @@ namespace TruckSTD_weight
                 else
                     lbl_weight_count.Text = "ชั่งครั้งที่ 1";
                 lbl_weight.Text = "-----";
-                us_weight1.valueDefalut = "-----";
+                us_weight1.valueDefault = "-----";
                 lbl_sequence.Text = "0";
                 lbl_weight_no.Text = "0";
                 lbl_date_in.Text = cs_dateHelper.FormatDisplayDate(DateTime.Now);

@@ -1460,7 +1460,7 @@ namespace TruckSTD_weight
             us_weight1.Name = "us_weight1";
             us_weight1.Size = new Size(292, 91);
             us_weight1.TabIndex = 37;
-            us_weight1.valueDefalut = "5555592";
+            us_weight1.valueDefault = "5555592";
             // 
             // txt_buy_show
             // 

@@ -18,7 +18,7 @@ namespace TruckSTD_weight
         private readonly SerialLineAccumulator accumulator = new SerialLineAccumulator();
         private readonly Timer timer1 = new Timer();
         private readonly Label lbl_weight = new Label();
-        private string _valueDefalut = "-----";
+        private string _valueDefault = "-----";
         private double lastWeight;
         private DateTime lastChange;
         private int count_error;
@@ -42,19 +42,19 @@ namespace TruckSTD_weight
             lbl_weight.ForeColor = Color.Yellow;
             lbl_weight.Font = new Font("Microsoft Sans Serif", 42F, FontStyle.Bold);
             lbl_weight.TextAlign = ContentAlignment.MiddleRight;
-            lbl_weight.Text = _valueDefalut;
+            lbl_weight.Text = _valueDefault;
             Controls.Add(lbl_weight);
             Size = new Size(292, 91);
             timer1.Tick += new EventHandler(timer1_Tick);
         }
 
         /// <summary>Text shown while there is no reading (the form sets it again on clear).</summary>
-        public string valueDefalut
+        public string valueDefault
         {
-            get { return _valueDefalut; }
+            get { return _valueDefault; }
             set
             {
-                _valueDefalut = value;
+                _valueDefault = value;
                 lbl_weight.Text = value;
                 lbl_weight.ForeColor = Color.Yellow;
             }
