@@ -10,7 +10,7 @@ namespace TruckSTD_weight
         public static string _weightType { get; set; }
         public static string _CarID { get; set; }
         public static string _weightNo { get; set; }
-        public static string _sequnce { get; set; }
+        public static string _sequence { get; set; }
         public static string _customer_name { get; set; }
         public static string _product_name { get; set; }
         public static string _date_in { get; set; }
@@ -49,7 +49,7 @@ namespace TruckSTD_weight
                 {
                     message = "แจ้งรายการชั่ง : ประเภท" + _weightType + "\r\n";
                     message = message + "ทะเบียนรถ : " + _CarID.Trim() + "\r\n";
-                    message = message + "เลขที่ใบชั่ง : " + _weightNo.Trim() + " ลำดับที่ : " + _sequnce.Trim() + "\r\n";
+                    message = message + "เลขที่ใบชั่ง : " + _weightNo.Trim() + " ลำดับที่ : " + _sequence.Trim() + "\r\n";
                     message = message + "ลูกค้า : " + _customer_name.Trim() + "\r\n";
                     message = message + "สินค้า : " + _product_name.Trim() + "\r\n";
                     message = message + "ชั่งเข้า : " + _date_in.Trim() + " " + _time_in.Trim() + "\r\n";

@@ -1228,7 +1228,7 @@ namespace TruckSTD_weight
                 cs_telegram._date_out = cs_dateHelper.FormatDateFromOAText(lbl_date_oa_out.Text);
                 cs_telegram._time_out = lbl_time_out.Text;
                 cs_telegram._product_name = txt_product_name.Text;
-                cs_telegram._sequnce = lbl_sequence.Text;
+                cs_telegram._sequence = lbl_sequence.Text;
                 cs_telegram._sW_in = lbl_weight_in.Text;
                 cs_telegram._sW_out = lbl_weight_out.Text;
                 cs_telegram._sW_net = lbl_weight_net.Text;
