@@ -66,7 +66,7 @@ namespace TruckSTD_weight
         public static int stable_time;
         public static int time_sleep;
         public static int NumArrayUseReadWeight;
-        public static long cappacity_weight;
+        public static long capacity_weight;
 
         // project (tblProject)
         public static bool pro_weightType;

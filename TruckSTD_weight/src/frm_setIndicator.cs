@@ -71,7 +71,7 @@ namespace TruckSTD_weight
                 txi_point_tidlob.Text = cs_projct.point_tidlob.ToString();
                 txt_lob_ning.Text = cs_projct.lob_ning;
                 txt_lob_mai_ning.Text = cs_projct.lob_maining;
-                txi_capacity_weight.Text = cs_projct.cappacity_weight.ToString();
+                txi_capacity_weight.Text = cs_projct.capacity_weight.ToString();
                 txi_stable_time.Text = cs_projct.stable_time.ToString();
                 txi_time_sleep.Text = cs_projct.time_sleep.ToString();
                 txi_num_array.Text = cs_projct.NumArrayUseReadWeight.ToString();

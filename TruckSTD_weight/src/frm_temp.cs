@@ -444,7 +444,7 @@ namespace TruckSTD_weight
                     cs_projct.lob_maining = dt.Rows[0]["lob_mai_ning"].ToString();
                     // Capacity is read as a 64-bit value, so figures above Int32.MaxValue
                     // (2,147,483,647) still load.
-                    cs_projct.cappacity_weight = Convert.ToInt64(dt.Rows[0]["capacity_weight"].ToString());
+                    cs_projct.capacity_weight = Convert.ToInt64(dt.Rows[0]["capacity_weight"].ToString());
                     cs_projct.stable_time = Convert.ToInt32(dt.Rows[0]["stable_time"].ToString());
                     cs_projct.time_sleep = Convert.ToInt32(dt.Rows[0]["time_sleep"].ToString());
                     cs_projct.NumArrayUseReadWeight = int.Parse(dt.Rows[0]["NumArrayUseReadWeight"].ToString());
