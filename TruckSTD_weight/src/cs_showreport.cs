@@ -1009,17 +1009,17 @@ namespace TruckSTD_weight
 		/// Fills the four corner document-number formulas for the report whose ID is given. A
 		/// corner gets the number only when the row is visible and that corner's flag is true.
 		/// </summary>
-		public void LoadISO_to_report(string ID, frm_preview fff)
+		public void LoadISO_to_report(string ID, frm_preview preview)
 		{
 			try
 			{
 				// All four corners are blanked first. When there is no row, the row is hidden or
 				// parsing fails partway, a corner keeps an empty value and not whatever value the
 				// report held before.
-				fff.Addformula("@f_number_1", string.Empty);
-				fff.Addformula("@f_number_2", string.Empty);
-				fff.Addformula("@f_number_3", string.Empty);
-				fff.Addformula("@f_number_4", string.Empty);
+				preview.Addformula("@f_number_1", string.Empty);
+				preview.Addformula("@f_number_2", string.Empty);
+				preview.Addformula("@f_number_3", string.Empty);
+				preview.Addformula("@f_number_4", string.Empty);
 				DataTable dataTable = new DataTable();
 				// For example, "rpm_customer" becomes "rpm_customer.frx", and the lookup also
 				// accepts "rpm_customer.rpt". Rows that have not yet been migrated by
@@ -1039,19 +1039,19 @@ namespace TruckSTD_weight
 					string value = dataTable.Rows[0]["iso_number"].ToString();
 					if (bool.Parse(dataTable.Rows[0]["iso_up_left"].ToString()))
 					{
-						fff.Addformula("@f_number_1", value);
+						preview.Addformula("@f_number_1", value);
 					}
 					if (bool.Parse(dataTable.Rows[0]["iso_up_right"].ToString()))
 					{
-						fff.Addformula("@f_number_2", value);
+						preview.Addformula("@f_number_2", value);
 					}
 					if (bool.Parse(dataTable.Rows[0]["iso_down_left"].ToString()))
 					{
-						fff.Addformula("@f_number_3", value);
+						preview.Addformula("@f_number_3", value);
 					}
 					if (bool.Parse(dataTable.Rows[0]["iso_down_right"].ToString()))
 					{
-						fff.Addformula("@f_number_4", value);
+						preview.Addformula("@f_number_4", value);
 					}
 				}
 			}
