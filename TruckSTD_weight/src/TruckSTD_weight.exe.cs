@@ -906,7 +906,7 @@ namespace TruckSTD_weight
 
         public static string GetConfiguredPath()
         {
-            return cs_systemConfig.GetSetting("Show_Pic_Background_file", "") ?? "";
+            return cs_systemConfig.GetSetting(cs_systemConfig.KeyShowPicBackgroundFile, "") ?? "";
         }
 
         public static string ResolveExistingPath()
