@@ -1228,7 +1228,7 @@ namespace TruckSTD_weight
                 cs_telegram._date_out = cs_dateHelper.FormatDateFromOAText(lbl_date_oa_out.Text);
                 cs_telegram._time_out = lbl_time_out.Text;
                 cs_telegram._product_name = txt_product_name.Text;
-                cs_telegram._sequnce = lbl_sequence.Text;
+                cs_telegram._sequence = lbl_sequence.Text;
                 cs_telegram._sW_in = lbl_weight_in.Text;
                 cs_telegram._sW_out = lbl_weight_out.Text;
                 cs_telegram._sW_net = lbl_weight_net.Text;
@@ -1460,7 +1460,7 @@ namespace TruckSTD_weight
             us_weight1.Name = "us_weight1";
             us_weight1.Size = new Size(292, 91);
             us_weight1.TabIndex = 37;
-            us_weight1.valueDefalut = "5555592";
+            us_weight1.valueDefault = "5555592";
             // 
             // txt_buy_show
             // 
