@@ -319,7 +319,7 @@ namespace TruckSTD_weight
                 {
                     // Only the first selected row is used; the dialog returning OK is taken to
                     // mean at least one row is selected.
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     this.cbo_car_register.Text = rows[0].Cells["car_register"].Value.ToString();
                 }
             }
@@ -346,7 +346,7 @@ namespace TruckSTD_weight
                 search.Search1 = "customer_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     this.cbo_customer_name.Text = rows[0].Cells["customer_name"].Value.ToString();
                 }
             }
@@ -371,7 +371,7 @@ namespace TruckSTD_weight
                 search.Search1 = "product_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     this.cbo_product_name.Text = rows[0].Cells["product_name"].Value.ToString();
                 }
             }
@@ -396,7 +396,7 @@ namespace TruckSTD_weight
                 search.Search1 = "place_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     this.cbo_place_name.Text = rows[0].Cells["place_name"].Value.ToString();
                 }
             }

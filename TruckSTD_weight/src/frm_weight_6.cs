@@ -985,9 +985,8 @@ namespace TruckSTD_weight
                 search.Search1 = "car_register";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    // RowSelect is cast to the grid's selected-row collection, and the first
-                    // selected row is taken.
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    // The first selected row is taken.
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     LoadCar(rows[0].Cells["car_register"].Value.ToString());
                 }
             }
@@ -1013,7 +1012,7 @@ namespace TruckSTD_weight
                 search.Search1 = "customer_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     cbo_customer_id.Text = rows[0].Cells["customer_id"].Value.ToString();
                     txt_customer_name.Text = rows[0].Cells["customer_name"].Value.ToString();
                 }
@@ -1047,7 +1046,7 @@ namespace TruckSTD_weight
                 search.Search1 = "product_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     LoadProduct(rows[0].Cells["product_id"].Value.ToString());
                 }
             }
@@ -1073,7 +1072,7 @@ namespace TruckSTD_weight
                 search.Search1 = "place_name";
                 if (search.ShowDialog(this) == DialogResult.OK)
                 {
-                    DataGridViewSelectedRowCollection rows = (DataGridViewSelectedRowCollection)search.RowSelect;
+                    DataGridViewSelectedRowCollection rows = search.RowSelect;
                     cbo_place_id.Text = rows[0].Cells["place_id"].Value.ToString();
                     txt_place_name.Text = rows[0].Cells["place_name"].Value.ToString();
                 }
