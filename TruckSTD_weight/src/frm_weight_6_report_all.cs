@@ -198,18 +198,18 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
             {
                 // The type text comes from the radio button label and must match the weight_type
                 // values stored in tblWeight_6, as in Loaddata.
-                string tpyeWeight = "";
+                string typeWeight = "";
                 if (rdo_buy.Checked)
                 {
-                    tpyeWeight = rdo_buy.Text;
+                    typeWeight = rdo_buy.Text;
                 }
                 else if (rdo_sale.Checked)
                 {
-                    tpyeWeight = rdo_sale.Text;
+                    typeWeight = rdo_sale.Text;
                 }
                 else
                 {
-                    tpyeWeight = rdo_other.Text;
+                    typeWeight = rdo_other.Text;
                 }
 
                 // The same date range text is passed to every report, so all printouts from one
@@ -220,30 +220,30 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
                 {
                     // If no search has been run, dvLoad is null here and the exception is shown
                     // through ShowError.
-                    csr.report_weight_out_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                 if (chk_report_2.Checked == true)
                 {
-                    csr.report_weight_out_bycustomer_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_bycustomer_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                 if (chk_report_3.Checked == true)
                 {
-                    csr.report_weight_out_byproduct_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_byproduct_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                 if (chk_report_4.Checked == true)
                 {
-                    csr.report_weight_out_byplace_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_byplace_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                 if (chk_report_5.Checked == true)
                 {
-                    csr.report_weight_out_bydate_customer_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_bydate_customer_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                 // When no report checkbox is ticked, the sequence report is printed as a default,
                 // so the button always produces output. When several boxes are ticked, each
                 // selected report is printed in turn.
                 if (chk_report_1.Checked == false && chk_report_2.Checked == false && chk_report_3.Checked == false && chk_report_4.Checked == false && chk_report_5.Checked == false)
                 {
-                    csr.report_weight_out_ver2(dvLoad.ToTable(), tpyeWeight, reportRange);
+                    csr.report_weight_out_ver2(dvLoad.ToTable(), typeWeight, reportRange);
                 }
                     
             }
