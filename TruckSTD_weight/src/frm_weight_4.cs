@@ -680,9 +680,9 @@ namespace TruckSTD_weight
         {
             try
             {
-                double tare, prodcut, humidity;
-                double x_total = 0;
-                double weight_total;
+                double net, tare_total, total;
+                double x_tare = 0;
+                double kg;
                 double x_humidity = 0;
                 double x_adulteration = 0;
 
@@ -692,13 +692,13 @@ namespace TruckSTD_weight
                 // in weight is still 0, so net equals the one reading.
                 if (double.Parse(lbl_weight_in.Text) > double.Parse(lbl_weight_out.Text))
                 {
-                    tare = double.Parse(lbl_weight_in.Text) - double.Parse(lbl_weight_out.Text);
-                    lbl_weight_net.Text = tare.ToString("#,##0");
+                    net = double.Parse(lbl_weight_in.Text) - double.Parse(lbl_weight_out.Text);
+                    lbl_weight_net.Text = net.ToString("#,##0");
                 }
                 else
                 {
-                    tare = double.Parse(lbl_weight_out.Text) - double.Parse(lbl_weight_in.Text);
-                    lbl_weight_net.Text = tare.ToString("#,##0");
+                    net = double.Parse(lbl_weight_out.Text) - double.Parse(lbl_weight_in.Text);
+                    lbl_weight_net.Text = net.ToString("#,##0");
                 }
                 // A percentage is turned into kilograms only when the percent box is enabled and
                 // holds a non-zero value. Otherwise the kilogram box keeps whatever was typed or
@@ -710,8 +710,8 @@ namespace TruckSTD_weight
                     {
                         if (txi_product_adulteration_per.Text != "0")
                         {
-                            weight_total = (tare * double.Parse(txi_product_adulteration_per.Text)) / 100;
-                            txi_product_adulteration_kg.Text = weight_total.ToString();
+                            kg = (net * double.Parse(txi_product_adulteration_per.Text)) / 100;
+                            txi_product_adulteration_kg.Text = kg.ToString();
                         }
                     }
                 }
@@ -724,14 +724,14 @@ namespace TruckSTD_weight
                     {
                         if (txi_product_humidity_per.Text != "0")
                         {
-                            weight_total = (tare * double.Parse(txi_product_humidity_per.Text)) / 100;
-                            txi_product_humidity_kg.Text = weight_total.ToString();
+                            kg = (net * double.Parse(txi_product_humidity_per.Text)) / 100;
+                            txi_product_humidity_kg.Text = kg.ToString();
                         }
                     }
                 }
                 // Empty boxes count as zero, so a deduction nobody filled in does not stop the
                 // calculation.
-                if (txi_weight_tare.Text != "") { x_total = double.Parse(txi_weight_tare.Text); }
+                if (txi_weight_tare.Text != "") { x_tare = double.Parse(txi_weight_tare.Text); }
                 if (txi_product_adulteration_kg.Text != "") { x_adulteration = double.Parse(txi_product_adulteration_kg.Text); }
                 if (txi_product_humidity_kg.Text != "") { x_humidity = double.Parse(txi_product_humidity_kg.Text); }
                 // A non-empty lbl_show_adu or lbl_show_humi means the product is set not to deduct
@@ -749,10 +749,10 @@ namespace TruckSTD_weight
                 // weight is net minus that. For example, 200 + 500 + 100 = 800 deducted from net
                 // 10,000 leaves 9,200. Setting lbl_weight_total fires Calmoney, so the price
                 // follows.
-                prodcut = x_adulteration + x_humidity + x_total;
-                lbl_weight_tare_total.Text = prodcut.ToString("#,##0");
-                humidity = tare - prodcut;
-                lbl_weight_total.Text = humidity.ToString("#,##0");
+                tare_total = x_adulteration + x_humidity + x_tare;
+                lbl_weight_tare_total.Text = tare_total.ToString("#,##0");
+                total = net - tare_total;
+                lbl_weight_total.Text = total.ToString("#,##0");
 
             }
             catch (Exception ex)
@@ -1398,11 +1398,11 @@ namespace TruckSTD_weight
                     return;
                 if (txi_weight_tare.Text == "")
                     return;
-                double prodcut1;
+                double tare_total;
                 double humidity_kg = double.Parse(txi_product_humidity_kg.Text);
                 double adulteration_kg = double.Parse(txi_product_adulteration_kg.Text);
-                double x2 = double.Parse(txi_weight_tare.Text);
-                double tare = double.Parse(lbl_weight_net.Text);
+                double tare = double.Parse(txi_weight_tare.Text);
+                double net = double.Parse(lbl_weight_net.Text);
                 // The check_ fields are set by LoadProduct and LoadProduct_Readonly. Before any
                 // product is loaded both are false, so only the container tare counts.
                 if(check_adulteration == false)
@@ -1413,14 +1413,14 @@ namespace TruckSTD_weight
                 {
                     humidity_kg = 0;
                 }
-                prodcut1 = humidity_kg + adulteration_kg + x2;
-                double humidity = tare - prodcut1;
-                lbl_weight_tare_total.Text = prodcut1.ToString("#,##0");
+                tare_total = humidity_kg + adulteration_kg + tare;
+                double total = net - tare_total;
+                lbl_weight_tare_total.Text = tare_total.ToString("#,##0");
                 // While net is "0", before the second weighing, the remaining-weight label is not
                 // overwritten. This avoids showing a negative weight made only of deductions.
                 if (lbl_weight_net.Text != "0")
                 {
-                    lbl_weight_total.Text = humidity.ToString("#,##0");
+                    lbl_weight_total.Text = total.ToString("#,##0");
                 }
             }
             catch (Exception ex)
@@ -1559,11 +1559,11 @@ namespace TruckSTD_weight
                 if (txi_weight_tare.Text == "")
                     return;
 
-                double prodcut1;
+                double tare_total;
                 double humidity_kg = double.Parse(txi_product_humidity_kg.Text);
                 double adulteration_kg = double.Parse(txi_product_adulteration_kg.Text);
-                double x2 = double.Parse(txi_weight_tare.Text);
-                double tare = double.Parse(lbl_weight_net.Text);
+                double tare = double.Parse(txi_weight_tare.Text);
+                double net = double.Parse(lbl_weight_net.Text);
                 if (check_adulteration == false)
                 {
                     adulteration_kg = 0;
@@ -1575,12 +1575,12 @@ namespace TruckSTD_weight
                 // Same calculation as the tare handler: humidity kilograms plus adulteration
                 // kilograms plus tare, each deduction counted only when its check_ field is true.
                 // For example, 500 + 200 + 100 = 800.
-                prodcut1 = humidity_kg + adulteration_kg + x2;
-                double humidity = tare - prodcut1;
-                lbl_weight_tare_total.Text = prodcut1.ToString("#,##0");
+                tare_total = humidity_kg + adulteration_kg + tare;
+                double total = net - tare_total;
+                lbl_weight_tare_total.Text = tare_total.ToString("#,##0");
                 if (lbl_weight_net.Text != "0")
                 {
-                    lbl_weight_total.Text = humidity.ToString("#,##0");
+                    lbl_weight_total.Text = total.ToString("#,##0");
                 }
             }
             catch (Exception ex)
@@ -1601,11 +1601,11 @@ namespace TruckSTD_weight
                 if (txi_weight_tare.Text == "")
                     return;
 
-                double prodcut1;
+                double tare_total;
                 double humidity_kg = double.Parse(txi_product_humidity_kg.Text);
                 double adulteration_kg = double.Parse(txi_product_adulteration_kg.Text);
-                double x2 = double.Parse(txi_weight_tare.Text);
-                double tare = double.Parse(lbl_weight_net.Text);
+                double tare = double.Parse(txi_weight_tare.Text);
+                double net = double.Parse(lbl_weight_net.Text);
                 if (check_adulteration == false)
                 {
                     adulteration_kg = 0;
@@ -1616,12 +1616,12 @@ namespace TruckSTD_weight
                 }
                 // Same calculation as the humidity kilogram handler. Each kilogram box refreshes
                 // the total on its own.
-                prodcut1 = humidity_kg + adulteration_kg + x2;
-                double humidity = tare - prodcut1;
-                lbl_weight_tare_total.Text = prodcut1.ToString("#,##0");
+                tare_total = humidity_kg + adulteration_kg + tare;
+                double total = net - tare_total;
+                lbl_weight_tare_total.Text = tare_total.ToString("#,##0");
                 if (lbl_weight_net.Text != "0")
                 {
-                    lbl_weight_total.Text = humidity.ToString("#,##0");
+                    lbl_weight_total.Text = total.ToString("#,##0");
                 }
             }
             catch (Exception ex)
