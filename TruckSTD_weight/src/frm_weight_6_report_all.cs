@@ -419,8 +419,9 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
         }
 
         /// <summary>
-        /// This handler is wired only to rdo_buy. It runs when buy becomes checked or unchecked,
-        /// then rebuilds the car register list for whichever type is checked at that moment.
+        /// This handler is wired to rdo_buy and rdo_other. It runs when either becomes checked or
+        /// unchecked, then rebuilds the car register list for whichever type is checked at that
+        /// moment.
         /// </summary>
         private void rdo_buy_CheckedChanged(object sender, EventArgs e)
         {
