@@ -100,8 +100,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "FRM LOAD");
+                ShowError(ex.Message, "FRM LOAD");
             }
         }
 
@@ -122,8 +121,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT NEW");
+                ShowError(ex.Message, "BT NEW");
             }
         }
 
@@ -193,8 +191,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT SAVE");
+                ShowError(ex.Message, "BT SAVE");
             }
         }
 
@@ -254,8 +251,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT EDIT");
+                ShowError(ex.Message, "BT EDIT");
             }
         }
 
@@ -287,8 +283,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT DELETE");
+                ShowError(ex.Message, "BT DELETE");
             }
         }
 
@@ -300,8 +295,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "PRINT REPORT");
+                ShowError(ex.Message, "PRINT REPORT");
             }
         }
 
@@ -326,8 +320,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "LoadData");
+                ShowError(ex.Message, "LoadData");
             }
         }
 
@@ -360,8 +353,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "DataGridView1 CellClick");
+                ShowError(ex.Message, "DataGridView1 CellClick");
             }
         }
 
@@ -376,8 +368,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "TEXT SEARCH");
+                ShowError(ex.Message, "TEXT SEARCH");
             }
         }
 
@@ -393,8 +384,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "SEARCH ID KEYPRESS");
+                ShowError(ex.Message, "SEARCH ID KEYPRESS");
             }
         }
 
@@ -434,8 +424,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "GetDataWhereID");
+                ShowError(ex.Message, "GetDataWhereID");
             }
         }
 
