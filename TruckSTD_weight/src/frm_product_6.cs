@@ -155,7 +155,7 @@ namespace TruckSTD_weight
                 {
                     // The parameter names match the column names of tblProduct_6. The numeric
                     // fields are passed as the raw text from their boxes.
-                    object[] paramiter = new object[6] {
+                    object[] parameters = new object[6] {
                         cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
                         cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
                         cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
@@ -170,7 +170,7 @@ namespace TruckSTD_weight
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);
                     if (tb.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.INSERT, ""))
+                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.INSERT, ""))
                         {
                             ShowMessageSaveComplete();
                             // After a successful insert the form resets and reloads, so the new
@@ -222,7 +222,7 @@ namespace TruckSTD_weight
                 }
                 else
                 {
-                    object[] paramiter = new object[6] {
+                    object[] parameters = new object[6] {
                         cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
                         cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
                         cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
@@ -238,7 +238,7 @@ namespace TruckSTD_weight
                     {
                         ShowWarning("ไม่พบข้อมูลในระบบ \r หากต้องการสร้างข้อมูลใหม่กรุณาคลิกปุ่มบันทึก");
                     }
-                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageSaveComplete();
                         bt_new_Click(sender, e);

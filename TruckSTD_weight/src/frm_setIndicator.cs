@@ -113,7 +113,7 @@ namespace TruckSTD_weight
                 }
 
                 string computerNo = cs_projct.GetComputerNo() + "";
-                object[] obj = new object[]
+                object[] parameters = new object[]
                 {
                     cnn.CreateParametor("Computer_name", DbType.String, computerNo),
                     cnn.CreateParametor("Port_name", DbType.String, cbo_port_name.Text.Trim()),
@@ -143,13 +143,13 @@ namespace TruckSTD_weight
                 }
                 if (dt.Rows.Count == 0)
                 {
-                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
+                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", parameters, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 }
                 else
                 {
-                    // ExcuceParametorVerObrodex names obj's values @p0, @p1, ... in order, so @p0 is
+                    // ExcuceParametorVerObrodex names the parameters @p0, @p1, ... in order, so @p0 is
                     // the computer name above.
-                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "Computer_name = @p0");
+                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", parameters, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "Computer_name = @p0");
                 }
                 // The weighing screens read cs_projct when they open, so the next one uses these.
                 LoadSettingIndicator();
