@@ -76,9 +76,9 @@ namespace TruckSTD_weight
             if (days == -1)
             {
                 bt_trial.Visible = true;
-                // The 15 also appears in the designer text and the start message; change all three
-                // together.
-                bt_trial.Text = "ทดลองใช้งาน " + 15 + " วัน";
+                // The designer text spells out the same number; change it with
+                // cs_license.TrialDays.
+                bt_trial.Text = "ทดลองใช้งาน " + cs_license.TrialDays + " วัน";
                 lbl_trialInfo.Visible = false;
                 lbl_trialInfo.Text = "";
                 bt_trial.BringToFront();
@@ -161,7 +161,7 @@ namespace TruckSTD_weight
                 UpdateTrialUi();
                 return;
             }
-            MessageBox.Show("เริ่มทดลองใช้งาน " + 15 + " วันแล้ว", "ทดลองใช้งาน", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("เริ่มทดลองใช้งาน " + cs_license.TrialDays + " วันแล้ว", "ทดลองใช้งาน", MessageBoxButtons.OK, MessageBoxIcon.Information);
             DialogResult = DialogResult.OK;
             Close();
         }
