@@ -207,7 +207,7 @@ namespace TruckSTD_weight
 
             }
         }
-        public void ClearTextinFrom()
+        public void ClearTextinForm()
         {
             try
             {
@@ -255,7 +255,7 @@ namespace TruckSTD_weight
                     if (item is TextBox)
                     {
                         TextBox txt = (TextBox)item;
-                        // This has the same three-character rule as ClearTextinFrom. A short name
+                        // This has the same three-character rule as ClearTextinForm. A short name
                         // stops the loop through the catch.
                         if (txt.Name.Substring(0, 3).ToUpper() == "TXT")
                         {
