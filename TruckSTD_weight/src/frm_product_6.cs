@@ -100,8 +100,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "FRM LOAD");
+                ShowError(ex.Message, "FRM LOAD");
             }
         }
 
@@ -122,8 +121,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT NEW");
+                ShowError(ex.Message, "BT NEW");
             }
         }
 
@@ -157,7 +155,7 @@ namespace TruckSTD_weight
                 {
                     // The parameter names match the column names of tblProduct_6. The numeric
                     // fields are passed as the raw text from their boxes.
-                    object[] paramiter = new object[6] {
+                    object[] parameters = new object[6] {
                         cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
                         cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
                         cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
@@ -172,7 +170,7 @@ namespace TruckSTD_weight
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);
                     if (tb.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.INSERT, ""))
+                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.INSERT, ""))
                         {
                             ShowMessageSaveComplete();
                             // After a successful insert the form resets and reloads, so the new
@@ -193,8 +191,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT SAVE");
+                ShowError(ex.Message, "BT SAVE");
             }
         }
 
@@ -225,7 +222,7 @@ namespace TruckSTD_weight
                 }
                 else
                 {
-                    object[] paramiter = new object[6] {
+                    object[] parameters = new object[6] {
                         cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
                         cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
                         cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
@@ -241,7 +238,7 @@ namespace TruckSTD_weight
                     {
                         ShowWarning("ไม่พบข้อมูลในระบบ \r หากต้องการสร้างข้อมูลใหม่กรุณาคลิกปุ่มบันทึก");
                     }
-                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageSaveComplete();
                         bt_new_Click(sender, e);
@@ -254,8 +251,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT EDIT");
+                ShowError(ex.Message, "BT EDIT");
             }
         }
 
@@ -287,8 +283,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "BT DELETE");
+                ShowError(ex.Message, "BT DELETE");
             }
         }
 
@@ -300,8 +295,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "PRINT REPORT");
+                ShowError(ex.Message, "PRINT REPORT");
             }
         }
 
@@ -326,8 +320,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "LoadData");
+                ShowError(ex.Message, "LoadData");
             }
         }
 
@@ -360,8 +353,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "DataGridView1 CellClick");
+                ShowError(ex.Message, "DataGridView1 CellClick");
             }
         }
 
@@ -376,8 +368,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "TEXT SEARCH");
+                ShowError(ex.Message, "TEXT SEARCH");
             }
         }
 
@@ -393,8 +384,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "SEARCH ID KEYPRESS");
+                ShowError(ex.Message, "SEARCH ID KEYPRESS");
             }
         }
 
@@ -434,8 +424,7 @@ namespace TruckSTD_weight
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ShowError(ex2.Message, "GetDataWhereID");
+                ShowError(ex.Message, "GetDataWhereID");
             }
         }
 
