@@ -46,12 +46,12 @@ namespace JallaRel
                 for (int index = 0; index < portNames.Length; ++index)
                 {
                     string str = portNames[index];
-                    ComboboxName.Items.Add((object)str);
+                    ComboboxName.Items.Add(str);
                 }
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -62,25 +62,25 @@ namespace JallaRel
                 if (!this.chk_passDll)
                     return;
                 comboboxname.Items.Clear();
-                comboboxname.Items.Add((object)"110");
-                comboboxname.Items.Add((object)"300");
-                comboboxname.Items.Add((object)"1200");
-                comboboxname.Items.Add((object)"2400");
-                comboboxname.Items.Add((object)"4800");
-                comboboxname.Items.Add((object)"9600");
-                comboboxname.Items.Add((object)"19200");
-                comboboxname.Items.Add((object)"38400");
-                comboboxname.Items.Add((object)"57600");
-                comboboxname.Items.Add((object)"115200");
-                comboboxname.Items.Add((object)"230400");
-                comboboxname.Items.Add((object)"460800");
-                comboboxname.Items.Add((object)"921600");
+                comboboxname.Items.Add("110");
+                comboboxname.Items.Add("300");
+                comboboxname.Items.Add("1200");
+                comboboxname.Items.Add("2400");
+                comboboxname.Items.Add("4800");
+                comboboxname.Items.Add("9600");
+                comboboxname.Items.Add("19200");
+                comboboxname.Items.Add("38400");
+                comboboxname.Items.Add("57600");
+                comboboxname.Items.Add("115200");
+                comboboxname.Items.Add("230400");
+                comboboxname.Items.Add("460800");
+                comboboxname.Items.Add("921600");
                 // Clearing Text leaves no value selected, so the caller must choose one.
                 comboboxname.Text = "";
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -91,15 +91,15 @@ namespace JallaRel
                 if (!this.chk_passDll)
                     return;
                 comboboxname.Items.Clear();
-                comboboxname.Items.Add((object)"5");
-                comboboxname.Items.Add((object)"6");
-                comboboxname.Items.Add((object)"7");
-                comboboxname.Items.Add((object)"8");
+                comboboxname.Items.Add("5");
+                comboboxname.Items.Add("6");
+                comboboxname.Items.Add("7");
+                comboboxname.Items.Add("8");
                 comboboxname.Text = "";
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -110,16 +110,16 @@ namespace JallaRel
                 if (!this.chk_passDll)
                     return;
                 comboboxname.Items.Clear();
-                comboboxname.Items.Add((object)"Even");
-                comboboxname.Items.Add((object)"Odd");
-                comboboxname.Items.Add((object)"None");
-                comboboxname.Items.Add((object)"Mark");
-                comboboxname.Items.Add((object)"Space");
+                comboboxname.Items.Add("Even");
+                comboboxname.Items.Add("Odd");
+                comboboxname.Items.Add("None");
+                comboboxname.Items.Add("Mark");
+                comboboxname.Items.Add("Space");
                 comboboxname.Text = "";
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -130,14 +130,14 @@ namespace JallaRel
                 if (!this.chk_passDll)
                     return;
                 comboboxname.Items.Clear();
-                comboboxname.Items.Add((object)"1");
-                comboboxname.Items.Add((object)"1.5");
-                comboboxname.Items.Add((object)"2");
+                comboboxname.Items.Add("1");
+                comboboxname.Items.Add("1.5");
+                comboboxname.Items.Add("2");
                 comboboxname.Text = "";
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -186,7 +186,7 @@ namespace JallaRel
             catch (Exception ex)
             {
                 flag = false;
-                int num = (int)MessageBox.Show(ex.Message, "OpenPort");
+                MessageBox.Show(ex.Message, "OpenPort");
             }
             return flag;
         }
@@ -202,7 +202,7 @@ namespace JallaRel
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message, "ClosePort");
+                MessageBox.Show(ex.Message, "ClosePort");
             }
         }
 
@@ -232,7 +232,7 @@ namespace JallaRel
                     if (this.showMessError)
                         return;
                     this.showMessError = true;
-                    int num = (int)MessageBox.Show("กรุณาตรวจสอบสัญญาณ !!!", "แจ้งให้ทราบ");
+                    MessageBox.Show("กรุณาตรวจสอบสัญญาณ !!!", "แจ้งให้ทราบ");
                 }
                 else
                 {
