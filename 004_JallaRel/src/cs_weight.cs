@@ -52,7 +52,7 @@ namespace JallaRel
 
         }
 
-        public void GetBuadRateToCombobox(ComboBox comboboxname)
+        public void GetBaudRateToCombobox(ComboBox comboboxname)
         {
             try
             {
@@ -148,7 +148,7 @@ namespace JallaRel
 
         
 
-         public bool OpenPort(string PortNo, int Buadrate, string DataBits,string Parity_Bit,string Stop_Bit)
+         public bool OpenPort(string PortNo, int Baudrate, string DataBits,string Parity_Bit,string Stop_Bit)
          {
            bool pass1 = false;
 
@@ -163,7 +163,7 @@ namespace JallaRel
                 sp1.Close();
                 sp1 = new System.IO.Ports.SerialPort();
                 sp1.PortName = PortNo;
-                sp1.BaudRate = Convert.ToInt32(Buadrate);
+                sp1.BaudRate = Convert.ToInt32(Baudrate);
                 // A non-numeric or out-of-range DataBits value throws and ends up in the catch,
                 // which returns false.
                 sp1.DataBits = int.Parse(DataBits);

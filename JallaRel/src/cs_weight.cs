@@ -55,7 +55,7 @@ namespace JallaRel
             }
         }
 
-        public void GetBuadRateToCombobox(ComboBox comboboxname)
+        public void GetBaudRateToCombobox(ComboBox comboboxname)
         {
             try
             {
@@ -144,7 +144,7 @@ namespace JallaRel
         /// <summary>
         /// Returns true only when the port opened; errors show a dialog rather than propagating.
         /// </summary>
-        public bool OpenPort(string PortNo, int Buadrate, string DataBits, string Parity_Bit, string Stop_Bit)
+        public bool OpenPort(string PortNo, int Baudrate, string DataBits, string Parity_Bit, string Stop_Bit)
         {
             bool flag = false;
             try
@@ -155,7 +155,7 @@ namespace JallaRel
                 this.sp1.Close();
                 this.sp1 = new SerialPort();
                 this.sp1.PortName = PortNo;
-                this.sp1.BaudRate = Buadrate;
+                this.sp1.BaudRate = Baudrate;
                 // A non-numeric data-bit text throws and is reported through the message box,
                 // returning false.
                 this.sp1.DataBits = int.Parse(DataBits);

@@ -48,7 +48,7 @@ namespace TruckSTD_weight
                 // checks.
                 JallaRel.cs_weight filler = new JallaRel.cs_weight("WEadmin");
                 filler.GetPortnameToCombobox(cbo_port_name);
-                filler.GetBuadRateToCombobox(cbo_buadrate);
+                filler.GetBaudRateToCombobox(cbo_buadrate);
                 filler.GetDatabitToCombobox(cbo_databits);
                 filler.GetParityToCombobox(cbo_paritybits);
                 filler.GetStopbitToCombobox(cbo_stopbits);

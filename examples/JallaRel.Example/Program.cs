@@ -156,8 +156,8 @@ namespace JallaRel.Example
             ComboBox cbo = new ComboBox();
             weight.GetPortnameToCombobox(cbo);
             Console.WriteLine("cs_weight.GetPortnameToCombobox: " + Items(cbo));
-            weight.GetBuadRateToCombobox(cbo);
-            Console.WriteLine("cs_weight.GetBuadRateToCombobox: " + Items(cbo));
+            weight.GetBaudRateToCombobox(cbo);
+            Console.WriteLine("cs_weight.GetBaudRateToCombobox: " + Items(cbo));
             weight.GetDatabitToCombobox(cbo);
             Console.WriteLine("cs_weight.GetDatabitToCombobox: " + Items(cbo));
             weight.GetParityToCombobox(cbo);

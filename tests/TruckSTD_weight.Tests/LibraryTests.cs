@@ -73,10 +73,10 @@ namespace TruckSTD_weight.Tests
         {
             string port = Path.Combine(Environment.GetEnvironmentVariable("INDICATOR_DIR") ?? "/tmp/truckstd_tests/indicator", "ttyIND");
             ComboBox combo = new ComboBox();
-            new cs_weight("wrong key").GetBuadRateToCombobox(combo);
+            new cs_weight("wrong key").GetBaudRateToCombobox(combo);
             Assert.Equal(0, combo.Items.Count);
             cs_weight weight = new cs_weight("WEadmin");
-            weight.GetBuadRateToCombobox(combo);
+            weight.GetBaudRateToCombobox(combo);
             Assert.Contains("9600", combo.Items.Cast<object>().Select(o => o.ToString()));
             Assert.True(weight.OpenPort(port, 9600, "8", "None", "One"));
             try
