@@ -85,7 +85,7 @@ namespace JallaRel
             }
         }
 
-        public bool ExcuteData(string sql)
+        public bool ExecuteData(string sql)
         {
             try
             {

@@ -165,7 +165,7 @@ namespace JallaRel
 
       
 
-        public bool ExcuteData(string sql)
+        public bool ExecuteData(string sql)
         {
             ErrMes = "";
             try

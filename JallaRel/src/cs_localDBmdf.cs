@@ -85,7 +85,7 @@ namespace JallaRel
     }
 
     /// <summary>
-    /// Excute Connection Object
+    /// Execute Connection Object
     /// </summary>
     public bool ExecuteData(string sql)
     {

@@ -149,9 +149,9 @@ namespace JallaRel
     }
 
     /// <summary>
-    /// Excute Connection Object
+    /// Execute Connection Object
     /// </summary>
-    public bool ExcuteData(string sql)
+    public bool ExecuteData(string sql)
     {
       ErrMes = "";
       try

@@ -12,7 +12,7 @@ namespace JallaRel
     public class cs_odbc_sql
     {
         private OdbcConnection cnn;         // ConnectionString
-        private OdbcCommand cmd;            // ExcuteData
+        private OdbcCommand cmd;            // ExecuteData
         private OdbcDataAdapter adap;       // Dtable Method
        
         public string Connectionstring { get; set; } // Connection String
@@ -125,9 +125,9 @@ namespace JallaRel
             finally { Close(); }
         }
 
-        //====================================FUNCTION EXCUTE ==========================-
+        //====================================FUNCTION EXECUTE ==========================-
 
-        public bool ExcuteData(string sql)
+        public bool ExecuteData(string sql)
         {
             ErrMes = "";
             try

@@ -13,7 +13,7 @@ namespace JallaRel
     public class cs_sql
     {
         private SqlConnection cnn;          // ConnectionString
-        private SqlCommand cmd;             // ExcuteData
+        private SqlCommand cmd;             // ExecuteData
         private SqlDataAdapter adap;        // Datatable,dataset Method
         private DataSet ds;
         public string Connectionstring { get; set; }  // Connection String
@@ -157,7 +157,7 @@ namespace JallaRel
             }
         }
 
-        public bool ExcuteData(string sql) // non query
+        public bool ExecuteData(string sql) // non query
         {
             ErrMes = "";
             try
@@ -526,7 +526,7 @@ namespace JallaRel
             return new SqlParameter(fName, fValue);
         }
 
-        public bool ExcuteDataArray(SelectType sss, string tableName, object[] obb, string whereArai)
+        public bool ExecuteDataArray(SelectType sss, string tableName, object[] obb, string whereArai)
         {
             return ExcuceParametorVerObrodex(tableName, obb, sss == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
         }

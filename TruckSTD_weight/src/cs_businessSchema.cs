@@ -81,7 +81,7 @@ namespace TruckSTD_weight
             {
                 string name = table.Substring(0, table.IndexOf(' '));
                 string sql = "IF OBJECT_ID(N'dbo." + name + "', N'U') IS NULL\nBEGIN\n    CREATE TABLE dbo." + table + ";\nEND";
-                if (!cnn.ExcuteData(sql))
+                if (!cnn.ExecuteData(sql))
                     throw new Exception(cnn.ErrMes);
             }
             string weightTable = cs_projct.VIP_versionproject == "4.4" ? "tblWeight_4" : "tblWeight_6";

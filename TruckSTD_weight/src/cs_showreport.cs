@@ -997,7 +997,7 @@ namespace TruckSTD_weight
 				cs_sql sql = new cs_sql(Program.SqlConnectionString, Program.PassDll);
 				// Only rows whose iso_id ends in ".rpt" are touched. REPLACE rewrites every ".rpt"
 				// in the value, not just the final one.
-				sql.ExcuteData("UPDATE tblISO SET iso_id = REPLACE(iso_id, '.rpt', '.frx') WHERE iso_id LIKE '%.rpt'");
+				sql.ExecuteData("UPDATE tblISO SET iso_id = REPLACE(iso_id, '.rpt', '.frx') WHERE iso_id LIKE '%.rpt'");
 			}
 			catch
 			{

@@ -274,7 +274,7 @@ namespace TruckSTD_weight
                 {
                     // The row is removed only after the user answers Yes. Any other answer leaves
                     // the data and the fields unchanged.
-                    if (cnn.ExcuteData("DELETE FROM tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    if (cnn.ExecuteData("DELETE FROM tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageDeleteComplete();
                         bt_new_Click(sender, e);

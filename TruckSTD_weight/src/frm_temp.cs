@@ -726,7 +726,7 @@ namespace TruckSTD_weight
             string safeWeightNo = (weightNo ?? "").Replace("'", "''");
             // tableName is put in as written, so callers pass a fixed table name. The weight
             // number and computer name are quoted as N'' literals after quotes are doubled.
-            cnn.ExcuteData("UPDATE " + tableName + " SET computer_no = N'" + computerNo + "' " +
+            cnn.ExecuteData("UPDATE " + tableName + " SET computer_no = N'" + computerNo + "' " +
                 "WHERE weight_no = N'" + safeWeightNo + "' AND (computer_no IS NULL OR computer_no = N'')");
         }
 
@@ -743,7 +743,7 @@ namespace TruckSTD_weight
 
             string computerNo = cs_projct.GetComputerNo().Replace("'", "''");
             string safeWeightNo = (weightNo ?? "").Replace("'", "''");
-            cnn.ExcuteData("UPDATE " + tableName + " SET computer_no_out = N'" + computerNo + "' " +
+            cnn.ExecuteData("UPDATE " + tableName + " SET computer_no_out = N'" + computerNo + "' " +
                 "WHERE weight_no = N'" + safeWeightNo + "'");
         }
 

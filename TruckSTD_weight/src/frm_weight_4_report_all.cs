@@ -277,7 +277,7 @@ namespace TruckSTD_weight
                     // if the user changes dates, type or filter after searching and then deletes,
                     // the old criteria are used. With no search yet run the grid is empty and the
                     // branch above stops it.
-                    if (cnn.ExcuteData(this.sqlForDelete))
+                    if (cnn.ExecuteData(this.sqlForDelete))
                     {
                         this.ShowMessageDeleteComplete();
                         this.Loaddata();

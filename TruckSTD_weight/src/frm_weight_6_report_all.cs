@@ -264,7 +264,7 @@ string cmd = "select  weight_no,sequence,car_register,customer_id,customer_name,
                 if (MessageBox.Show("ต้องการลบรายการชั่ง ที่แสดงในตารางขณะนี้ ใช่หรีอไม่?", "คำเตือน !!!"
                 , MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (cnn.ExcuteData(sqlForDelete))
+                    if (cnn.ExecuteData(sqlForDelete))
                     {
                         ShowMessageDeleteComplete();
                         // Reloading re-runs the same search, which should now return nothing for

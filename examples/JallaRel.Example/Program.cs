@@ -73,8 +73,8 @@ namespace JallaRel.Example
         {
             cs_sql cnn = new cs_sql(connectionString, "PASS_DLL_KEY_PLACEHOLDER");
             Console.WriteLine("cs_sql.check_openDB: " + cnn.check_openDB(connectionString, "PASS_DLL_KEY_PLACEHOLDER"));
-            cnn.ExcuteData("IF OBJECT_ID(N'dbo.tblExample', N'U') IS NULL BEGIN CREATE TABLE dbo.tblExample (item_id int, item_name nvarchar(50), item_price float) END");
-            cnn.ExcuteData("DELETE FROM tblExample");
+            cnn.ExecuteData("IF OBJECT_ID(N'dbo.tblExample', N'U') IS NULL BEGIN CREATE TABLE dbo.tblExample (item_id int, item_name nvarchar(50), item_price float) END");
+            cnn.ExecuteData("DELETE FROM tblExample");
             for (int i = 0; i < 2; i++)
             {
                 int id = cnn.GetMax("tblExample", "item_id");
@@ -122,8 +122,8 @@ namespace JallaRel.Example
         {
             cs_odbc odbc = new cs_odbc(connectionString, "DLL_PASS_PLACEHOLDER");
             Console.WriteLine("cs_odbc.check_openDB: " + odbc.check_openDB(connectionString, "DLL_PASS_PLACEHOLDER"));
-            odbc.ExcuteData("CREATE TABLE IF NOT EXISTS tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)");
-            odbc.ExcuteData("DELETE FROM tblOdbc");
+            odbc.ExecuteData("CREATE TABLE IF NOT EXISTS tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)");
+            odbc.ExecuteData("DELETE FROM tblOdbc");
             // A null value is written as NULL.
             odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
                 odbc.CreateParametor("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),

@@ -37,7 +37,7 @@ namespace TruckSTD_weight.Tests
             string file = Path.Combine(Path.GetTempPath(), "truckstd_odbc_" + Guid.NewGuid().ToString("N") + ".db");
             string connection = "Driver=SQLite3;Database=" + file;
             cs_odbc odbc = new cs_odbc(connection, "DLL_PASS_PLACEHOLDER");
-            Assert.True(odbc.ExcuteData("CREATE TABLE tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)"));
+            Assert.True(odbc.ExecuteData("CREATE TABLE tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)"));
             odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
                 odbc.CreateParametor("item_id", DbType.Int32, 1),
                 odbc.CreateParametor("item_name", DbType.String, "ข้าว"),

@@ -13,7 +13,7 @@ namespace TruckSTD_weight.Tests
         private static frm_product_6 OpenProducts()
         {
             TestDb.LoginVendor();
-            TestDb.Sql().ExcuteData("DELETE FROM tblProduct_6 WHERE product_id LIKE 'T6-%'");
+            TestDb.Sql().ExecuteData("DELETE FROM tblProduct_6 WHERE product_id LIKE 'T6-%'");
             var form = new frm_product_6();
             form.Show();
             TestDb.Pump(100);
@@ -97,8 +97,8 @@ namespace TruckSTD_weight.Tests
         public void UserWithoutEditAndSaveRightsGetsNeitherButtonBackBySelectingOrClearing()
         {
             TestDb.LoginUser("p-clerk", false, false, false);
-            TestDb.Sql().ExcuteData("DELETE FROM tblProduct_6 WHERE product_id LIKE 'T6-%'");
-            TestDb.Sql().ExcuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('T6-4', N'ข้าวโพด', 5, N'กก.', 1, '')");
+            TestDb.Sql().ExecuteData("DELETE FROM tblProduct_6 WHERE product_id LIKE 'T6-%'");
+            TestDb.Sql().ExecuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('T6-4', N'ข้าวโพด', 5, N'กก.', 1, '')");
             using (var form = new frm_product_6())
             {
                 form.Show();

@@ -35,7 +35,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.pro_buddhist_era = false;
             string table = version == "4.4" ? "tblWeight_4" : "tblWeight_6";
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblCompany");
+            cnn.ExecuteData("DELETE FROM tblCompany");
             cnn.ExcuceParametorVerObrodex("tblCompany", new object[] {
                 cnn.CreateParametor("company_name", DbType.String, "บริษัท ชั่งดี จำกัด"),
                 cnn.CreateParametor("company_add", DbType.String, "99 ถนนพหลโยธิน สระบุรี"),
@@ -45,7 +45,7 @@ namespace TruckSTD_weight.Tests
                 cnn.CreateParametor("company_add_en", DbType.String, "99 Phahonyothin Rd") }, cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp form = new frm_temp())
                 form.LoadCompany();
-            cnn.ExcuteData("DELETE FROM " + table + " WHERE DateOA_In = " + DayOA + " OR weight_no IN (950001, 950002)");
+            cnn.ExecuteData("DELETE FROM " + table + " WHERE DateOA_In = " + DayOA + " OR weight_no IN (950001, 950002)");
             AddTicket(cnn, table, 950001, "70-1234", "C01", "สหกรณ์ข้าวดี", 25000, 10000);
             AddTicket(cnn, table, 950002, "80-5678", "C02", "โรงสีรุ่งเรือง", 30000, 12000);
         }
@@ -54,8 +54,8 @@ namespace TruckSTD_weight.Tests
         public void Dispose()
         {
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblWeight_4 WHERE weight_no >= 950000");
-            cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no >= 950000");
+            cnn.ExecuteData("DELETE FROM tblWeight_4 WHERE weight_no >= 950000");
+            cnn.ExecuteData("DELETE FROM tblWeight_6 WHERE weight_no >= 950000");
             cs_projct.VIP_versionproject = "4.6";
         }
 
@@ -340,14 +340,14 @@ namespace TruckSTD_weight.Tests
             SeedTwoTickets("4.6");
             cs_sql cnn = TestDb.Sql();
             // the day before, a sale on the day, and a truck not yet weighed out stay
-            cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no IN (950011, 950012, 950013, 950014)");
-            cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950011, 'x', 'ซื้อ', 5, 1, " + (DayOA - 1) + ", " + (DayOA - 1) + ")");
-            cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950012, 'x', 'ขาย', 5, 1, " + DayOA + ", " + DayOA + ")");
-            cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950013, 'x', 'ซื้อ', 5, 0, " + DayOA + ", " + DayOA + ")");
+            cnn.ExecuteData("DELETE FROM tblWeight_6 WHERE weight_no IN (950011, 950012, 950013, 950014)");
+            cnn.ExecuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950011, 'x', 'ซื้อ', 5, 1, " + (DayOA - 1) + ", " + (DayOA - 1) + ")");
+            cnn.ExecuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950012, 'x', 'ขาย', 5, 1, " + DayOA + ", " + DayOA + ")");
+            cnn.ExecuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950013, 'x', 'ซื้อ', 5, 0, " + DayOA + ", " + DayOA + ")");
             using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 // another station completes a weighing of the day after the search: it was not listed
-                cnn.ExcuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950014, 'x', 'ซื้อ', 5, 1, " + DayOA + ", " + DayOA + ")");
+                cnn.ExecuteData("INSERT INTO tblWeight_6 (weight_no, car_register, weight_type, weight_in, weight_out, DateOA_In, DAteOA_Out) VALUES (950014, 'x', 'ซื้อ', 5, 1, " + DayOA + ", " + DayOA + ")");
                 List<string> seen = Answering(() => Click(form, "bt_delete"));
                 Assert.Equal(new[] { "ต้องการลบรายการชั่ง ที่แสดงในตารางขณะนี้ ใช่หรีอไม่?", "ลบข้อมูลเรียบร้อย" }, seen);
                 Assert.Equal("จำนวน  1  รายการ", Count(form));
@@ -361,7 +361,7 @@ namespace TruckSTD_weight.Tests
         public void EmptySearchShowsZeroAndDeleteReportAndExportActOnNothing()
         {
             SeedTwoTickets("4.6");
-            TestDb.Sql().ExcuteData("DELETE FROM tblWeight_6 WHERE DateOA_In = " + DayOA);
+            TestDb.Sql().ExecuteData("DELETE FROM tblWeight_6 WHERE DateOA_In = " + DayOA);
             using (frm_weight_6_report_all form = SearchDay(new frm_weight_6_report_all()))
             {
                 Assert.Equal("จำนวน  0  รายการ", Count(form));
@@ -407,7 +407,7 @@ namespace TruckSTD_weight.Tests
         public void ExcelPriceTotalAddsTheShownPricesWithDecimals()
         {
             SeedTwoTickets("4.6");
-            TestDb.Sql().ExcuteData("UPDATE tblWeight_6 SET price = 1234.5 WHERE weight_no = 950002");
+            TestDb.Sql().ExecuteData("UPDATE tblWeight_6 SET price = 1234.5 WHERE weight_no = 950002");
             cs_projct.pro_price_decimal = true;
             string file = Path.Combine(Path.GetTempPath(), "truckstd_weight_out_6d.xlsx");
             File.Delete(file);
@@ -466,10 +466,10 @@ namespace TruckSTD_weight.Tests
         {
             SeedTwoTickets("4.6");
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-RPT'");
-            cnn.ExcuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-RPT', N'ร้านรายงาน')");
-            cnn.ExcuteData("UPDATE tblWeight_6 SET weight_out = 0 WHERE weight_no = 950002");
-            cnn.ExcuteData("DELETE FROM tblISO");
+            cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-RPT'");
+            cnn.ExecuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-RPT', N'ร้านรายงาน')");
+            cnn.ExecuteData("UPDATE tblWeight_6 SET weight_out = 0 WHERE weight_no = 950002");
+            cnn.ExecuteData("DELETE FROM tblISO");
             using (var main = new frm_main())
             {
                 main.Show();

@@ -41,7 +41,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = "4.6";
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblWeight_6 WHERE weight_no = 960001");
+            cnn.ExecuteData("DELETE FROM tblWeight_6 WHERE weight_no = 960001");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblWeight_6", new object[] {
                 cnn.CreateParametor("weight_no", DbType.Int32, 960001),
                 cnn.CreateParametor("sequence", DbType.Int32, 1),
@@ -140,7 +140,7 @@ namespace TruckSTD_weight.Tests
         {
             TestDb.LoginVendor();
             string computer = cs_projct.GetComputerNo();
-            TestDb.Sql().ExcuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + computer + "'");
+            TestDb.Sql().ExecuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + computer + "'");
             foreach (string port in new[] { "/dev/ttyS7", "/dev/ttyS8" })
             {
                 using (frm_setIndicator form = new frm_setIndicator())
@@ -252,7 +252,7 @@ namespace TruckSTD_weight.Tests
         {
             TestDb.LoginVendor();
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblISO WHERE iso_id LIKE 'rpm_customer.%'");
+            cnn.ExecuteData("DELETE FROM tblISO WHERE iso_id LIKE 'rpm_customer.%'");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblISO", new object[] {
                 cnn.CreateParametor("iso_id", DbType.String, "rpm_customer.rpt"),
                 cnn.CreateParametor("iso_visible", DbType.Boolean, true),

@@ -13,7 +13,7 @@ namespace TruckSTD_weight.Tests
         public void ThaiCustomerWrittenWithParametersReadsBackUnchanged()
         {
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-TH'");
+            cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-TH'");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
                 cnn.CreateParametor("customer_id", DbType.String, "C-TH"),
                 cnn.CreateParametor("customer_name", DbType.String, "บริษัท ข้าวไทย จำกัด") },
@@ -65,7 +65,7 @@ namespace TruckSTD_weight.Tests
         public void DatesCompareWithBetweenAndTheStartDateIsWrittenOnce()
         {
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblProject");
+            cnn.ExecuteData("DELETE FROM tblProject");
             cnn.ExcuceParametorVerObrodex("tblProject", new object[] {
                 cnn.CreateParametor("pro_slip_language", DbType.String, "TH") }, cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp form = new frm_temp())

@@ -47,7 +47,7 @@ namespace TruckSTD_weight.Tests
         public static void LoginUser(string userId, bool weight, bool save, bool edit = true)
         {
             cs_sql cnn = Sql();
-            cnn.ExcuteData("DELETE FROM tblPermission WHERE user_id = '" + userId + "'");
+            cnn.ExecuteData("DELETE FROM tblPermission WHERE user_id = '" + userId + "'");
             cnn.ExcuceParametorVerObrodex("tblPermission", new object[] {
                 cnn.CreateParametor("user_id", System.Data.DbType.String, userId),
                 cnn.CreateParametor("user_name", System.Data.DbType.String, "ผู้ใช้ " + userId),

@@ -29,7 +29,7 @@ namespace TruckSTD_weight.Tests
             TestDb.LoginVendor();
             SetWeight("12340");
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
+            cnn.ExecuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
             cnn.ExcuceParametorVerObrodex("tblSettingIndicator", new object[] {
                 cnn.CreateParametor("Computer_name", DbType.String, cs_projct.GetComputerNo()),
                 cnn.CreateParametor("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
@@ -57,12 +57,12 @@ namespace TruckSTD_weight.Tests
             cs_projct.pro_tareWeight = false;
             cs_projct.pro_price_decimal = false;
             cs_projct.Line_OPEN = false;
-            cnn.ExcuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-W'");
-            cnn.ExcuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-W', N'โรงสีทดสอบ')");
-            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-W'");
-            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost, product_humidity_type, product_adulteration_type, chk_humidity, chk_adulteration) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', N'กก.', 1, 8, 'kg', 'kg', 0, 0)");
-            cnn.ExcuteData("DELETE FROM tblProduct_6 WHERE product_id = 'P-W'");
-            cnn.ExcuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', 8, N'กก.', 1, '')");
+            cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-W'");
+            cnn.ExecuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-W', N'โรงสีทดสอบ')");
+            cnn.ExecuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-W'");
+            cnn.ExecuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost, product_humidity_type, product_adulteration_type, chk_humidity, chk_adulteration) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', N'กก.', 1, 8, 'kg', 'kg', 0, 0)");
+            cnn.ExecuteData("DELETE FROM tblProduct_6 WHERE product_id = 'P-W'");
+            cnn.ExecuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', 8, N'กก.', 1, '')");
         }
 
         public void Dispose()
@@ -114,7 +114,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = version;
             string table = Table();
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
+            cnn.ExecuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
             Form form = OpenWeighing();
             List<string> messages = Answering(() =>
             {
@@ -161,7 +161,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_weightType = true;
-            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
+            TestDb.Sql().ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
             Form form = OpenWeighing();
             List<string> messages = Answering(() =>
             {
@@ -185,8 +185,8 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = "4.4";
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-N'");
-            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost) VALUES ('P-N', N'ข้าวไม่ระบุการหัก', N'กก.', 1, 8)");
+            cnn.ExecuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-N'");
+            cnn.ExecuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost) VALUES ('P-N', N'ข้าวไม่ระบุการหัก', N'กก.', 1, 8)");
             Form form = OpenWeighing();
             Assert.Empty(Answering(() => Pick(form, "txt_find_product", "ข้าวไม่ระบุการหัก"), AnswerPicker));
             Assert.Equal("ไม่คำนวณ หักความชื้น", Find<Label>(form, "lbl_show_humi").Text);
@@ -203,7 +203,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_weightType = single;
-            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
+            TestDb.Sql().ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
             Form form = OpenWeighing();
             Find<ComboBox>(form, "cbo_car_register").Text = "NONE-1";
             Assert.Equal(new[] { NoReading }, Answering(() => Find<Button>(form, "bt_save").PerformClick()));
@@ -268,7 +268,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_tareWeight = true;
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
+            cnn.ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
             List<object> pending = new List<object> {
                 cnn.CreateParametor("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
                 cnn.CreateParametor("sequence", DbType.Int32, 1),
