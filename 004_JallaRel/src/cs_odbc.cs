@@ -388,7 +388,7 @@ namespace JallaRel
             }
  
         }
-        public object CreateParametor(string Name, DbType type, object value)
+        public object CreateParameter(string Name, DbType type, object value)
         {
             OdbcParameter obj = new OdbcParameter();
             obj.DbType = type;

@@ -359,7 +359,7 @@ namespace JallaRel
 
     /// <summary>เก็ค่า parametor type
     /// </summary>    
-    public object CreateParametor(string Name, DbType type, object value)
+    public object CreateParameter(string Name, DbType type, object value)
     {       
       OdbcParameter temp = new OdbcParameter();
       temp.DbType = type;

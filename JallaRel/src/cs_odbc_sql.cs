@@ -145,7 +145,7 @@ namespace JallaRel
             finally { Close(); }
         }
 
-        public object CreateParametor(string name, DbType type, object value)
+        public object CreateParameter(string name, DbType type, object value)
         {
             OdbcParameter d = new OdbcParameter();
             d.ParameterName = name;

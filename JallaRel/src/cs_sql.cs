@@ -332,7 +332,7 @@ namespace JallaRel
             AddDataToCombobox(cbb, sql, columnsName, columnsName);
         }
 
-        public object CreateParametor(string name, DbType type, object value) //-set value
+        public object CreateParameter(string name, DbType type, object value) //-set value
         {
             SqlParameter d = new SqlParameter();
             d.ParameterName = name;

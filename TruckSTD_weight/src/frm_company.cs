@@ -60,12 +60,12 @@ namespace TruckSTD_weight
                 }
                 object[] obj = new object[]
                 {
-                    cnn.CreateParametor("company_name", DbType.String, txt_company_name.Text.Trim()),
-                    cnn.CreateParametor("company_add", DbType.String, txt_company_add.Text.Trim()),
-                    cnn.CreateParametor("company_tel", DbType.String, txt_company_tel.Text.Trim()),
-                    cnn.CreateParametor("company_fax", DbType.String, txt_company_fax.Text.Trim()),
-                    cnn.CreateParametor("company_name_en", DbType.String, txt_company_name_en.Text.Trim()),
-                    cnn.CreateParametor("company_add_en", DbType.String, txt_company_add_en.Text.Trim())
+                    cnn.CreateParameter("company_name", DbType.String, txt_company_name.Text.Trim()),
+                    cnn.CreateParameter("company_add", DbType.String, txt_company_add.Text.Trim()),
+                    cnn.CreateParameter("company_tel", DbType.String, txt_company_tel.Text.Trim()),
+                    cnn.CreateParameter("company_fax", DbType.String, txt_company_fax.Text.Trim()),
+                    cnn.CreateParameter("company_name_en", DbType.String, txt_company_name_en.Text.Trim()),
+                    cnn.CreateParameter("company_add_en", DbType.String, txt_company_add_en.Text.Trim())
                 };
                 // tblCompany holds one row: a stored row is updated in one statement and only an
                 // empty table gets an insert, as cs_projectSettings does with tblProject.

@@ -158,12 +158,12 @@ namespace TruckSTD_weight
                     // The parameter names match the column names of tblProduct_6. The numeric
                     // fields are passed as the raw text from their boxes.
                     object[] paramiter = new object[6] {
-                        cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_desc", DbType.String, txt_product_desc.Text)
+                        cnn.CreateParameter("product_id", DbType.String, txt_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_desc", DbType.String, txt_product_desc.Text)
                     };
                     DataTable tb = new DataTable();
                     // Insert runs only when no row has this product code. An existing code is
@@ -226,12 +226,12 @@ namespace TruckSTD_weight
                 else
                 {
                     object[] paramiter = new object[6] {
-                        cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_desc", DbType.String, txt_product_desc.Text)
+                        cnn.CreateParameter("product_id", DbType.String, txt_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_desc", DbType.String, txt_product_desc.Text)
                     };
                     DataTable tb = new DataTable();
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);

@@ -115,24 +115,24 @@ namespace TruckSTD_weight
                 string computerNo = cs_projct.GetComputerNo() + "";
                 object[] obj = new object[]
                 {
-                    cnn.CreateParametor("Computer_name", DbType.String, computerNo),
-                    cnn.CreateParametor("Port_name", DbType.String, cbo_port_name.Text.Trim()),
-                    cnn.CreateParametor("Buadrate", DbType.Int32, cbo_buadrate.Text.Trim()),
-                    cnn.CreateParametor("Databits", DbType.String, cbo_databits.Text.Trim()),
-                    cnn.CreateParametor("ParityBits", DbType.String, cbo_paritybits.Text.Trim()),
-                    cnn.CreateParametor("Stopbits", DbType.String, cbo_stopbits.Text.Trim()),
-                    cnn.CreateParametor("Indicator_name", DbType.String, cbo_indicator_name.Text.Trim()),
-                    cnn.CreateParametor("Indicator_type", DbType.String, cbo_indicator_type.Text.Trim()),
-                    cnn.CreateParametor("code1", DbType.Int32, txi_code1.Text.Trim()),
-                    cnn.CreateParametor("code2", DbType.Int32, txi_code2.Text.Trim()),
-                    cnn.CreateParametor("Point_tidlob", DbType.Int32, txi_point_tidlob.Text.Trim()),
+                    cnn.CreateParameter("Computer_name", DbType.String, computerNo),
+                    cnn.CreateParameter("Port_name", DbType.String, cbo_port_name.Text.Trim()),
+                    cnn.CreateParameter("Buadrate", DbType.Int32, cbo_buadrate.Text.Trim()),
+                    cnn.CreateParameter("Databits", DbType.String, cbo_databits.Text.Trim()),
+                    cnn.CreateParameter("ParityBits", DbType.String, cbo_paritybits.Text.Trim()),
+                    cnn.CreateParameter("Stopbits", DbType.String, cbo_stopbits.Text.Trim()),
+                    cnn.CreateParameter("Indicator_name", DbType.String, cbo_indicator_name.Text.Trim()),
+                    cnn.CreateParameter("Indicator_type", DbType.String, cbo_indicator_type.Text.Trim()),
+                    cnn.CreateParameter("code1", DbType.Int32, txi_code1.Text.Trim()),
+                    cnn.CreateParameter("code2", DbType.Int32, txi_code2.Text.Trim()),
+                    cnn.CreateParameter("Point_tidlob", DbType.Int32, txi_point_tidlob.Text.Trim()),
                     // The sign characters are kept as typed: a space can be one of them.
-                    cnn.CreateParametor("lob_ning", DbType.String, txt_lob_ning.Text),
-                    cnn.CreateParametor("lob_mai_ning", DbType.String, txt_lob_mai_ning.Text),
-                    cnn.CreateParametor("capacity_weight", DbType.Int64, txi_capacity_weight.Text.Trim()),
-                    cnn.CreateParametor("stable_time", DbType.Int32, txi_stable_time.Text.Trim()),
-                    cnn.CreateParametor("time_sleep", DbType.Int32, txi_time_sleep.Text.Trim()),
-                    cnn.CreateParametor("NumArrayUseReadWeight", DbType.Int32, txi_num_array.Text.Trim())
+                    cnn.CreateParameter("lob_ning", DbType.String, txt_lob_ning.Text),
+                    cnn.CreateParameter("lob_mai_ning", DbType.String, txt_lob_mai_ning.Text),
+                    cnn.CreateParameter("capacity_weight", DbType.Int64, txi_capacity_weight.Text.Trim()),
+                    cnn.CreateParameter("stable_time", DbType.Int32, txi_stable_time.Text.Trim()),
+                    cnn.CreateParameter("time_sleep", DbType.Int32, txi_time_sleep.Text.Trim()),
+                    cnn.CreateParameter("NumArrayUseReadWeight", DbType.Int32, txi_num_array.Text.Trim())
                 };
                 DataTable dt = new DataTable();
                 using (SqlConnection conn = new SqlConnection(Program.SqlConnectionString))

@@ -79,12 +79,12 @@ namespace JallaRel.Example
             {
                 int id = cnn.GetMax("tblExample", "item_id");
                 cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
-                    cnn.CreateParametor("item_id", DbType.Int32, id),
-                    cnn.CreateParametor("item_name", DbType.String, "ข้าวเปลือก " + id),
-                    cnn.CreateParametor("item_price", DbType.Double, 10.5 * id) }, cs_sql.SelectTypeVerObrodex.INSERT, "");
+                    cnn.CreateParameter("item_id", DbType.Int32, id),
+                    cnn.CreateParameter("item_name", DbType.String, "ข้าวเปลือก " + id),
+                    cnn.CreateParameter("item_price", DbType.Double, 10.5 * id) }, cs_sql.SelectTypeVerObrodex.INSERT, "");
             }
             cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
-                cnn.CreateParametor("item_price", DbType.Double, 99.25) }, cs_sql.SelectTypeVerObrodex.Edit_, "item_id = 2");
+                cnn.CreateParameter("item_price", DbType.Double, 99.25) }, cs_sql.SelectTypeVerObrodex.Edit_, "item_id = 2");
             DataTable dt = new DataTable();
             cnn.GetTable("SELECT item_id, item_name, item_price FROM tblExample ORDER BY item_id", ref dt);
             Print("cs_sql.GetTable", dt);
@@ -126,13 +126,13 @@ namespace JallaRel.Example
             odbc.ExecuteData("DELETE FROM tblOdbc");
             // A null value is written as NULL.
             odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbc.CreateParametor("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),
-                odbc.CreateParametor("item_name", DbType.String, "rice"),
-                odbc.CreateParametor("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
+                odbc.CreateParameter("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),
+                odbc.CreateParameter("item_name", DbType.String, "rice"),
+                odbc.CreateParameter("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
             // The first parameter is the key: it is left out of the SET list.
             odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbc.CreateParametor("item_id", DbType.Int32, 1),
-                odbc.CreateParametor("item_name", DbType.String, "paddy") }, cs_odbc.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
+                odbc.CreateParameter("item_id", DbType.Int32, 1),
+                odbc.CreateParameter("item_name", DbType.String, "paddy") }, cs_odbc.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
             DataTable dt;
             odbc.GetTable("SELECT item_id, item_name, item_note, item_note IS NULL AS note_is_null FROM tblOdbc", out dt);
             Print("cs_odbc.GetTable", dt);
@@ -140,11 +140,11 @@ namespace JallaRel.Example
             cs_odbc_sql odbcSql = new cs_odbc_sql(connectionString, "PASS_DLL_KEY_PLACEHOLDER");
             Console.WriteLine("cs_odbc_sql.check_openDB: " + odbcSql.check_openDB(connectionString, "PASS_DLL_KEY_PLACEHOLDER"));
             odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbcSql.CreateParametor("item_id", DbType.Int32, odbcSql.GetMax("tblOdbc", "item_id")),
-                odbcSql.CreateParametor("item_name", DbType.String, "corn"),
-                odbcSql.CreateParametor("item_note", DbType.String, "wet") }, cs_odbc_sql.SelectTypeVerObrodex.Insert, "");
+                odbcSql.CreateParameter("item_id", DbType.Int32, odbcSql.GetMax("tblOdbc", "item_id")),
+                odbcSql.CreateParameter("item_name", DbType.String, "corn"),
+                odbcSql.CreateParameter("item_note", DbType.String, "wet") }, cs_odbc_sql.SelectTypeVerObrodex.Insert, "");
             odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbcSql.CreateParametor("item_note", DbType.String, "dry") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 2");
+                odbcSql.CreateParameter("item_note", DbType.String, "dry") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 2");
             odbcSql.GetTable("SELECT item_id, item_name, item_note FROM tblOdbc ORDER BY item_id", out dt);
             Print("cs_odbc_sql.GetTable", dt);
             Console.WriteLine("cs_odbc_sql.GetSum(item_id): " + odbcSql.GetSum("tblOdbc", "item_id", "1 = 1"));

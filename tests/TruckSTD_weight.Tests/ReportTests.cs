@@ -37,12 +37,12 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblCompany");
             cnn.ExcuceParametorVerObrodex("tblCompany", new object[] {
-                cnn.CreateParametor("company_name", DbType.String, "บริษัท ชั่งดี จำกัด"),
-                cnn.CreateParametor("company_add", DbType.String, "99 ถนนพหลโยธิน สระบุรี"),
-                cnn.CreateParametor("company_tel", DbType.String, "036-111222"),
-                cnn.CreateParametor("company_fax", DbType.String, "036-111333"),
-                cnn.CreateParametor("company_name_en", DbType.String, "Chang Dee Co., Ltd."),
-                cnn.CreateParametor("company_add_en", DbType.String, "99 Phahonyothin Rd") }, cs_sql.SelectTypeVerObrodex.Insert, "");
+                cnn.CreateParameter("company_name", DbType.String, "บริษัท ชั่งดี จำกัด"),
+                cnn.CreateParameter("company_add", DbType.String, "99 ถนนพหลโยธิน สระบุรี"),
+                cnn.CreateParameter("company_tel", DbType.String, "036-111222"),
+                cnn.CreateParameter("company_fax", DbType.String, "036-111333"),
+                cnn.CreateParameter("company_name_en", DbType.String, "Chang Dee Co., Ltd."),
+                cnn.CreateParameter("company_add_en", DbType.String, "99 Phahonyothin Rd") }, cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp form = new frm_temp())
                 form.LoadCompany();
             cnn.ExecuteData("DELETE FROM " + table + " WHERE DateOA_In = " + DayOA + " OR weight_no IN (950001, 950002)");
@@ -63,34 +63,34 @@ namespace TruckSTD_weight.Tests
         {
             DateTime timeIn = Day.AddHours(9), timeOut = Day.AddHours(10);
             var values = new List<object> {
-                cnn.CreateParametor("weight_no", DbType.Int32, weightNo),
-                cnn.CreateParametor("sequence", DbType.Int32, weightNo - 950000),
-                cnn.CreateParametor("car_register", DbType.String, plate),
-                cnn.CreateParametor("customer_id", DbType.String, customerId),
-                cnn.CreateParametor("customer_name", DbType.String, customer),
-                cnn.CreateParametor("product_id", DbType.String, "P01"),
-                cnn.CreateParametor("product_name", DbType.String, "ข้าวเปลือก"),
-                cnn.CreateParametor("product_unit", DbType.String, "กก."),
-                cnn.CreateParametor("product_cost", DbType.Double, 12.5),
-                cnn.CreateParametor("place_id", DbType.String, "L01"),
-                cnn.CreateParametor("place_name", DbType.String, "โกดัง 1"),
-                cnn.CreateParametor("weight_type", DbType.String, cs_weightTypeSettings.TypeBuy),
-                cnn.CreateParametor("datetime_in", DbType.DateTime, timeIn),
-                cnn.CreateParametor("datetime_out", DbType.DateTime, timeOut),
-                cnn.CreateParametor("weight_in", DbType.Int32, weightIn),
-                cnn.CreateParametor("weight_out", DbType.Int32, weightOut),
-                cnn.CreateParametor("weight_net", DbType.Int32, weightIn - weightOut),
-                cnn.CreateParametor("weight_tare", DbType.Int32, 0),
-                cnn.CreateParametor("weight_total", DbType.Int32, weightIn - weightOut),
-                cnn.CreateParametor("price", DbType.Double, (weightIn - weightOut) * 12.5),
-                cnn.CreateParametor("DateOA_In", DbType.Int32, DayOA),
-                cnn.CreateParametor("DAteOA_Out", DbType.Int32, DayOA),
-                cnn.CreateParametor("Timetext_in", DbType.String, "09:00:00"),
-                cnn.CreateParametor("Timetext_out", DbType.String, "10:00:00") };
+                cnn.CreateParameter("weight_no", DbType.Int32, weightNo),
+                cnn.CreateParameter("sequence", DbType.Int32, weightNo - 950000),
+                cnn.CreateParameter("car_register", DbType.String, plate),
+                cnn.CreateParameter("customer_id", DbType.String, customerId),
+                cnn.CreateParameter("customer_name", DbType.String, customer),
+                cnn.CreateParameter("product_id", DbType.String, "P01"),
+                cnn.CreateParameter("product_name", DbType.String, "ข้าวเปลือก"),
+                cnn.CreateParameter("product_unit", DbType.String, "กก."),
+                cnn.CreateParameter("product_cost", DbType.Double, 12.5),
+                cnn.CreateParameter("place_id", DbType.String, "L01"),
+                cnn.CreateParameter("place_name", DbType.String, "โกดัง 1"),
+                cnn.CreateParameter("weight_type", DbType.String, cs_weightTypeSettings.TypeBuy),
+                cnn.CreateParameter("datetime_in", DbType.DateTime, timeIn),
+                cnn.CreateParameter("datetime_out", DbType.DateTime, timeOut),
+                cnn.CreateParameter("weight_in", DbType.Int32, weightIn),
+                cnn.CreateParameter("weight_out", DbType.Int32, weightOut),
+                cnn.CreateParameter("weight_net", DbType.Int32, weightIn - weightOut),
+                cnn.CreateParameter("weight_tare", DbType.Int32, 0),
+                cnn.CreateParameter("weight_total", DbType.Int32, weightIn - weightOut),
+                cnn.CreateParameter("price", DbType.Double, (weightIn - weightOut) * 12.5),
+                cnn.CreateParameter("DateOA_In", DbType.Int32, DayOA),
+                cnn.CreateParameter("DAteOA_Out", DbType.Int32, DayOA),
+                cnn.CreateParameter("Timetext_in", DbType.String, "09:00:00"),
+                cnn.CreateParameter("Timetext_out", DbType.String, "10:00:00") };
             if (table == "tblWeight_6")
             {
-                values.Add(cnn.CreateParametor("DateInText", DbType.String, "13/02/2001"));
-                values.Add(cnn.CreateParametor("DateOutText", DbType.String, "13/02/2001"));
+                values.Add(cnn.CreateParameter("DateInText", DbType.String, "13/02/2001"));
+                values.Add(cnn.CreateParameter("DateOutText", DbType.String, "13/02/2001"));
             }
             Assert.True(cnn.ExcuceParametorVerObrodex(table, values.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, ""));
         }

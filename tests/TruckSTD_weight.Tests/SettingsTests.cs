@@ -43,12 +43,12 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblWeight_6 WHERE weight_no = 960001");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblWeight_6", new object[] {
-                cnn.CreateParametor("weight_no", DbType.Int32, 960001),
-                cnn.CreateParametor("sequence", DbType.Int32, 1),
-                cnn.CreateParametor("car_register", DbType.String, "60-6006"),
-                cnn.CreateParametor("weight_type", DbType.String, cs_weightTypeSettings.TypeBuy),
-                cnn.CreateParametor("datetime_in", DbType.DateTime, new DateTime(2002, 3, 4, 9, 0, 0)),
-                cnn.CreateParametor("weight_in", DbType.Int32, 21000) }, cs_sql.SelectTypeVerObrodex.Insert, ""));
+                cnn.CreateParameter("weight_no", DbType.Int32, 960001),
+                cnn.CreateParameter("sequence", DbType.Int32, 1),
+                cnn.CreateParameter("car_register", DbType.String, "60-6006"),
+                cnn.CreateParameter("weight_type", DbType.String, cs_weightTypeSettings.TypeBuy),
+                cnn.CreateParameter("datetime_in", DbType.DateTime, new DateTime(2002, 3, 4, 9, 0, 0)),
+                cnn.CreateParameter("weight_in", DbType.Int32, 21000) }, cs_sql.SelectTypeVerObrodex.Insert, ""));
             new cs_showreport().show_slip_in("960001", 1, false);
             float heightMm;
             string text = TestUi.TakeSlip("slip_in.frx", out heightMm)[0];
@@ -254,9 +254,9 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblISO WHERE iso_id LIKE 'rpm_customer.%'");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblISO", new object[] {
-                cnn.CreateParametor("iso_id", DbType.String, "rpm_customer.rpt"),
-                cnn.CreateParametor("iso_visible", DbType.Boolean, true),
-                cnn.CreateParametor("iso_number", DbType.String, "FM-01") }, cs_sql.SelectTypeVerObrodex.Insert, ""));
+                cnn.CreateParameter("iso_id", DbType.String, "rpm_customer.rpt"),
+                cnn.CreateParameter("iso_visible", DbType.Boolean, true),
+                cnn.CreateParameter("iso_number", DbType.String, "FM-01") }, cs_sql.SelectTypeVerObrodex.Insert, ""));
             using (frm_main main = OpenMain())
             {
                 SettingsUi.ClickMenu(main, "ย้ายข้อมูลเก่า");

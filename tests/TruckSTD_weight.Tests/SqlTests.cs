@@ -15,20 +15,20 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-TH'");
             Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
-                cnn.CreateParametor("customer_id", DbType.String, "C-TH"),
-                cnn.CreateParametor("customer_name", DbType.String, "บริษัท ข้าวไทย จำกัด") },
+                cnn.CreateParameter("customer_id", DbType.String, "C-TH"),
+                cnn.CreateParameter("customer_name", DbType.String, "บริษัท ข้าวไทย จำกัด") },
                 cs_sql.SelectTypeVerObrodex.INSERT, ""));
             DataTable dt = new DataTable();
             cnn.GetTable("SELECT * FROM tblCustomer WHERE customer_name LIKE N'%ข้าวไทย%'", ref dt);
             Assert.Equal("บริษัท ข้าวไทย จำกัด", dt.Rows[0]["customer_name"]);
 
             Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
-                cnn.CreateParametor("customer_name", DbType.String, "ร้านใหม่ Café") },
+                cnn.CreateParameter("customer_name", DbType.String, "ร้านใหม่ Café") },
                 cs_sql.SelectTypeVerObrodex.Edit_, "customer_id = 'C-TH'"));
             cnn.GetTable("SELECT TOP 1 customer_name FROM tblCustomer WHERE customer_id = 'C-TH' ORDER BY customer_id", ref dt);
             Assert.Equal("ร้านใหม่ Café", dt.Rows[0][0]);
             // a number typed with a thousands separator keeps its value
-            Assert.Equal(12340, Convert.ToInt32(((SqlParameter)cnn.CreateParametor("weight_in", DbType.Int32, "12,340")).Value));
+            Assert.Equal(12340, Convert.ToInt32(((SqlParameter)cnn.CreateParameter("weight_in", DbType.Int32, "12,340")).Value));
         }
 
         [Fact]
@@ -67,7 +67,7 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblProject");
             cnn.ExcuceParametorVerObrodex("tblProject", new object[] {
-                cnn.CreateParametor("pro_slip_language", DbType.String, "TH") }, cs_sql.SelectTypeVerObrodex.Insert, "");
+                cnn.CreateParameter("pro_slip_language", DbType.String, "TH") }, cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp form = new frm_temp())
                 form.LoadProject_setByUser();
             DataTable dt = new DataTable();

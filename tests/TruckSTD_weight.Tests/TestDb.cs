@@ -49,17 +49,17 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = Sql();
             cnn.ExecuteData("DELETE FROM tblPermission WHERE user_id = '" + userId + "'");
             cnn.ExcuceParametorVerObrodex("tblPermission", new object[] {
-                cnn.CreateParametor("user_id", System.Data.DbType.String, userId),
-                cnn.CreateParametor("user_name", System.Data.DbType.String, "ผู้ใช้ " + userId),
-                cnn.CreateParametor("user_password", System.Data.DbType.String, "pw"),
-                cnn.CreateParametor("user_level", System.Data.DbType.String, "USER"),
-                cnn.CreateParametor("use_save", System.Data.DbType.Boolean, save),
-                cnn.CreateParametor("use_edit", System.Data.DbType.Boolean, edit),
-                cnn.CreateParametor("use_delete", System.Data.DbType.Boolean, true),
-                cnn.CreateParametor("use_weight", System.Data.DbType.Boolean, weight),
-                cnn.CreateParametor("use_printSlip", System.Data.DbType.Boolean, true),
-                cnn.CreateParametor("use_printReport", System.Data.DbType.Boolean, true),
-                cnn.CreateParametor("use_vip", System.Data.DbType.Boolean, false) },
+                cnn.CreateParameter("user_id", System.Data.DbType.String, userId),
+                cnn.CreateParameter("user_name", System.Data.DbType.String, "ผู้ใช้ " + userId),
+                cnn.CreateParameter("user_password", System.Data.DbType.String, "pw"),
+                cnn.CreateParameter("user_level", System.Data.DbType.String, "USER"),
+                cnn.CreateParameter("use_save", System.Data.DbType.Boolean, save),
+                cnn.CreateParameter("use_edit", System.Data.DbType.Boolean, edit),
+                cnn.CreateParameter("use_delete", System.Data.DbType.Boolean, true),
+                cnn.CreateParameter("use_weight", System.Data.DbType.Boolean, weight),
+                cnn.CreateParameter("use_printSlip", System.Data.DbType.Boolean, true),
+                cnn.CreateParameter("use_printReport", System.Data.DbType.Boolean, true),
+                cnn.CreateParameter("use_vip", System.Data.DbType.Boolean, false) },
                 cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_login login = new frm_login())
             {

@@ -31,23 +31,23 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
             cnn.ExcuceParametorVerObrodex("tblSettingIndicator", new object[] {
-                cnn.CreateParametor("Computer_name", DbType.String, cs_projct.GetComputerNo()),
-                cnn.CreateParametor("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
-                cnn.CreateParametor("Buadrate", DbType.Int32, 9600),
-                cnn.CreateParametor("Databits", DbType.String, "8"),
-                cnn.CreateParametor("ParityBits", DbType.String, "None"),
-                cnn.CreateParametor("Stopbits", DbType.String, "One"),
-                cnn.CreateParametor("Indicator_name", DbType.String, "CONFIG"),
-                cnn.CreateParametor("Indicator_type", DbType.String, "10"),
-                cnn.CreateParametor("code1", DbType.Int32, 7),
-                cnn.CreateParametor("code2", DbType.Int32, 8),
-                cnn.CreateParametor("Point_tidlob", DbType.Int32, 0),
-                cnn.CreateParametor("lob_ning", DbType.String, "-"),
-                cnn.CreateParametor("lob_mai_ning", DbType.String, "-"),
-                cnn.CreateParametor("capacity_weight", DbType.Int64, 60000),
-                cnn.CreateParametor("stable_time", DbType.Int32, 1000),
-                cnn.CreateParametor("time_sleep", DbType.Int32, 200),
-                cnn.CreateParametor("NumArrayUseReadWeight", DbType.Int32, -1) },
+                cnn.CreateParameter("Computer_name", DbType.String, cs_projct.GetComputerNo()),
+                cnn.CreateParameter("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
+                cnn.CreateParameter("Buadrate", DbType.Int32, 9600),
+                cnn.CreateParameter("Databits", DbType.String, "8"),
+                cnn.CreateParameter("ParityBits", DbType.String, "None"),
+                cnn.CreateParameter("Stopbits", DbType.String, "One"),
+                cnn.CreateParameter("Indicator_name", DbType.String, "CONFIG"),
+                cnn.CreateParameter("Indicator_type", DbType.String, "10"),
+                cnn.CreateParameter("code1", DbType.Int32, 7),
+                cnn.CreateParameter("code2", DbType.Int32, 8),
+                cnn.CreateParameter("Point_tidlob", DbType.Int32, 0),
+                cnn.CreateParameter("lob_ning", DbType.String, "-"),
+                cnn.CreateParameter("lob_mai_ning", DbType.String, "-"),
+                cnn.CreateParameter("capacity_weight", DbType.Int64, 60000),
+                cnn.CreateParameter("stable_time", DbType.Int32, 1000),
+                cnn.CreateParameter("time_sleep", DbType.Int32, 200),
+                cnn.CreateParameter("NumArrayUseReadWeight", DbType.Int32, -1) },
                 cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp temp = new frm_temp())
                 temp.LoadSettingIndicator();
@@ -270,26 +270,26 @@ namespace TruckSTD_weight.Tests
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
             List<object> pending = new List<object> {
-                cnn.CreateParametor("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
-                cnn.CreateParametor("sequence", DbType.Int32, 1),
-                cnn.CreateParametor("car_register", DbType.String, "NET-1"),
-                cnn.CreateParametor("weight_type", DbType.String, "ซื้อ"),
-                cnn.CreateParametor("product_id", DbType.String, "P-W"),
-                cnn.CreateParametor("product_amount", DbType.Int32, 1),
-                cnn.CreateParametor("product_cost", DbType.Double, 8),
-                cnn.CreateParametor("weight_in", DbType.Int32, 4560),
-                cnn.CreateParametor("weight_out", DbType.Int32, 0),
-                cnn.CreateParametor("weight_net", DbType.Int32, 0),
-                cnn.CreateParametor("weight_tare", DbType.Int32, 0),
-                cnn.CreateParametor("weight_total", DbType.Int32, 0),
-                cnn.CreateParametor("price", DbType.Double, 0),
-                cnn.CreateParametor("DateOA_In", DbType.Int32, cs_dateHelper.GetTodayOADateInt()) };
+                cnn.CreateParameter("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
+                cnn.CreateParameter("sequence", DbType.Int32, 1),
+                cnn.CreateParameter("car_register", DbType.String, "NET-1"),
+                cnn.CreateParameter("weight_type", DbType.String, "ซื้อ"),
+                cnn.CreateParameter("product_id", DbType.String, "P-W"),
+                cnn.CreateParameter("product_amount", DbType.Int32, 1),
+                cnn.CreateParameter("product_cost", DbType.Double, 8),
+                cnn.CreateParameter("weight_in", DbType.Int32, 4560),
+                cnn.CreateParameter("weight_out", DbType.Int32, 0),
+                cnn.CreateParameter("weight_net", DbType.Int32, 0),
+                cnn.CreateParameter("weight_tare", DbType.Int32, 0),
+                cnn.CreateParameter("weight_total", DbType.Int32, 0),
+                cnn.CreateParameter("price", DbType.Double, 0),
+                cnn.CreateParameter("DateOA_In", DbType.Int32, cs_dateHelper.GetTodayOADateInt()) };
             if (version == "4.4")
             {
                 foreach (string column in new[] { "product_humidity_kg", "product_adulteration_kg", "weight_tare_total" })
-                    pending.Add(cnn.CreateParametor(column, DbType.Int32, 0));
+                    pending.Add(cnn.CreateParameter(column, DbType.Int32, 0));
                 foreach (string column in new[] { "product_humidity_per", "product_adulteration_per", "price_prodcut", "price_remove" })
-                    pending.Add(cnn.CreateParametor(column, DbType.Double, 0));
+                    pending.Add(cnn.CreateParameter(column, DbType.Double, 0));
             }
             cnn.ExcuceParametorVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
             Form form = OpenWeighing();
