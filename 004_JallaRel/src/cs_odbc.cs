@@ -438,7 +438,7 @@ namespace JallaRel
             UpdateHaveWHERE
 
         }
-        public bool ExcuceParametorVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
+        public bool ExecuteParameterVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
         {
             bool chkOK = false;
 

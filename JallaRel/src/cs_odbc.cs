@@ -407,7 +407,7 @@ namespace JallaRel
 
     /// <summary>Insert Update By Random
     /// </summary>
-    public bool ExcuceParametorVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
+    public bool ExecuteParameterVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
     {
       bool re = false;
       try

@@ -191,7 +191,7 @@ namespace JallaRel
             return d;
         }
 
-        public bool ExcuceParametorVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType, string whereClause)
+        public bool ExecuteParameterVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType, string whereClause)
         {
             bool result = false;
             try

@@ -398,7 +398,7 @@ namespace JallaRel
             }
         }
 
-        public bool ExcuceParametorVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType,string whereArai)
+        public bool ExecuteParameterVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType,string whereArai)
         {
             bool result = false;
             try
@@ -528,7 +528,7 @@ namespace JallaRel
 
         public bool ExecuteDataArray(SelectType sss, string tableName, object[] obb, string whereArai)
         {
-            return ExcuceParametorVerObrodex(tableName, obb, sss == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
+            return ExecuteParameterVerObrodex(tableName, obb, sss == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
         }
 
         public int ExecuteImages(string sqlcmd, string paraName, object paraValue)

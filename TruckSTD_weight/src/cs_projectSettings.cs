@@ -52,7 +52,7 @@ namespace TruckSTD_weight
             // case nothing is copied into cs_projct.
             DataTable rows = new DataTable();
             mySql.GetTable("SELECT COUNT(*) FROM tblProject", ref rows);
-            if (!mySql.ExcuceParametorVerObrodex("tblProject", insObj, Convert.ToInt32(rows.Rows[0][0]) > 0
+            if (!mySql.ExecuteParameterVerObrodex("tblProject", insObj, Convert.ToInt32(rows.Rows[0][0]) > 0
                 ? cs_sql.SelectTypeVerObrodex.UPDATE : cs_sql.SelectTypeVerObrodex.INSERT, ""))
             {
                 return false;

@@ -71,7 +71,7 @@ namespace TruckSTD_weight
                 // empty table gets an insert, as cs_projectSettings does with tblProject.
                 DataTable rows = new DataTable();
                 cnn.GetTable("SELECT COUNT(*) FROM tblCompany", ref rows);
-                cnn.ExcuceParametorVerObrodex("tblCompany", obj, Convert.ToInt32(rows.Rows[0][0]) > 0
+                cnn.ExecuteParameterVerObrodex("tblCompany", obj, Convert.ToInt32(rows.Rows[0][0]) > 0
                     ? JallaRel.cs_sql.SelectTypeVerObrodex.Update : JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 // The slips and reports read cs_projct.Company_*, so they change at once.
                 LoadCompany();

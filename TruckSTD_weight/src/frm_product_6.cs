@@ -172,7 +172,7 @@ namespace TruckSTD_weight
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);
                     if (tb.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.INSERT, ""))
+                        if (cnn.ExecuteParameterVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.INSERT, ""))
                         {
                             ShowMessageSaveComplete();
                             // After a successful insert the form resets and reloads, so the new
@@ -241,7 +241,7 @@ namespace TruckSTD_weight
                     {
                         ShowWarning("ไม่พบข้อมูลในระบบ \r หากต้องการสร้างข้อมูลใหม่กรุณาคลิกปุ่มบันทึก");
                     }
-                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    else if (cnn.ExecuteParameterVerObrodex("tblProduct_6", paramiter, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageSaveComplete();
                         bt_new_Click(sender, e);

@@ -143,13 +143,13 @@ namespace TruckSTD_weight
                 }
                 if (dt.Rows.Count == 0)
                 {
-                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
+                    cnn.ExecuteParameterVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 }
                 else
                 {
-                    // ExcuceParametorVerObrodex names obj's values @p0, @p1, ... in order, so @p0 is
+                    // ExecuteParameterVerObrodex names obj's values @p0, @p1, ... in order, so @p0 is
                     // the computer name above.
-                    cnn.ExcuceParametorVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "Computer_name = @p0");
+                    cnn.ExecuteParameterVerObrodex("tblSettingIndicator", obj, JallaRel.cs_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "Computer_name = @p0");
                 }
                 // The weighing screens read cs_projct when they open, so the next one uses these.
                 LoadSettingIndicator();

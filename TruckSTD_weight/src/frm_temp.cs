@@ -624,7 +624,7 @@ namespace TruckSTD_weight
                     if (pro_datestart == "" || pro_datestart == null)
                     {
                         cs_projct.pro_dateStartProgram = DateTime.Now;
-                        cnn.ExcuceParametorVerObrodex("tblProject", new object[] { cnn.CreateParameter("pro_dateStartProgram", DbType.DateTime, cs_projct.pro_dateStartProgram)
+                        cnn.ExecuteParameterVerObrodex("tblProject", new object[] { cnn.CreateParameter("pro_dateStartProgram", DbType.DateTime, cs_projct.pro_dateStartProgram)
                         }, JallaRel.cs_sql.SelectTypeVerObrodex.Update, "");
                     }
                     else

@@ -342,7 +342,7 @@ namespace TruckSTD_weight
                         cnn.GetTable("select * from tblWeight_4 WHERE weight_no = " + lbl_weight_no.Text, ref tbl_check_dup);
                         if (tbl_check_dup.Rows.Count > 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.Edit_, "weight_no = " + lbl_weight_no.Text))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.Edit_, "weight_no = " + lbl_weight_no.Text))
                             {
                                 // The computer stamp is written after the row has been saved,
                                 // because it is keyed on the same weight_no.
@@ -428,7 +428,7 @@ namespace TruckSTD_weight
                         cnn.GetTable("select * from tblWeight_4 WHERE weight_no = " + lbl_weight_no.Text, ref tbl_check_dup);
                         if (tbl_check_dup.Rows.Count == 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.No_, ""))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.No_, ""))
                             {
 
                                 // An insert in single-weighing mode stamps both the in and out
@@ -509,7 +509,7 @@ namespace TruckSTD_weight
                         cnn.GetTable("select * from tblWeight_4 WHERE weight_no = " + lbl_weight_no.Text, ref tbl_check_dup);
                         if (tbl_check_dup.Rows.Count == 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.No_, ""))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.No_, ""))
                             {
                                 // Only the in stamp is written here. The out stamp is added when
                                 // the second weighing updates the row.
@@ -585,7 +585,7 @@ namespace TruckSTD_weight
                         {
                             // The row is matched by weight_no. LoadCar took that value from the
                             // pending record with weight_out = 0.
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.Edit_, "weight_no = " + lbl_weight_no.Text))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_4", parameter, cs_sql.SelectTypeVerObrodex.Edit_, "weight_no = " + lbl_weight_no.Text))
                             {
                                 StampWeightComputerNoOut("tblWeight_4", lbl_weight_no.Text);
                                 ShowMessageSaveComplete();

@@ -393,7 +393,7 @@ namespace TruckSTD_weight
                         // no message is shown.
                         if (existing.Rows.Count > 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
                             {
                                 StampWeightComputerNoOut("tblWeight_6", lbl_weight_no.Text);
                                 // A chat notice goes out only when an existing pending row is
@@ -459,7 +459,7 @@ namespace TruckSTD_weight
                         // exists, nothing is saved and no message is shown.
                         if (existing.Rows.Count == 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
                             {
                                 // The in and out stamps are both written because this one insert
                                 // covers both weighings.
@@ -516,7 +516,7 @@ namespace TruckSTD_weight
                     cnn.GetTable(byWeightNo, ref existing);
                     if (existing.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
+                        if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
                         {
                             StampWeightComputerNoIn("tblWeight_6", lbl_weight_no.Text);
                             ShowMessageSaveComplete();
@@ -580,7 +580,7 @@ namespace TruckSTD_weight
                     cnn.GetTable(byWeightNo, ref existing);
                     if (existing.Rows.Count > 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
+                        if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
                         {
                             StampWeightComputerNoOut("tblWeight_6", lbl_weight_no.Text);
                             SendToTelegram();

@@ -78,12 +78,12 @@ namespace JallaRel.Example
             for (int i = 0; i < 2; i++)
             {
                 int id = cnn.GetMax("tblExample", "item_id");
-                cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
+                cnn.ExecuteParameterVerObrodex("tblExample", new object[] {
                     cnn.CreateParameter("item_id", DbType.Int32, id),
                     cnn.CreateParameter("item_name", DbType.String, "ข้าวเปลือก " + id),
                     cnn.CreateParameter("item_price", DbType.Double, 10.5 * id) }, cs_sql.SelectTypeVerObrodex.INSERT, "");
             }
-            cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
+            cnn.ExecuteParameterVerObrodex("tblExample", new object[] {
                 cnn.CreateParameter("item_price", DbType.Double, 99.25) }, cs_sql.SelectTypeVerObrodex.Edit_, "item_id = 2");
             DataTable dt = new DataTable();
             cnn.GetTable("SELECT item_id, item_name, item_price FROM tblExample ORDER BY item_id", ref dt);
@@ -125,12 +125,12 @@ namespace JallaRel.Example
             odbc.ExecuteData("CREATE TABLE IF NOT EXISTS tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)");
             odbc.ExecuteData("DELETE FROM tblOdbc");
             // A null value is written as NULL.
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbc.CreateParameter("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),
                 odbc.CreateParameter("item_name", DbType.String, "rice"),
                 odbc.CreateParameter("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
             // The first parameter is the key: it is left out of the SET list.
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbc.CreateParameter("item_id", DbType.Int32, 1),
                 odbc.CreateParameter("item_name", DbType.String, "paddy") }, cs_odbc.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
             DataTable dt;
@@ -139,11 +139,11 @@ namespace JallaRel.Example
 
             cs_odbc_sql odbcSql = new cs_odbc_sql(connectionString, "PASS_DLL_KEY_PLACEHOLDER");
             Console.WriteLine("cs_odbc_sql.check_openDB: " + odbcSql.check_openDB(connectionString, "PASS_DLL_KEY_PLACEHOLDER"));
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbcSql.CreateParameter("item_id", DbType.Int32, odbcSql.GetMax("tblOdbc", "item_id")),
                 odbcSql.CreateParameter("item_name", DbType.String, "corn"),
                 odbcSql.CreateParameter("item_note", DbType.String, "wet") }, cs_odbc_sql.SelectTypeVerObrodex.Insert, "");
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbcSql.CreateParameter("item_note", DbType.String, "dry") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 2");
             odbcSql.GetTable("SELECT item_id, item_name, item_note FROM tblOdbc ORDER BY item_id", out dt);
             Print("cs_odbc_sql.GetTable", dt);

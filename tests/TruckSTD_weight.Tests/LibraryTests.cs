@@ -38,12 +38,12 @@ namespace TruckSTD_weight.Tests
             string connection = "Driver=SQLite3;Database=" + file;
             cs_odbc odbc = new cs_odbc(connection, "DLL_PASS_PLACEHOLDER");
             Assert.True(odbc.ExecuteData("CREATE TABLE tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)"));
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbc.CreateParameter("item_id", DbType.Int32, 1),
                 odbc.CreateParameter("item_name", DbType.String, "ข้าว"),
                 odbc.CreateParameter("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
             cs_odbc_sql odbcSql = new cs_odbc_sql(connection, "PASS_DLL_KEY_PLACEHOLDER");
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
                 odbcSql.CreateParameter("item_note", DbType.String, "แห้ง") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
             DataTable dt;
             odbcSql.GetTable("SELECT item_name, item_note FROM tblOdbc", out dt);

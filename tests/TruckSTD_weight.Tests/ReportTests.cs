@@ -36,7 +36,7 @@ namespace TruckSTD_weight.Tests
             string table = version == "4.4" ? "tblWeight_4" : "tblWeight_6";
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblCompany");
-            cnn.ExcuceParametorVerObrodex("tblCompany", new object[] {
+            cnn.ExecuteParameterVerObrodex("tblCompany", new object[] {
                 cnn.CreateParameter("company_name", DbType.String, "บริษัท ชั่งดี จำกัด"),
                 cnn.CreateParameter("company_add", DbType.String, "99 ถนนพหลโยธิน สระบุรี"),
                 cnn.CreateParameter("company_tel", DbType.String, "036-111222"),
@@ -92,7 +92,7 @@ namespace TruckSTD_weight.Tests
                 values.Add(cnn.CreateParameter("DateInText", DbType.String, "13/02/2001"));
                 values.Add(cnn.CreateParameter("DateOutText", DbType.String, "13/02/2001"));
             }
-            Assert.True(cnn.ExcuceParametorVerObrodex(table, values.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, ""));
+            Assert.True(cnn.ExecuteParameterVerObrodex(table, values.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, ""));
         }
 
         private static string Count(Form form)

@@ -42,7 +42,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = "4.6";
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblWeight_6 WHERE weight_no = 960001");
-            Assert.True(cnn.ExcuceParametorVerObrodex("tblWeight_6", new object[] {
+            Assert.True(cnn.ExecuteParameterVerObrodex("tblWeight_6", new object[] {
                 cnn.CreateParameter("weight_no", DbType.Int32, 960001),
                 cnn.CreateParameter("sequence", DbType.Int32, 1),
                 cnn.CreateParameter("car_register", DbType.String, "60-6006"),
@@ -253,7 +253,7 @@ namespace TruckSTD_weight.Tests
             TestDb.LoginVendor();
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblISO WHERE iso_id LIKE 'rpm_customer.%'");
-            Assert.True(cnn.ExcuceParametorVerObrodex("tblISO", new object[] {
+            Assert.True(cnn.ExecuteParameterVerObrodex("tblISO", new object[] {
                 cnn.CreateParameter("iso_id", DbType.String, "rpm_customer.rpt"),
                 cnn.CreateParameter("iso_visible", DbType.Boolean, true),
                 cnn.CreateParameter("iso_number", DbType.String, "FM-01") }, cs_sql.SelectTypeVerObrodex.Insert, ""));

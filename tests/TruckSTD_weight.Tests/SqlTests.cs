@@ -14,7 +14,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-TH'");
-            Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
+            Assert.True(cnn.ExecuteParameterVerObrodex("tblCustomer", new object[] {
                 cnn.CreateParameter("customer_id", DbType.String, "C-TH"),
                 cnn.CreateParameter("customer_name", DbType.String, "บริษัท ข้าวไทย จำกัด") },
                 cs_sql.SelectTypeVerObrodex.INSERT, ""));
@@ -22,7 +22,7 @@ namespace TruckSTD_weight.Tests
             cnn.GetTable("SELECT * FROM tblCustomer WHERE customer_name LIKE N'%ข้าวไทย%'", ref dt);
             Assert.Equal("บริษัท ข้าวไทย จำกัด", dt.Rows[0]["customer_name"]);
 
-            Assert.True(cnn.ExcuceParametorVerObrodex("tblCustomer", new object[] {
+            Assert.True(cnn.ExecuteParameterVerObrodex("tblCustomer", new object[] {
                 cnn.CreateParameter("customer_name", DbType.String, "ร้านใหม่ Café") },
                 cs_sql.SelectTypeVerObrodex.Edit_, "customer_id = 'C-TH'"));
             cnn.GetTable("SELECT TOP 1 customer_name FROM tblCustomer WHERE customer_id = 'C-TH' ORDER BY customer_id", ref dt);
@@ -66,7 +66,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblProject");
-            cnn.ExcuceParametorVerObrodex("tblProject", new object[] {
+            cnn.ExecuteParameterVerObrodex("tblProject", new object[] {
                 cnn.CreateParameter("pro_slip_language", DbType.String, "TH") }, cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp form = new frm_temp())
                 form.LoadProject_setByUser();

@@ -48,7 +48,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_sql cnn = Sql();
             cnn.ExecuteData("DELETE FROM tblPermission WHERE user_id = '" + userId + "'");
-            cnn.ExcuceParametorVerObrodex("tblPermission", new object[] {
+            cnn.ExecuteParameterVerObrodex("tblPermission", new object[] {
                 cnn.CreateParameter("user_id", System.Data.DbType.String, userId),
                 cnn.CreateParameter("user_name", System.Data.DbType.String, "ผู้ใช้ " + userId),
                 cnn.CreateParameter("user_password", System.Data.DbType.String, "pw"),

@@ -30,7 +30,7 @@ namespace TruckSTD_weight.Tests
             SetWeight("12340");
             cs_sql cnn = TestDb.Sql();
             cnn.ExecuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
-            cnn.ExcuceParametorVerObrodex("tblSettingIndicator", new object[] {
+            cnn.ExecuteParameterVerObrodex("tblSettingIndicator", new object[] {
                 cnn.CreateParameter("Computer_name", DbType.String, cs_projct.GetComputerNo()),
                 cnn.CreateParameter("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
                 cnn.CreateParameter("Buadrate", DbType.Int32, 9600),
@@ -291,7 +291,7 @@ namespace TruckSTD_weight.Tests
                 foreach (string column in new[] { "product_humidity_per", "product_adulteration_per", "price_prodcut", "price_remove" })
                     pending.Add(cnn.CreateParameter(column, DbType.Double, 0));
             }
-            cnn.ExcuceParametorVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
+            cnn.ExecuteParameterVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
             Form form = OpenWeighing();
             Assert.Empty(Answering(() =>
             {
