@@ -46,13 +46,13 @@ namespace JallaRel
             }
         }
 
-        public enum TypFrom
+        public enum TypeForm
         {
             STD = 0,
             Full = 1
         }
 
-        public void Showfrom(Form frm, TypFrom tpp, Form frmMain)
+        public void ShowForm(Form frm, TypeForm type, Form frmMain)
         {
             try
             {
@@ -79,12 +79,12 @@ namespace JallaRel
                     frm.MdiParent = frmMain;
                     frm.StartPosition = FormStartPosition.CenterScreen;
 
-                    switch (tpp)
+                    switch (type)
                     {
-                        case TypFrom.STD:
+                        case TypeForm.STD:
                             frm.WindowState = FormWindowState.Normal;
                             break;
-                        case TypFrom.Full:
+                        case TypeForm.Full:
                             frm.WindowState = FormWindowState.Maximized;
                             frm.ControlBox = false;
                             frm.AutoScaleMode = AutoScaleMode.Inherit;
@@ -190,7 +190,7 @@ namespace JallaRel
 
         }
 
-        public void ClearTextBoxInFrom(Form PN)
+        public void ClearTextBoxInForm(Form PN)
         {
             try
             {

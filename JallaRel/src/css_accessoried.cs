@@ -52,9 +52,9 @@ namespace JallaRel
       get { return System.AppDomain.CurrentDomain.BaseDirectory; }
     }
 
-    /// <summary>เรียก From เป็นหน้าต่างลูกของ From หลัก
+    /// <summary>เรียก Form เป็นหน้าต่างลูกของ Form หลัก
     /// </summary>
-    public void Showfrom(Form frm, TypFrom tpp, Form frmMain)
+    public void ShowForm(Form frm, TypeForm type, Form frmMain)
     {
       try
       {
@@ -76,12 +76,12 @@ namespace JallaRel
           frm.MdiParent = frmMain;
           frm.StartPosition = FormStartPosition.CenterScreen;
 
-          switch (tpp)
+          switch (type)
           {
-            case TypFrom.STD:
+            case TypeForm.STD:
               frm.WindowState = FormWindowState.Normal;
               break;
-            case TypFrom.Full:
+            case TypeForm.Full:
               frm.WindowState = FormWindowState.Maximized;
               frm.ControlBox = false;
               frm.AutoScaleMode = AutoScaleMode.Inherit;
@@ -99,7 +99,7 @@ namespace JallaRel
         MessageBox.Show(ex.Message,"Showfrom");
       }
     }
-    public enum TypFrom
+    public enum TypeForm
     {
       STD = 0,
       Full = 1
@@ -225,7 +225,7 @@ namespace JallaRel
     /// <summary>
     /// ฟังชั่น เคลียร์ TextBox ในหน้าจอ
     /// </summary>
-    public void ClearTextBoxInFrom(Form PN)
+    public void ClearTextBoxInForm(Form PN)
     {
       try
       {
