@@ -152,11 +152,11 @@ namespace JallaRel
             MessageBox.Show("ผิดพลาดในการแก้ไขข้อมูล !!!", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        public void ShowDellOK()
+        public void ShowDeleteOK()
         {
             MessageBox.Show("ลบข้อมูลเรียบร้อย...", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        public void ShowDellError()
+        public void ShowDeleteError()
         {
             MessageBox.Show("ผิดพลาดในการลบข้อมูล !!!", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }

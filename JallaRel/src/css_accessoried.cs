@@ -180,7 +180,7 @@ namespace JallaRel
     /// <summary>
     /// ฟังชั่น ลบข้อมูลแล้ว
     /// </summary>
-    public void ShowDellOK()
+    public void ShowDeleteOK()
     {
       MessageBox.Show("ลบข้อมูลเรียบร้อย...", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
@@ -188,7 +188,7 @@ namespace JallaRel
     /// <summary>
     /// ฟังชั่น ลบข้อมูล Errer
     /// </summary>
-    public void ShowDellError()
+    public void ShowDeleteError()
     {
       MessageBox.Show("ผิดพลาดในการลบข้อมูล !!!", "สถานะ", MessageBoxButtons.OK, MessageBoxIcon.Error);
     }

@@ -193,7 +193,7 @@ namespace JallaRel.Example
             Console.WriteLine("css_accessoried.ClearTextBoxInPanel: txi_amount='" + txi_amount.Text + "' txt_name='" + txt_name.Text + "'");
             acc.ShowSaveOK();
             acc.ShowUpdateOK();
-            acc.ShowDellOK();
+            acc.ShowDeleteOK();
             acc.ShowWarning("warning text", "ShowWarning");
             // The Access driver is Windows only, so unixODBC refuses the DSN (False) without failing.
             Console.WriteLine("css_accessoried.AddUserDSN: " + acc.AddUserDSN("JallaRelExample", mdbPath, "", ""));
