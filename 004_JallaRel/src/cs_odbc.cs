@@ -316,28 +316,28 @@ namespace JallaRel
         public string AutoRunID(string sql, string formattext)
         {
 
-            string sss = "";
+            string result = "";
             try
             {
-                int mmm = 0;
+                int Mx = 0;
                 
                 DataTable dtx = new DataTable();
                 dtx = Dtable(sql);
                 if (dtx.Rows[0][0].ToString()=="")
                 {
-                    sss = formattext + "1";
+                    result = formattext + "1";
            
                 }
                 else
                 {
-                    mmm = Convert.ToInt32(dtx.Rows[0][0].ToString());
-                    mmm = mmm + 1;
-                    sss = mmm.ToString(formattext + "0");
+                    Mx = Convert.ToInt32(dtx.Rows[0][0].ToString());
+                    Mx = Mx + 1;
+                    result = Mx.ToString(formattext + "0");
 
                 }
 
 
-                return sss;
+                return result;
 
             }
             catch (Exception ex)
@@ -445,7 +445,7 @@ namespace JallaRel
             try
             {
 
-                bool buff = false;
+                bool afterFirst = false;
 
                 object[] ojbAr = obj;
                 OdbcParameter OBJ = obj[0] as OdbcParameter;
@@ -515,17 +515,17 @@ namespace JallaRel
 
                 foreach (object i in ojbAr)
                 {
-                    if (MyType == SelectTypeVerObrodex.Insert && buff == false)
+                    if (MyType == SelectTypeVerObrodex.Insert && afterFirst == false)
                     {
                         cmdins.Parameters.Add(i);
                     }
 
-                    if (buff == true)
+                    if (afterFirst == true)
                     {
                         cmdins.Parameters.Add(i);
                     }
 
-                    buff = true;
+                    afterFirst = true;
                 }
 
 

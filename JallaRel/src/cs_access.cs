@@ -158,23 +158,23 @@ namespace JallaRel
       if (imagelocation == "")
         return null;
 
-      byte[] imagDate = null;
+      byte[] imageData = null;
       try
       {
         FileInfo objfile = new FileInfo(imagelocation);
-        long index1 = objfile.Length;
+        long fileSize = objfile.Length;
 
         using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
         using (BinaryReader objreader = new BinaryReader(objstream))
         {
-          imagDate = objreader.ReadBytes((int)index1);
+          imageData = objreader.ReadBytes((int)fileSize);
         }
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "ReadImageFile");
       }
-      return imagDate;
+      return imageData;
     }
 
     /// <summary>

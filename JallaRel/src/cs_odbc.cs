@@ -412,7 +412,7 @@ namespace JallaRel
       bool re = false;
       try
       {
-        bool frist = false;
+        bool afterFirst = false;
         object[] myobj = obj;
         OdbcParameter ob = obj[0] as OdbcParameter;
         OdbcParameter op = obj[0] as OdbcParameter;
@@ -458,12 +458,12 @@ namespace JallaRel
         foreach (object my in myobj)
         {
           if (MyType == SelectTypeVerObrodex.Insert)
-          if (frist == false) comm.Parameters.Add(my); 
-          if (frist == true)
+          if (afterFirst == false) comm.Parameters.Add(my); 
+          if (afterFirst == true)
           {
             comm.Parameters.Add(my);
           }
-          frist = true;
+          afterFirst = true;
         }
         comm.ExecuteNonQuery();
         re = true;
@@ -512,23 +512,23 @@ namespace JallaRel
       if (imagelocation == "")
         return null;
       
-      byte[] imagDate = null;
+      byte[] imageData = null;
       try
       {
         FileInfo objfile = new FileInfo(imagelocation);
-        long index1 = objfile.Length;
+        long fileSize = objfile.Length;
 
         using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
         using (BinaryReader objreader = new BinaryReader(objstream))
         {
-          imagDate = objreader.ReadBytes((int)index1);
+          imageData = objreader.ReadBytes((int)fileSize);
         }
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "ReadImageFile");
       }
-      return imagDate;
+      return imageData;
     }
 
     /// <summary>

@@ -526,9 +526,9 @@ namespace JallaRel
             return new SqlParameter(fName, fValue);
         }
 
-        public bool ExecuteDataArray(SelectType sss, string tableName, object[] obb, string whereArai)
+        public bool ExecuteDataArray(SelectType myType, string tableName, object[] obj, string whereArai)
         {
-            return ExecuteParameterVerObrodex(tableName, obb, sss == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
+            return ExecuteParameterVerObrodex(tableName, obj, myType == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
         }
 
         public int ExecuteImages(string sqlcmd, string paraName, object paraValue)
@@ -569,10 +569,10 @@ namespace JallaRel
 
                     FileStream fs = new FileStream(imageLocation, FileMode.Open, FileAccess.Read);
                     BinaryReader bryr = new BinaryReader(fs);
-                    byte[] filedate = bryr.ReadBytes((int)finfo.Length);
+                    byte[] fileData = bryr.ReadBytes((int)finfo.Length);
                     fs.Close();
 
-                    return filedate;
+                    return fileData;
                 }
                 catch (Exception ex) { throw new Exception(ex.Message); }
             }
