@@ -683,10 +683,8 @@ namespace JallaRel
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string sxs = ex.Message;
-
                 max_text = 0;
             }
             finally

@@ -184,7 +184,6 @@ namespace JallaRel
     {
       bool chk = false;
       OleDbConnection cnnimg = new OleDbConnection(connectionstring);  // Create Connection
-      string error = "";
       try
       {
         cnnimg.Open();

@@ -538,7 +538,6 @@ namespace JallaRel
     {
       bool chk = false;
       OdbcConnection cnnimg = new OdbcConnection(connectionStr);  // Create Connection
-      string error = "";
       try
       {
         cnnimg.Open();  
@@ -627,9 +626,8 @@ namespace JallaRel
           MaxID = MxNO;
         }
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        string mgsex = ex.Message;
         MaxID = 0;
       }
       finally
