@@ -150,7 +150,7 @@ namespace JallaRel
 
          public bool OpenPort(string PortNo, int Baudrate, string DataBits,string Parity_Bit,string Stop_Bit)
          {
-           bool pass1 = false;
+           bool opened = false;
 
            try
            {
@@ -210,14 +210,14 @@ namespace JallaRel
                 sp1.Open();
                 // True is returned only when Open completes; any failure shows a message box and
                 // returns false.
-                pass1 = true;
+                opened = true;
            }
            catch (Exception ex)
            {
-               pass1 = false;
+               opened = false;
                MessageBox.Show(ex.Message, "OpenPort");
            }
-           return pass1;
+           return opened;
 
          }
           

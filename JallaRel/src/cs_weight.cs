@@ -146,7 +146,7 @@ namespace JallaRel
         /// </summary>
         public bool OpenPort(string PortNo, int Baudrate, string DataBits, string Parity_Bit, string Stop_Bit)
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 if (!this.chk_passDll)
@@ -181,14 +181,14 @@ namespace JallaRel
                 if (this.sp1.IsOpen)
                     this.sp1.Close();
                 this.sp1.Open();
-                flag = true;
+                opened = true;
             }
             catch (Exception ex)
             {
-                flag = false;
+                opened = false;
                 MessageBox.Show(ex.Message, "OpenPort");
             }
-            return flag;
+            return opened;
         }
 
         public void ClosePort()
