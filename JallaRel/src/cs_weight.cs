@@ -45,8 +45,7 @@ namespace JallaRel
                 portNames = SerialPort.GetPortNames();
                 for (int index = 0; index < portNames.Length; ++index)
                 {
-                    string str = portNames[index];
-                    ComboboxName.Items.Add(str);
+                    ComboboxName.Items.Add(portNames[index]);
                 }
             }
             catch (Exception ex)
