@@ -163,7 +163,7 @@ namespace JallaRel
                 sp1.Close();
                 sp1 = new System.IO.Ports.SerialPort();
                 sp1.PortName = PortNo;
-                sp1.BaudRate = Convert.ToInt32(Baudrate);
+                sp1.BaudRate = Baudrate;
                 // A non-numeric or out-of-range DataBits value throws and ends up in the catch,
                 // which returns false.
                 sp1.DataBits = int.Parse(DataBits);

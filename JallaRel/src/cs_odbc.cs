@@ -598,7 +598,7 @@ namespace JallaRel
     private Bitmap ByteArrayToImage(byte[] b)
     {
       MemoryStream ms = new MemoryStream();
-      ms.Write(b, 0, Convert.ToInt32(b.Length));
+      ms.Write(b, 0, b.Length);
       ms.Position = 0;
       // the bitmap reads from ms for as long as it lives, so ms is left open
       Bitmap bm = new Bitmap(ms, false);
