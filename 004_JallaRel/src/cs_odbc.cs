@@ -165,7 +165,7 @@ namespace JallaRel
 
       
 
-        public bool ExcuteData(string sql)
+        public bool ExecuteData(string sql)
         {
             ErrMes = "";
             try
@@ -316,28 +316,28 @@ namespace JallaRel
         public string AutoRunID(string sql, string formattext)
         {
 
-            string sss = "";
+            string result = "";
             try
             {
-                int mmm = 0;
+                int Mx = 0;
                 
                 DataTable dtx = new DataTable();
                 dtx = Dtable(sql);
                 if (dtx.Rows[0][0].ToString()=="")
                 {
-                    sss = formattext + "1";
+                    result = formattext + "1";
            
                 }
                 else
                 {
-                    mmm = Convert.ToInt32(dtx.Rows[0][0].ToString());
-                    mmm = mmm + 1;
-                    sss = mmm.ToString(formattext + "0");
+                    Mx = Convert.ToInt32(dtx.Rows[0][0].ToString());
+                    Mx = Mx + 1;
+                    result = Mx.ToString(formattext + "0");
 
                 }
 
 
-                return sss;
+                return result;
 
             }
             catch (Exception ex)
@@ -388,7 +388,7 @@ namespace JallaRel
             }
  
         }
-        public object CreateParametor(string Name, DbType type, object value)
+        public object CreateParameter(string Name, DbType type, object value)
         {
             OdbcParameter obj = new OdbcParameter();
             obj.DbType = type;
@@ -438,14 +438,14 @@ namespace JallaRel
             UpdateHaveWHERE
 
         }
-        public bool ExcuceParametorVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
+        public bool ExecuteParameterVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
         {
             bool chkOK = false;
 
             try
             {
 
-                bool buff = false;
+                bool afterFirst = false;
 
                 object[] ojbAr = obj;
                 OdbcParameter OBJ = obj[0] as OdbcParameter;
@@ -515,17 +515,17 @@ namespace JallaRel
 
                 foreach (object i in ojbAr)
                 {
-                    if (MyType == SelectTypeVerObrodex.Insert && buff == false)
+                    if (MyType == SelectTypeVerObrodex.Insert && afterFirst == false)
                     {
                         cmdins.Parameters.Add(i);
                     }
 
-                    if (buff == true)
+                    if (afterFirst == true)
                     {
                         cmdins.Parameters.Add(i);
                     }
 
-                    buff = true;
+                    afterFirst = true;
                 }
 
 
@@ -658,7 +658,7 @@ namespace JallaRel
         private Bitmap ByteArrayToImage(byte[] b)
         {
             MemoryStream ms = new MemoryStream();
-            ms.Write(b, 0, Convert.ToInt32(b.Length));
+            ms.Write(b, 0, b.Length);
             ms.Position = 0;
             // the bitmap reads from ms for as long as it lives, so ms is left open
             Bitmap bm = new Bitmap(ms, false);
@@ -683,10 +683,8 @@ namespace JallaRel
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string sxs = ex.Message;
-
                 max_text = 0;
             }
             finally

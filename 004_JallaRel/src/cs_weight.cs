@@ -52,7 +52,7 @@ namespace JallaRel
 
         }
 
-        public void GetBuadRateToCombobox(ComboBox comboboxname)
+        public void GetBaudRateToCombobox(ComboBox comboboxname)
         {
             try
             {
@@ -148,9 +148,9 @@ namespace JallaRel
 
         
 
-         public bool OpenPort(string PortNo, int Buadrate, string DataBits,string Parity_Bit,string Stop_Bit)
+         public bool OpenPort(string PortNo, int Baudrate, string DataBits,string Parity_Bit,string Stop_Bit)
          {
-           bool pass1 = false;
+           bool opened = false;
 
            try
            {
@@ -163,7 +163,7 @@ namespace JallaRel
                 sp1.Close();
                 sp1 = new System.IO.Ports.SerialPort();
                 sp1.PortName = PortNo;
-                sp1.BaudRate = Convert.ToInt32(Buadrate);
+                sp1.BaudRate = Baudrate;
                 // A non-numeric or out-of-range DataBits value throws and ends up in the catch,
                 // which returns false.
                 sp1.DataBits = int.Parse(DataBits);
@@ -210,14 +210,14 @@ namespace JallaRel
                 sp1.Open();
                 // True is returned only when Open completes; any failure shows a message box and
                 // returns false.
-                pass1 = true;
+                opened = true;
            }
            catch (Exception ex)
            {
-               pass1 = false;
+               opened = false;
                MessageBox.Show(ex.Message, "OpenPort");
            }
-           return pass1;
+           return opened;
 
          }
           

@@ -100,9 +100,9 @@ namespace JallaRel
     }
 
     /// <summary>
-    /// Excute Connection Object
+    /// Execute Connection Object
     /// </summary>
-    public bool ExcuteData(string sql)
+    public bool ExecuteData(string sql)
     {
       try
       {
@@ -158,23 +158,23 @@ namespace JallaRel
       if (imagelocation == "")
         return null;
 
-      byte[] imagDate = null;
+      byte[] imageData = null;
       try
       {
         FileInfo objfile = new FileInfo(imagelocation);
-        long index1 = objfile.Length;
+        long fileSize = objfile.Length;
 
         using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
         using (BinaryReader objreader = new BinaryReader(objstream))
         {
-          imagDate = objreader.ReadBytes((int)index1);
+          imageData = objreader.ReadBytes((int)fileSize);
         }
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "ReadImageFile");
       }
-      return imagDate;
+      return imageData;
     }
 
     /// <summary>
@@ -184,7 +184,6 @@ namespace JallaRel
     {
       bool chk = false;
       OleDbConnection cnnimg = new OleDbConnection(connectionstring);  // Create Connection
-      string error = "";
       try
       {
         cnnimg.Open();
@@ -245,8 +244,7 @@ namespace JallaRel
     private Bitmap ByteArrayToImage(byte[] b)
     {
       MemoryStream ms = new MemoryStream();
-      byte[] data = b;
-      ms.Write(data, 0, Convert.ToInt32(data.Length));
+      ms.Write(b, 0, b.Length);
       ms.Position = 0;
       // the bitmap reads from ms for as long as it lives, so ms is left open
       Bitmap bm = new Bitmap(ms, false);

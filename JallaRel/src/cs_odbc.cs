@@ -149,9 +149,9 @@ namespace JallaRel
     }
 
     /// <summary>
-    /// Excute Connection Object
+    /// Execute Connection Object
     /// </summary>
-    public bool ExcuteData(string sql)
+    public bool ExecuteData(string sql)
     {
       ErrMes = "";
       try
@@ -359,7 +359,7 @@ namespace JallaRel
 
     /// <summary>เก็ค่า parametor type
     /// </summary>    
-    public object CreateParametor(string Name, DbType type, object value)
+    public object CreateParameter(string Name, DbType type, object value)
     {       
       OdbcParameter temp = new OdbcParameter();
       temp.DbType = type;
@@ -407,12 +407,12 @@ namespace JallaRel
 
     /// <summary>Insert Update By Random
     /// </summary>
-    public bool ExcuceParametorVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
+    public bool ExecuteParameterVerObrodex(string TableName, object[] obj, SelectTypeVerObrodex MyType, string WhereArai)
     {
       bool re = false;
       try
       {
-        bool frist = false;
+        bool afterFirst = false;
         object[] myobj = obj;
         OdbcParameter ob = obj[0] as OdbcParameter;
         OdbcParameter op = obj[0] as OdbcParameter;
@@ -458,12 +458,12 @@ namespace JallaRel
         foreach (object my in myobj)
         {
           if (MyType == SelectTypeVerObrodex.Insert)
-          if (frist == false) comm.Parameters.Add(my); 
-          if (frist == true)
+          if (afterFirst == false) comm.Parameters.Add(my); 
+          if (afterFirst == true)
           {
             comm.Parameters.Add(my);
           }
-          frist = true;
+          afterFirst = true;
         }
         comm.ExecuteNonQuery();
         re = true;
@@ -512,23 +512,23 @@ namespace JallaRel
       if (imagelocation == "")
         return null;
       
-      byte[] imagDate = null;
+      byte[] imageData = null;
       try
       {
         FileInfo objfile = new FileInfo(imagelocation);
-        long index1 = objfile.Length;
+        long fileSize = objfile.Length;
 
         using (FileStream objstream = new FileStream(imagelocation, FileMode.Open, FileAccess.Read))
         using (BinaryReader objreader = new BinaryReader(objstream))
         {
-          imagDate = objreader.ReadBytes((int)index1);
+          imageData = objreader.ReadBytes((int)fileSize);
         }
       }
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message, "ReadImageFile");
       }
-      return imagDate;
+      return imageData;
     }
 
     /// <summary>
@@ -538,7 +538,6 @@ namespace JallaRel
     {
       bool chk = false;
       OdbcConnection cnnimg = new OdbcConnection(connectionStr);  // Create Connection
-      string error = "";
       try
       {
         cnnimg.Open();  
@@ -599,8 +598,7 @@ namespace JallaRel
     private Bitmap ByteArrayToImage(byte[] b)
     {
       MemoryStream ms = new MemoryStream();
-      byte[] data = b;
-      ms.Write(data, 0, Convert.ToInt32(data.Length));
+      ms.Write(b, 0, b.Length);
       ms.Position = 0;
       // the bitmap reads from ms for as long as it lives, so ms is left open
       Bitmap bm = new Bitmap(ms, false);
@@ -627,9 +625,8 @@ namespace JallaRel
           MaxID = MxNO;
         }
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        string mgsex = ex.Message;
         MaxID = 0;
       }
       finally

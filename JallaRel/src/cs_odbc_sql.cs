@@ -12,7 +12,7 @@ namespace JallaRel
     public class cs_odbc_sql
     {
         private OdbcConnection cnn;         // ConnectionString
-        private OdbcCommand cmd;            // ExcuteData
+        private OdbcCommand cmd;            // ExecuteData
         private OdbcDataAdapter adap;       // Dtable Method
        
         public string Connectionstring { get; set; } // Connection String
@@ -125,9 +125,9 @@ namespace JallaRel
             finally { Close(); }
         }
 
-        //====================================FUNCTION EXCUTE ==========================-
+        //====================================FUNCTION EXECUTE ==========================-
 
-        public bool ExcuteData(string sql)
+        public bool ExecuteData(string sql)
         {
             ErrMes = "";
             try
@@ -145,7 +145,7 @@ namespace JallaRel
             finally { Close(); }
         }
 
-        public object CreateParametor(string name, DbType type, object value)
+        public object CreateParameter(string name, DbType type, object value)
         {
             OdbcParameter d = new OdbcParameter();
             d.ParameterName = name;
@@ -191,7 +191,7 @@ namespace JallaRel
             return d;
         }
 
-        public bool ExcuceParametorVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType, string whereClause)
+        public bool ExecuteParameterVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType, string whereClause)
         {
             bool result = false;
             try

@@ -13,7 +13,7 @@ namespace JallaRel
     public class cs_sql
     {
         private SqlConnection cnn;          // ConnectionString
-        private SqlCommand cmd;             // ExcuteData
+        private SqlCommand cmd;             // ExecuteData
         private SqlDataAdapter adap;        // Datatable,dataset Method
         private DataSet ds;
         public string Connectionstring { get; set; }  // Connection String
@@ -157,7 +157,7 @@ namespace JallaRel
             }
         }
 
-        public bool ExcuteData(string sql) // non query
+        public bool ExecuteData(string sql) // non query
         {
             ErrMes = "";
             try
@@ -332,7 +332,7 @@ namespace JallaRel
             AddDataToCombobox(cbb, sql, columnsName, columnsName);
         }
 
-        public object CreateParametor(string name, DbType type, object value) //-set value
+        public object CreateParameter(string name, DbType type, object value) //-set value
         {
             SqlParameter d = new SqlParameter();
             d.ParameterName = name;
@@ -398,7 +398,7 @@ namespace JallaRel
             }
         }
 
-        public bool ExcuceParametorVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType,string whereArai)
+        public bool ExecuteParameterVerObrodex(string tableName, object[] obj, SelectTypeVerObrodex myType,string whereArai)
         {
             bool result = false;
             try
@@ -526,9 +526,9 @@ namespace JallaRel
             return new SqlParameter(fName, fValue);
         }
 
-        public bool ExcuteDataArray(SelectType sss, string tableName, object[] obb, string whereArai)
+        public bool ExecuteDataArray(SelectType myType, string tableName, object[] obj, string whereArai)
         {
-            return ExcuceParametorVerObrodex(tableName, obb, sss == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
+            return ExecuteParameterVerObrodex(tableName, obj, myType == SelectType.Insert ? SelectTypeVerObrodex.Insert : SelectTypeVerObrodex.UpdateHaveWHERE, whereArai);
         }
 
         public int ExecuteImages(string sqlcmd, string paraName, object paraValue)
@@ -569,10 +569,10 @@ namespace JallaRel
 
                     FileStream fs = new FileStream(imageLocation, FileMode.Open, FileAccess.Read);
                     BinaryReader bryr = new BinaryReader(fs);
-                    byte[] filedate = bryr.ReadBytes((int)finfo.Length);
+                    byte[] fileData = bryr.ReadBytes((int)finfo.Length);
                     fs.Close();
 
-                    return filedate;
+                    return fileData;
                 }
                 catch (Exception ex) { throw new Exception(ex.Message); }
             }

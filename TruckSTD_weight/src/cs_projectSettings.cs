@@ -24,35 +24,35 @@ namespace TruckSTD_weight
             cs_sql mySql = new cs_sql(Program.SqlConnectionString, Program.PassDll);
             object[] insObj = new object[]
             {
-                mySql.CreateParametor("pro_weightType", DbType.Boolean, proWeightType),
-                mySql.CreateParametor("pro_print1", DbType.Boolean, proPrint1),
-                mySql.CreateParametor("pro_print2", DbType.Boolean, proPrint2),
-                mySql.CreateParametor("pro_printType", DbType.Boolean, proPrintType),
-                mySql.CreateParametor("pro_tareWeight", DbType.Boolean, proTareWeight),
-                mySql.CreateParametor("pro_dateType", DbType.Boolean, proDateType),
-                mySql.CreateParametor("pro_pass_unlock", DbType.String, licenseKeyForLegacyColumn ?? ""),
-                mySql.CreateParametor("pro_dateStartProgram", DbType.DateTime, proDateStart),
-                mySql.CreateParametor("pro_slip_language", DbType.String, slipLanguage ?? "TH"),
-                mySql.CreateParametor("pro_pass_HD", DbType.String, ""),
-                mySql.CreateParametor("Line_OPEN", DbType.Boolean, lineOpen),
-                mySql.CreateParametor("Line_TOKEN", DbType.String, lineToken ?? ""),
-                mySql.CreateParametor("pro_slip_file_in", DbType.String, slipFileIn ?? ""),
-                mySql.CreateParametor("pro_slip_file_out", DbType.String, slipFileOut ?? ""),
-                mySql.CreateParametor("pro_slip_printer_in", DbType.String, slipPrinterIn ?? ""),
-                mySql.CreateParametor("pro_slip_printer_out", DbType.String, slipPrinterOut ?? ""),
-                mySql.CreateParametor("pro_slip_paper_in", DbType.String, slipPaperIn ?? cs_slipPrintSettings.DefaultPaperCode),
-                mySql.CreateParametor("pro_slip_paper_out", DbType.String, slipPaperOut ?? cs_slipPrintSettings.DefaultPaperCode),
-                mySql.CreateParametor("pro_price_decimal", DbType.Boolean, proPriceDecimal),
-                mySql.CreateParametor("pro_weight_type_default", DbType.String,
+                mySql.CreateParameter("pro_weightType", DbType.Boolean, proWeightType),
+                mySql.CreateParameter("pro_print1", DbType.Boolean, proPrint1),
+                mySql.CreateParameter("pro_print2", DbType.Boolean, proPrint2),
+                mySql.CreateParameter("pro_printType", DbType.Boolean, proPrintType),
+                mySql.CreateParameter("pro_tareWeight", DbType.Boolean, proTareWeight),
+                mySql.CreateParameter("pro_dateType", DbType.Boolean, proDateType),
+                mySql.CreateParameter("pro_pass_unlock", DbType.String, licenseKeyForLegacyColumn ?? ""),
+                mySql.CreateParameter("pro_dateStartProgram", DbType.DateTime, proDateStart),
+                mySql.CreateParameter("pro_slip_language", DbType.String, slipLanguage ?? "TH"),
+                mySql.CreateParameter("pro_pass_HD", DbType.String, ""),
+                mySql.CreateParameter("Line_OPEN", DbType.Boolean, lineOpen),
+                mySql.CreateParameter("Line_TOKEN", DbType.String, lineToken ?? ""),
+                mySql.CreateParameter("pro_slip_file_in", DbType.String, slipFileIn ?? ""),
+                mySql.CreateParameter("pro_slip_file_out", DbType.String, slipFileOut ?? ""),
+                mySql.CreateParameter("pro_slip_printer_in", DbType.String, slipPrinterIn ?? ""),
+                mySql.CreateParameter("pro_slip_printer_out", DbType.String, slipPrinterOut ?? ""),
+                mySql.CreateParameter("pro_slip_paper_in", DbType.String, slipPaperIn ?? cs_slipPrintSettings.DefaultPaperCode),
+                mySql.CreateParameter("pro_slip_paper_out", DbType.String, slipPaperOut ?? cs_slipPrintSettings.DefaultPaperCode),
+                mySql.CreateParameter("pro_price_decimal", DbType.Boolean, proPriceDecimal),
+                mySql.CreateParameter("pro_weight_type_default", DbType.String,
                     cs_weightTypeSettings.NormalizeDefault(weightTypeDefault)),
-                mySql.CreateParametor("pro_buddhist_era", DbType.Boolean, proBuddhistEra)
+                mySql.CreateParameter("pro_buddhist_era", DbType.Boolean, proBuddhistEra)
             };
             // The table is kept to a single row: a stored row is updated in one statement and only
             // an empty table gets an insert, so a failed write leaves the old row as it was. In that
             // case nothing is copied into cs_projct.
             DataTable rows = new DataTable();
             mySql.GetTable("SELECT COUNT(*) FROM tblProject", ref rows);
-            if (!mySql.ExcuceParametorVerObrodex("tblProject", insObj, Convert.ToInt32(rows.Rows[0][0]) > 0
+            if (!mySql.ExecuteParameterVerObrodex("tblProject", insObj, Convert.ToInt32(rows.Rows[0][0]) > 0
                 ? cs_sql.SelectTypeVerObrodex.UPDATE : cs_sql.SelectTypeVerObrodex.INSERT, ""))
             {
                 return false;

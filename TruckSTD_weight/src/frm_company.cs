@@ -60,18 +60,18 @@ namespace TruckSTD_weight
                 }
                 object[] parameters = new object[]
                 {
-                    cnn.CreateParametor("company_name", DbType.String, txt_company_name.Text.Trim()),
-                    cnn.CreateParametor("company_add", DbType.String, txt_company_add.Text.Trim()),
-                    cnn.CreateParametor("company_tel", DbType.String, txt_company_tel.Text.Trim()),
-                    cnn.CreateParametor("company_fax", DbType.String, txt_company_fax.Text.Trim()),
-                    cnn.CreateParametor("company_name_en", DbType.String, txt_company_name_en.Text.Trim()),
-                    cnn.CreateParametor("company_add_en", DbType.String, txt_company_add_en.Text.Trim())
+                    cnn.CreateParameter("company_name", DbType.String, txt_company_name.Text.Trim()),
+                    cnn.CreateParameter("company_add", DbType.String, txt_company_add.Text.Trim()),
+                    cnn.CreateParameter("company_tel", DbType.String, txt_company_tel.Text.Trim()),
+                    cnn.CreateParameter("company_fax", DbType.String, txt_company_fax.Text.Trim()),
+                    cnn.CreateParameter("company_name_en", DbType.String, txt_company_name_en.Text.Trim()),
+                    cnn.CreateParameter("company_add_en", DbType.String, txt_company_add_en.Text.Trim())
                 };
                 // tblCompany holds one row: a stored row is updated in one statement and only an
                 // empty table gets an insert, as cs_projectSettings does with tblProject.
                 DataTable rows = new DataTable();
                 cnn.GetTable("SELECT COUNT(*) FROM tblCompany", ref rows);
-                cnn.ExcuceParametorVerObrodex("tblCompany", parameters, Convert.ToInt32(rows.Rows[0][0]) > 0
+                cnn.ExecuteParameterVerObrodex("tblCompany", parameters, Convert.ToInt32(rows.Rows[0][0]) > 0
                     ? JallaRel.cs_sql.SelectTypeVerObrodex.Update : JallaRel.cs_sql.SelectTypeVerObrodex.Insert, "");
                 // The slips and reports read cs_projct.Company_*, so they change at once.
                 LoadCompany();

@@ -156,12 +156,12 @@ namespace TruckSTD_weight
                     // The parameter names match the column names of tblProduct_6. The numeric
                     // fields are passed as the raw text from their boxes.
                     object[] parameters = new object[6] {
-                        cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_desc", DbType.String, txt_product_desc.Text)
+                        cnn.CreateParameter("product_id", DbType.String, txt_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_desc", DbType.String, txt_product_desc.Text)
                     };
                     DataTable tb = new DataTable();
                     // Insert runs only when no row has this product code. An existing code is
@@ -170,7 +170,7 @@ namespace TruckSTD_weight
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);
                     if (tb.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.INSERT, ""))
+                        if (cnn.ExecuteParameterVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.INSERT, ""))
                         {
                             ShowMessageSaveComplete();
                             // After a successful insert the form resets and reloads, so the new
@@ -223,12 +223,12 @@ namespace TruckSTD_weight
                 else
                 {
                     object[] parameters = new object[6] {
-                        cnn.CreateParametor("product_id", DbType.String, txt_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_desc", DbType.String, txt_product_desc.Text)
+                        cnn.CreateParameter("product_id", DbType.String, txt_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_desc", DbType.String, txt_product_desc.Text)
                     };
                     DataTable tb = new DataTable();
                     cnn.GetTable("select * from tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'", ref tb);
@@ -238,7 +238,7 @@ namespace TruckSTD_weight
                     {
                         ShowWarning("ไม่พบข้อมูลในระบบ \r หากต้องการสร้างข้อมูลใหม่กรุณาคลิกปุ่มบันทึก");
                     }
-                    else if (cnn.ExcuceParametorVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    else if (cnn.ExecuteParameterVerObrodex("tblProduct_6", parameters, cs_sql.SelectTypeVerObrodex.UPDATE, "product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageSaveComplete();
                         bt_new_Click(sender, e);
@@ -270,7 +270,7 @@ namespace TruckSTD_weight
                 {
                     // The row is removed only after the user answers Yes. Any other answer leaves
                     // the data and the fields unchanged.
-                    if (cnn.ExcuteData("DELETE FROM tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
+                    if (cnn.ExecuteData("DELETE FROM tblProduct_6 WHERE product_id = '" + txt_product_id.Text.Replace("'", "''") + "'"))
                     {
                         ShowMessageDeleteComplete();
                         bt_new_Click(sender, e);

@@ -624,7 +624,7 @@ namespace TruckSTD_weight
                     if (pro_datestart == "" || pro_datestart == null)
                     {
                         cs_projct.pro_dateStartProgram = DateTime.Now;
-                        cnn.ExcuceParametorVerObrodex("tblProject", new object[] { cnn.CreateParametor("pro_dateStartProgram", DbType.DateTime, cs_projct.pro_dateStartProgram)
+                        cnn.ExecuteParameterVerObrodex("tblProject", new object[] { cnn.CreateParameter("pro_dateStartProgram", DbType.DateTime, cs_projct.pro_dateStartProgram)
                         }, JallaRel.cs_sql.SelectTypeVerObrodex.Update, "");
                     }
                     else
@@ -726,7 +726,7 @@ namespace TruckSTD_weight
             string safeWeightNo = (weightNo ?? "").Replace("'", "''");
             // tableName is put in as written, so callers pass a fixed table name. The weight
             // number and computer name are quoted as N'' literals after quotes are doubled.
-            cnn.ExcuteData("UPDATE " + tableName + " SET computer_no = N'" + computerNo + "' " +
+            cnn.ExecuteData("UPDATE " + tableName + " SET computer_no = N'" + computerNo + "' " +
                 "WHERE weight_no = N'" + safeWeightNo + "' AND (computer_no IS NULL OR computer_no = N'')");
         }
 
@@ -743,7 +743,7 @@ namespace TruckSTD_weight
 
             string computerNo = cs_projct.GetComputerNo().Replace("'", "''");
             string safeWeightNo = (weightNo ?? "").Replace("'", "''");
-            cnn.ExcuteData("UPDATE " + tableName + " SET computer_no_out = N'" + computerNo + "' " +
+            cnn.ExecuteData("UPDATE " + tableName + " SET computer_no_out = N'" + computerNo + "' " +
                 "WHERE weight_no = N'" + safeWeightNo + "'");
         }
 

@@ -365,27 +365,27 @@ namespace TruckSTD_weight
                         }
                         object[] parameters = new object[]
                         {
-                            cnn.CreateParametor("weight_type", DbType.String, save_weight_type),
-                            cnn.CreateParametor("customer_id", DbType.String, cbo_customer_id.Text),
-                            cnn.CreateParametor("customer_name", DbType.String, txt_customer_name.Text),
-                            cnn.CreateParametor("product_id", DbType.String, cbo_product_id.Text),
-                            cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                            cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                            cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                            cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                            cnn.CreateParametor("place_id", DbType.String, cbo_place_id.Text),
-                            cnn.CreateParametor("place_name", DbType.String, txt_place_name.Text),
-                            cnn.CreateParametor("weight_out", DbType.Int32, weightOut),
-                            cnn.CreateParametor("datetime_out", DbType.DateTime, DateTime.Now),
-                            cnn.CreateParametor("user_out", DbType.String, lbl_user_out.Text),
-                            cnn.CreateParametor("weight_net", DbType.Int32, weightNet),
-                            cnn.CreateParametor("weight_tare", DbType.Int32, weightTare),
-                            cnn.CreateParametor("weight_total", DbType.Int32, weightTotal),
-                            cnn.CreateParametor("price", DbType.Double, price),
-                            cnn.CreateParametor("weight_desc", DbType.String, txt_weight_desc.Text),
-                            cnn.CreateParametor("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
-                            cnn.CreateParametor("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
-                            cnn.CreateParametor("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
+                            cnn.CreateParameter("weight_type", DbType.String, save_weight_type),
+                            cnn.CreateParameter("customer_id", DbType.String, cbo_customer_id.Text),
+                            cnn.CreateParameter("customer_name", DbType.String, txt_customer_name.Text),
+                            cnn.CreateParameter("product_id", DbType.String, cbo_product_id.Text),
+                            cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                            cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                            cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                            cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                            cnn.CreateParameter("place_id", DbType.String, cbo_place_id.Text),
+                            cnn.CreateParameter("place_name", DbType.String, txt_place_name.Text),
+                            cnn.CreateParameter("weight_out", DbType.Int32, weightOut),
+                            cnn.CreateParameter("datetime_out", DbType.DateTime, DateTime.Now),
+                            cnn.CreateParameter("user_out", DbType.String, lbl_user_out.Text),
+                            cnn.CreateParameter("weight_net", DbType.Int32, weightNet),
+                            cnn.CreateParameter("weight_tare", DbType.Int32, weightTare),
+                            cnn.CreateParameter("weight_total", DbType.Int32, weightTotal),
+                            cnn.CreateParameter("price", DbType.Double, price),
+                            cnn.CreateParameter("weight_desc", DbType.String, txt_weight_desc.Text),
+                            cnn.CreateParameter("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
+                            cnn.CreateParameter("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
+                            cnn.CreateParameter("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
                         };
                         DataTable existing = new DataTable();
                         cnn.GetTable(byWeightNo, ref existing);
@@ -393,7 +393,7 @@ namespace TruckSTD_weight
                         // no message is shown.
                         if (existing.Rows.Count > 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
                             {
                                 StampWeightComputerNoOut("tblWeight_6", lbl_weight_no.Text);
                                 // A chat notice goes out only when an existing pending row is
@@ -422,36 +422,36 @@ namespace TruckSTD_weight
                         lbl_weight_count.Text = "ชั่งครั้งเดียว";
                         object[] parameters = new object[]
                         {
-                            cnn.CreateParametor("weight_no", DbType.Int32, lbl_weight_no.Text),
-                            cnn.CreateParametor("sequence", DbType.Int32, lbl_sequence.Text),
-                            cnn.CreateParametor("car_register", DbType.String, cbo_car_register.Text),
-                            cnn.CreateParametor("customer_id", DbType.String, cbo_customer_id.Text),
-                            cnn.CreateParametor("customer_name", DbType.String, txt_customer_name.Text),
-                            cnn.CreateParametor("datetime_in", DbType.DateTime, DateTime.Now),
-                            cnn.CreateParametor("weight_in", DbType.Int32, weightIn),
-                            cnn.CreateParametor("datetime_out", DbType.DateTime, DateTime.Now),
-                            cnn.CreateParametor("weight_out", DbType.Int32, weightOut),
-                            cnn.CreateParametor("weight_net", DbType.Int32, weightNet),
-                            cnn.CreateParametor("weight_tare", DbType.Int32, weightTare),
-                            cnn.CreateParametor("weight_total", DbType.Int32, weightTotal),
-                            cnn.CreateParametor("price", DbType.Double, price),
-                            cnn.CreateParametor("weight_type", DbType.String, save_weight_type),
-                            cnn.CreateParametor("user_in", DbType.String, lbl_user_in.Text),
-                            cnn.CreateParametor("user_out", DbType.String, lbl_user_out.Text),
-                            cnn.CreateParametor("product_id", DbType.String, cbo_product_id.Text),
-                            cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                            cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                            cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                            cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                            cnn.CreateParametor("place_id", DbType.String, cbo_place_id.Text),
-                            cnn.CreateParametor("place_name", DbType.String, txt_place_name.Text),
-                            cnn.CreateParametor("weight_desc", DbType.String, txt_weight_desc.Text),
-                            cnn.CreateParametor("DateOA_In", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_in.Text)),
-                            cnn.CreateParametor("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
-                            cnn.CreateParametor("Timetext_in", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
-                            cnn.CreateParametor("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
-                            cnn.CreateParametor("DateInText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now)),
-                            cnn.CreateParametor("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
+                            cnn.CreateParameter("weight_no", DbType.Int32, lbl_weight_no.Text),
+                            cnn.CreateParameter("sequence", DbType.Int32, lbl_sequence.Text),
+                            cnn.CreateParameter("car_register", DbType.String, cbo_car_register.Text),
+                            cnn.CreateParameter("customer_id", DbType.String, cbo_customer_id.Text),
+                            cnn.CreateParameter("customer_name", DbType.String, txt_customer_name.Text),
+                            cnn.CreateParameter("datetime_in", DbType.DateTime, DateTime.Now),
+                            cnn.CreateParameter("weight_in", DbType.Int32, weightIn),
+                            cnn.CreateParameter("datetime_out", DbType.DateTime, DateTime.Now),
+                            cnn.CreateParameter("weight_out", DbType.Int32, weightOut),
+                            cnn.CreateParameter("weight_net", DbType.Int32, weightNet),
+                            cnn.CreateParameter("weight_tare", DbType.Int32, weightTare),
+                            cnn.CreateParameter("weight_total", DbType.Int32, weightTotal),
+                            cnn.CreateParameter("price", DbType.Double, price),
+                            cnn.CreateParameter("weight_type", DbType.String, save_weight_type),
+                            cnn.CreateParameter("user_in", DbType.String, lbl_user_in.Text),
+                            cnn.CreateParameter("user_out", DbType.String, lbl_user_out.Text),
+                            cnn.CreateParameter("product_id", DbType.String, cbo_product_id.Text),
+                            cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                            cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                            cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                            cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                            cnn.CreateParameter("place_id", DbType.String, cbo_place_id.Text),
+                            cnn.CreateParameter("place_name", DbType.String, txt_place_name.Text),
+                            cnn.CreateParameter("weight_desc", DbType.String, txt_weight_desc.Text),
+                            cnn.CreateParameter("DateOA_In", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_in.Text)),
+                            cnn.CreateParameter("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
+                            cnn.CreateParameter("Timetext_in", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
+                            cnn.CreateParameter("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
+                            cnn.CreateParameter("DateInText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now)),
+                            cnn.CreateParameter("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
                         };
                         DataTable existing = new DataTable();
                         cnn.GetTable(byWeightNo, ref existing);
@@ -459,7 +459,7 @@ namespace TruckSTD_weight
                         // exists, nothing is saved and no message is shown.
                         if (existing.Rows.Count == 0)
                         {
-                            if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
+                            if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
                             {
                                 // The in and out stamps are both written because this one insert
                                 // covers both weighings.
@@ -486,37 +486,37 @@ namespace TruckSTD_weight
                     }
                     object[] parameters = new object[]
                     {
-                        cnn.CreateParametor("weight_no", DbType.Int32, lbl_weight_no.Text),
-                        cnn.CreateParametor("sequence", DbType.Int32, lbl_sequence.Text),
-                        cnn.CreateParametor("car_register", DbType.String, cbo_car_register.Text),
-                        cnn.CreateParametor("weight_type", DbType.String, save_weight_type),
-                        cnn.CreateParametor("customer_id", DbType.String, cbo_customer_id.Text),
-                        cnn.CreateParametor("customer_name", DbType.String, txt_customer_name.Text),
-                        cnn.CreateParametor("product_id", DbType.String, cbo_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("place_id", DbType.String, cbo_place_id.Text),
-                        cnn.CreateParametor("place_name", DbType.String, txt_place_name.Text),
-                        cnn.CreateParametor("weight_in", DbType.Int32, weightIn),
-                        cnn.CreateParametor("datetime_in", DbType.DateTime, DateTime.Now),
-                        cnn.CreateParametor("user_in", DbType.String, lbl_user_in.Text),
-                        cnn.CreateParametor("weight_net", DbType.Int32, weightNet),
-                        cnn.CreateParametor("weight_tare", DbType.Int32, weightTare),
-                        cnn.CreateParametor("weight_total", DbType.Int32, weightTotal),
-                        cnn.CreateParametor("price", DbType.Double, price),
-                        cnn.CreateParametor("weight_desc", DbType.String, txt_weight_desc.Text),
-                        cnn.CreateParametor("DateOA_In", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_in.Text)),
-                        cnn.CreateParametor("weight_out", DbType.Int32, "0"),
-                        cnn.CreateParametor("Timetext_in", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
-                        cnn.CreateParametor("DateInText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
+                        cnn.CreateParameter("weight_no", DbType.Int32, lbl_weight_no.Text),
+                        cnn.CreateParameter("sequence", DbType.Int32, lbl_sequence.Text),
+                        cnn.CreateParameter("car_register", DbType.String, cbo_car_register.Text),
+                        cnn.CreateParameter("weight_type", DbType.String, save_weight_type),
+                        cnn.CreateParameter("customer_id", DbType.String, cbo_customer_id.Text),
+                        cnn.CreateParameter("customer_name", DbType.String, txt_customer_name.Text),
+                        cnn.CreateParameter("product_id", DbType.String, cbo_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("place_id", DbType.String, cbo_place_id.Text),
+                        cnn.CreateParameter("place_name", DbType.String, txt_place_name.Text),
+                        cnn.CreateParameter("weight_in", DbType.Int32, weightIn),
+                        cnn.CreateParameter("datetime_in", DbType.DateTime, DateTime.Now),
+                        cnn.CreateParameter("user_in", DbType.String, lbl_user_in.Text),
+                        cnn.CreateParameter("weight_net", DbType.Int32, weightNet),
+                        cnn.CreateParameter("weight_tare", DbType.Int32, weightTare),
+                        cnn.CreateParameter("weight_total", DbType.Int32, weightTotal),
+                        cnn.CreateParameter("price", DbType.Double, price),
+                        cnn.CreateParameter("weight_desc", DbType.String, txt_weight_desc.Text),
+                        cnn.CreateParameter("DateOA_In", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_in.Text)),
+                        cnn.CreateParameter("weight_out", DbType.Int32, "0"),
+                        cnn.CreateParameter("Timetext_in", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
+                        cnn.CreateParameter("DateInText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
                     };
                     DataTable existing = new DataTable();
                     cnn.GetTable(byWeightNo, ref existing);
                     if (existing.Rows.Count == 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
+                        if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Insert, ""))
                         {
                             StampWeightComputerNoIn("tblWeight_6", lbl_weight_no.Text);
                             ShowMessageSaveComplete();
@@ -554,33 +554,33 @@ namespace TruckSTD_weight
                     }
                     object[] parameters = new object[]
                     {
-                        cnn.CreateParametor("weight_type", DbType.String, save_weight_type),
-                        cnn.CreateParametor("customer_id", DbType.String, cbo_customer_id.Text),
-                        cnn.CreateParametor("customer_name", DbType.String, txt_customer_name.Text),
-                        cnn.CreateParametor("product_id", DbType.String, cbo_product_id.Text),
-                        cnn.CreateParametor("product_name", DbType.String, txt_product_name.Text),
-                        cnn.CreateParametor("product_unit", DbType.String, txt_product_unit.Text),
-                        cnn.CreateParametor("product_amount", DbType.Int32, txi_product_amount.Text),
-                        cnn.CreateParametor("product_cost", DbType.Double, txi_product_cost.Text),
-                        cnn.CreateParametor("place_id", DbType.String, cbo_place_id.Text),
-                        cnn.CreateParametor("place_name", DbType.String, txt_place_name.Text),
-                        cnn.CreateParametor("weight_out", DbType.Int32, weightOut),
-                        cnn.CreateParametor("datetime_out", DbType.DateTime, DateTime.Now),
-                        cnn.CreateParametor("user_out", DbType.String, lbl_user_out.Text),
-                        cnn.CreateParametor("weight_net", DbType.Int32, weightNet),
-                        cnn.CreateParametor("weight_tare", DbType.Int32, weightTare),
-                        cnn.CreateParametor("weight_total", DbType.Int32, weightTotal),
-                        cnn.CreateParametor("price", DbType.Double, price),
-                        cnn.CreateParametor("weight_desc", DbType.String, txt_weight_desc.Text),
-                        cnn.CreateParametor("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
-                        cnn.CreateParametor("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
-                        cnn.CreateParametor("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
+                        cnn.CreateParameter("weight_type", DbType.String, save_weight_type),
+                        cnn.CreateParameter("customer_id", DbType.String, cbo_customer_id.Text),
+                        cnn.CreateParameter("customer_name", DbType.String, txt_customer_name.Text),
+                        cnn.CreateParameter("product_id", DbType.String, cbo_product_id.Text),
+                        cnn.CreateParameter("product_name", DbType.String, txt_product_name.Text),
+                        cnn.CreateParameter("product_unit", DbType.String, txt_product_unit.Text),
+                        cnn.CreateParameter("product_amount", DbType.Int32, txi_product_amount.Text),
+                        cnn.CreateParameter("product_cost", DbType.Double, txi_product_cost.Text),
+                        cnn.CreateParameter("place_id", DbType.String, cbo_place_id.Text),
+                        cnn.CreateParameter("place_name", DbType.String, txt_place_name.Text),
+                        cnn.CreateParameter("weight_out", DbType.Int32, weightOut),
+                        cnn.CreateParameter("datetime_out", DbType.DateTime, DateTime.Now),
+                        cnn.CreateParameter("user_out", DbType.String, lbl_user_out.Text),
+                        cnn.CreateParameter("weight_net", DbType.Int32, weightNet),
+                        cnn.CreateParameter("weight_tare", DbType.Int32, weightTare),
+                        cnn.CreateParameter("weight_total", DbType.Int32, weightTotal),
+                        cnn.CreateParameter("price", DbType.Double, price),
+                        cnn.CreateParameter("weight_desc", DbType.String, txt_weight_desc.Text),
+                        cnn.CreateParameter("DAteOA_Out", DbType.Int32, cs_dateHelper.ParseOADateInt(lbl_date_oa_out.Text)),
+                        cnn.CreateParameter("Timetext_out", DbType.String, cs_dateHelper.FormatGregorianTime(DateTime.Now)),
+                        cnn.CreateParameter("DateOutText", DbType.String, cs_dateHelper.FormatGregorianDate(DateTime.Now))
                     };
                     DataTable existing = new DataTable();
                     cnn.GetTable(byWeightNo, ref existing);
                     if (existing.Rows.Count > 0)
                     {
-                        if (cnn.ExcuceParametorVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
+                        if (cnn.ExecuteParameterVerObrodex("tblWeight_6", parameters, cs_sql.SelectTypeVerObrodex.Update, "weight_no = " + lbl_weight_no.Text))
                         {
                             StampWeightComputerNoOut("tblWeight_6", lbl_weight_no.Text);
                             SendToTelegram();

@@ -73,18 +73,18 @@ namespace JallaRel.Example
         {
             cs_sql cnn = new cs_sql(connectionString, "PASS_DLL_KEY_PLACEHOLDER");
             Console.WriteLine("cs_sql.check_openDB: " + cnn.check_openDB(connectionString, "PASS_DLL_KEY_PLACEHOLDER"));
-            cnn.ExcuteData("IF OBJECT_ID(N'dbo.tblExample', N'U') IS NULL BEGIN CREATE TABLE dbo.tblExample (item_id int, item_name nvarchar(50), item_price float) END");
-            cnn.ExcuteData("DELETE FROM tblExample");
+            cnn.ExecuteData("IF OBJECT_ID(N'dbo.tblExample', N'U') IS NULL BEGIN CREATE TABLE dbo.tblExample (item_id int, item_name nvarchar(50), item_price float) END");
+            cnn.ExecuteData("DELETE FROM tblExample");
             for (int i = 0; i < 2; i++)
             {
                 int id = cnn.GetMax("tblExample", "item_id");
-                cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
-                    cnn.CreateParametor("item_id", DbType.Int32, id),
-                    cnn.CreateParametor("item_name", DbType.String, "ข้าวเปลือก " + id),
-                    cnn.CreateParametor("item_price", DbType.Double, 10.5 * id) }, cs_sql.SelectTypeVerObrodex.INSERT, "");
+                cnn.ExecuteParameterVerObrodex("tblExample", new object[] {
+                    cnn.CreateParameter("item_id", DbType.Int32, id),
+                    cnn.CreateParameter("item_name", DbType.String, "ข้าวเปลือก " + id),
+                    cnn.CreateParameter("item_price", DbType.Double, 10.5 * id) }, cs_sql.SelectTypeVerObrodex.INSERT, "");
             }
-            cnn.ExcuceParametorVerObrodex("tblExample", new object[] {
-                cnn.CreateParametor("item_price", DbType.Double, 99.25) }, cs_sql.SelectTypeVerObrodex.Edit_, "item_id = 2");
+            cnn.ExecuteParameterVerObrodex("tblExample", new object[] {
+                cnn.CreateParameter("item_price", DbType.Double, 99.25) }, cs_sql.SelectTypeVerObrodex.Edit_, "item_id = 2");
             DataTable dt = new DataTable();
             cnn.GetTable("SELECT item_id, item_name, item_price FROM tblExample ORDER BY item_id", ref dt);
             Print("cs_sql.GetTable", dt);
@@ -122,29 +122,29 @@ namespace JallaRel.Example
         {
             cs_odbc odbc = new cs_odbc(connectionString, "DLL_PASS_PLACEHOLDER");
             Console.WriteLine("cs_odbc.check_openDB: " + odbc.check_openDB(connectionString, "DLL_PASS_PLACEHOLDER"));
-            odbc.ExcuteData("CREATE TABLE IF NOT EXISTS tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)");
-            odbc.ExcuteData("DELETE FROM tblOdbc");
+            odbc.ExecuteData("CREATE TABLE IF NOT EXISTS tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)");
+            odbc.ExecuteData("DELETE FROM tblOdbc");
             // A null value is written as NULL.
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbc.CreateParametor("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),
-                odbc.CreateParametor("item_name", DbType.String, "rice"),
-                odbc.CreateParametor("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbc.CreateParameter("item_id", DbType.Int32, odbc.GetMax("tblOdbc", "item_id")),
+                odbc.CreateParameter("item_name", DbType.String, "rice"),
+                odbc.CreateParameter("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
             // The first parameter is the key: it is left out of the SET list.
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbc.CreateParametor("item_id", DbType.Int32, 1),
-                odbc.CreateParametor("item_name", DbType.String, "paddy") }, cs_odbc.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbc.CreateParameter("item_id", DbType.Int32, 1),
+                odbc.CreateParameter("item_name", DbType.String, "paddy") }, cs_odbc.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
             DataTable dt;
             odbc.GetTable("SELECT item_id, item_name, item_note, item_note IS NULL AS note_is_null FROM tblOdbc", out dt);
             Print("cs_odbc.GetTable", dt);
 
             cs_odbc_sql odbcSql = new cs_odbc_sql(connectionString, "PASS_DLL_KEY_PLACEHOLDER");
             Console.WriteLine("cs_odbc_sql.check_openDB: " + odbcSql.check_openDB(connectionString, "PASS_DLL_KEY_PLACEHOLDER"));
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbcSql.CreateParametor("item_id", DbType.Int32, odbcSql.GetMax("tblOdbc", "item_id")),
-                odbcSql.CreateParametor("item_name", DbType.String, "corn"),
-                odbcSql.CreateParametor("item_note", DbType.String, "wet") }, cs_odbc_sql.SelectTypeVerObrodex.Insert, "");
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbcSql.CreateParametor("item_note", DbType.String, "dry") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 2");
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbcSql.CreateParameter("item_id", DbType.Int32, odbcSql.GetMax("tblOdbc", "item_id")),
+                odbcSql.CreateParameter("item_name", DbType.String, "corn"),
+                odbcSql.CreateParameter("item_note", DbType.String, "wet") }, cs_odbc_sql.SelectTypeVerObrodex.Insert, "");
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbcSql.CreateParameter("item_note", DbType.String, "dry") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 2");
             odbcSql.GetTable("SELECT item_id, item_name, item_note FROM tblOdbc ORDER BY item_id", out dt);
             Print("cs_odbc_sql.GetTable", dt);
             Console.WriteLine("cs_odbc_sql.GetSum(item_id): " + odbcSql.GetSum("tblOdbc", "item_id", "1 = 1"));
@@ -156,8 +156,8 @@ namespace JallaRel.Example
             ComboBox cbo = new ComboBox();
             weight.GetPortnameToCombobox(cbo);
             Console.WriteLine("cs_weight.GetPortnameToCombobox: " + Items(cbo));
-            weight.GetBuadRateToCombobox(cbo);
-            Console.WriteLine("cs_weight.GetBuadRateToCombobox: " + Items(cbo));
+            weight.GetBaudRateToCombobox(cbo);
+            Console.WriteLine("cs_weight.GetBaudRateToCombobox: " + Items(cbo));
             weight.GetDatabitToCombobox(cbo);
             Console.WriteLine("cs_weight.GetDatabitToCombobox: " + Items(cbo));
             weight.GetParityToCombobox(cbo);
@@ -193,7 +193,7 @@ namespace JallaRel.Example
             Console.WriteLine("css_accessoried.ClearTextBoxInPanel: txi_amount='" + txi_amount.Text + "' txt_name='" + txt_name.Text + "'");
             acc.ShowSaveOK();
             acc.ShowUpdateOK();
-            acc.ShowDellOK();
+            acc.ShowDeleteOK();
             acc.ShowWarning("warning text", "ShowWarning");
             // The Access driver is Windows only, so unixODBC refuses the DSN (False) without failing.
             Console.WriteLine("css_accessoried.AddUserDSN: " + acc.AddUserDSN("JallaRelExample", mdbPath, "", ""));

@@ -37,14 +37,14 @@ namespace TruckSTD_weight.Tests
             string file = Path.Combine(Path.GetTempPath(), "truckstd_odbc_" + Guid.NewGuid().ToString("N") + ".db");
             string connection = "Driver=SQLite3;Database=" + file;
             cs_odbc odbc = new cs_odbc(connection, "DLL_PASS_PLACEHOLDER");
-            Assert.True(odbc.ExcuteData("CREATE TABLE tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)"));
-            odbc.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbc.CreateParametor("item_id", DbType.Int32, 1),
-                odbc.CreateParametor("item_name", DbType.String, "ข้าว"),
-                odbc.CreateParametor("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
+            Assert.True(odbc.ExecuteData("CREATE TABLE tblOdbc (item_id INTEGER, item_name TEXT, item_note TEXT)"));
+            odbc.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbc.CreateParameter("item_id", DbType.Int32, 1),
+                odbc.CreateParameter("item_name", DbType.String, "ข้าว"),
+                odbc.CreateParameter("item_note", DbType.String, null) }, cs_odbc.SelectTypeVerObrodex.Insert, "");
             cs_odbc_sql odbcSql = new cs_odbc_sql(connection, "PASS_DLL_KEY_PLACEHOLDER");
-            odbcSql.ExcuceParametorVerObrodex("tblOdbc", new object[] {
-                odbcSql.CreateParametor("item_note", DbType.String, "แห้ง") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
+            odbcSql.ExecuteParameterVerObrodex("tblOdbc", new object[] {
+                odbcSql.CreateParameter("item_note", DbType.String, "แห้ง") }, cs_odbc_sql.SelectTypeVerObrodex.UpdateHaveWHERE, "item_id = 1");
             DataTable dt;
             odbcSql.GetTable("SELECT item_name, item_note FROM tblOdbc", out dt);
             Assert.Equal("ข้าว", dt.Rows[0]["item_name"]);
@@ -73,10 +73,10 @@ namespace TruckSTD_weight.Tests
         {
             string port = Path.Combine(Environment.GetEnvironmentVariable("INDICATOR_DIR") ?? "/tmp/truckstd_tests/indicator", "ttyIND");
             ComboBox combo = new ComboBox();
-            new cs_weight("wrong key").GetBuadRateToCombobox(combo);
+            new cs_weight("wrong key").GetBaudRateToCombobox(combo);
             Assert.Equal(0, combo.Items.Count);
             cs_weight weight = new cs_weight("WEadmin");
-            weight.GetBuadRateToCombobox(combo);
+            weight.GetBaudRateToCombobox(combo);
             Assert.Contains("9600", combo.Items.Cast<object>().Select(o => o.ToString()));
             Assert.True(weight.OpenPort(port, 9600, "8", "None", "One"));
             try

@@ -29,25 +29,25 @@ namespace TruckSTD_weight.Tests
             TestDb.LoginVendor();
             SetWeight("12340");
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
-            cnn.ExcuceParametorVerObrodex("tblSettingIndicator", new object[] {
-                cnn.CreateParametor("Computer_name", DbType.String, cs_projct.GetComputerNo()),
-                cnn.CreateParametor("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
-                cnn.CreateParametor("Buadrate", DbType.Int32, 9600),
-                cnn.CreateParametor("Databits", DbType.String, "8"),
-                cnn.CreateParametor("ParityBits", DbType.String, "None"),
-                cnn.CreateParametor("Stopbits", DbType.String, "One"),
-                cnn.CreateParametor("Indicator_name", DbType.String, "CONFIG"),
-                cnn.CreateParametor("Indicator_type", DbType.String, "10"),
-                cnn.CreateParametor("code1", DbType.Int32, 7),
-                cnn.CreateParametor("code2", DbType.Int32, 8),
-                cnn.CreateParametor("Point_tidlob", DbType.Int32, 0),
-                cnn.CreateParametor("lob_ning", DbType.String, "-"),
-                cnn.CreateParametor("lob_mai_ning", DbType.String, "-"),
-                cnn.CreateParametor("capacity_weight", DbType.Int64, 60000),
-                cnn.CreateParametor("stable_time", DbType.Int32, 1000),
-                cnn.CreateParametor("time_sleep", DbType.Int32, 200),
-                cnn.CreateParametor("NumArrayUseReadWeight", DbType.Int32, -1) },
+            cnn.ExecuteData("DELETE FROM tblSettingIndicator WHERE Computer_name = '" + cs_projct.GetComputerNo() + "'");
+            cnn.ExecuteParameterVerObrodex("tblSettingIndicator", new object[] {
+                cnn.CreateParameter("Computer_name", DbType.String, cs_projct.GetComputerNo()),
+                cnn.CreateParameter("Port_name", DbType.String, Path.Combine(IndicatorDir, "ttyIND")),
+                cnn.CreateParameter("Buadrate", DbType.Int32, 9600),
+                cnn.CreateParameter("Databits", DbType.String, "8"),
+                cnn.CreateParameter("ParityBits", DbType.String, "None"),
+                cnn.CreateParameter("Stopbits", DbType.String, "One"),
+                cnn.CreateParameter("Indicator_name", DbType.String, "CONFIG"),
+                cnn.CreateParameter("Indicator_type", DbType.String, "10"),
+                cnn.CreateParameter("code1", DbType.Int32, 7),
+                cnn.CreateParameter("code2", DbType.Int32, 8),
+                cnn.CreateParameter("Point_tidlob", DbType.Int32, 0),
+                cnn.CreateParameter("lob_ning", DbType.String, "-"),
+                cnn.CreateParameter("lob_mai_ning", DbType.String, "-"),
+                cnn.CreateParameter("capacity_weight", DbType.Int64, 60000),
+                cnn.CreateParameter("stable_time", DbType.Int32, 1000),
+                cnn.CreateParameter("time_sleep", DbType.Int32, 200),
+                cnn.CreateParameter("NumArrayUseReadWeight", DbType.Int32, -1) },
                 cs_sql.SelectTypeVerObrodex.Insert, "");
             using (frm_temp temp = new frm_temp())
                 temp.LoadSettingIndicator();
@@ -57,12 +57,12 @@ namespace TruckSTD_weight.Tests
             cs_projct.pro_tareWeight = false;
             cs_projct.pro_price_decimal = false;
             cs_projct.Line_OPEN = false;
-            cnn.ExcuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-W'");
-            cnn.ExcuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-W', N'โรงสีทดสอบ')");
-            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-W'");
-            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost, product_humidity_type, product_adulteration_type, chk_humidity, chk_adulteration) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', N'กก.', 1, 8, 'kg', 'kg', 0, 0)");
-            cnn.ExcuteData("DELETE FROM tblProduct_6 WHERE product_id = 'P-W'");
-            cnn.ExcuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', 8, N'กก.', 1, '')");
+            cnn.ExecuteData("DELETE FROM tblCustomer WHERE customer_id = 'C-W'");
+            cnn.ExecuteData("INSERT INTO tblCustomer (customer_id, customer_name) VALUES ('C-W', N'โรงสีทดสอบ')");
+            cnn.ExecuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-W'");
+            cnn.ExecuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost, product_humidity_type, product_adulteration_type, chk_humidity, chk_adulteration) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', N'กก.', 1, 8, 'kg', 'kg', 0, 0)");
+            cnn.ExecuteData("DELETE FROM tblProduct_6 WHERE product_id = 'P-W'");
+            cnn.ExecuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('P-W', N'ข้าวเปลือกทดสอบ', 8, N'กก.', 1, '')");
         }
 
         public void Dispose()
@@ -114,7 +114,7 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = version;
             string table = Table();
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
+            cnn.ExecuteData("DELETE FROM " + table + " WHERE car_register IN ('" + plate + "', 'OTHER-1')");
             Form form = OpenWeighing();
             List<string> messages = Answering(() =>
             {
@@ -161,7 +161,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_weightType = true;
-            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
+            TestDb.Sql().ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'ONE-1'");
             Form form = OpenWeighing();
             List<string> messages = Answering(() =>
             {
@@ -185,8 +185,8 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = "4.4";
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-N'");
-            cnn.ExcuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost) VALUES ('P-N', N'ข้าวไม่ระบุการหัก', N'กก.', 1, 8)");
+            cnn.ExecuteData("DELETE FROM tblProduct_4 WHERE product_id = 'P-N'");
+            cnn.ExecuteData("INSERT INTO tblProduct_4 (product_id, product_name, product_unit, product_amount, product_cost) VALUES ('P-N', N'ข้าวไม่ระบุการหัก', N'กก.', 1, 8)");
             Form form = OpenWeighing();
             Assert.Empty(Answering(() => Pick(form, "txt_find_product", "ข้าวไม่ระบุการหัก"), AnswerPicker));
             Assert.Equal("ไม่คำนวณ หักความชื้น", Find<Label>(form, "lbl_show_humi").Text);
@@ -203,7 +203,7 @@ namespace TruckSTD_weight.Tests
         {
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_weightType = single;
-            TestDb.Sql().ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
+            TestDb.Sql().ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'NONE-1'");
             Form form = OpenWeighing();
             Find<ComboBox>(form, "cbo_car_register").Text = "NONE-1";
             Assert.Equal(new[] { NoReading }, Answering(() => Find<Button>(form, "bt_save").PerformClick()));
@@ -268,30 +268,30 @@ namespace TruckSTD_weight.Tests
             cs_projct.VIP_versionproject = version;
             cs_projct.pro_tareWeight = true;
             cs_sql cnn = TestDb.Sql();
-            cnn.ExcuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
+            cnn.ExecuteData("DELETE FROM " + Table() + " WHERE car_register = 'NET-1'");
             List<object> pending = new List<object> {
-                cnn.CreateParametor("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
-                cnn.CreateParametor("sequence", DbType.Int32, 1),
-                cnn.CreateParametor("car_register", DbType.String, "NET-1"),
-                cnn.CreateParametor("weight_type", DbType.String, "ซื้อ"),
-                cnn.CreateParametor("product_id", DbType.String, "P-W"),
-                cnn.CreateParametor("product_amount", DbType.Int32, 1),
-                cnn.CreateParametor("product_cost", DbType.Double, 8),
-                cnn.CreateParametor("weight_in", DbType.Int32, 4560),
-                cnn.CreateParametor("weight_out", DbType.Int32, 0),
-                cnn.CreateParametor("weight_net", DbType.Int32, 0),
-                cnn.CreateParametor("weight_tare", DbType.Int32, 0),
-                cnn.CreateParametor("weight_total", DbType.Int32, 0),
-                cnn.CreateParametor("price", DbType.Double, 0),
-                cnn.CreateParametor("DateOA_In", DbType.Int32, cs_dateHelper.GetTodayOADateInt()) };
+                cnn.CreateParameter("weight_no", DbType.Int32, cnn.GetMax(Table(), "weight_no")),
+                cnn.CreateParameter("sequence", DbType.Int32, 1),
+                cnn.CreateParameter("car_register", DbType.String, "NET-1"),
+                cnn.CreateParameter("weight_type", DbType.String, "ซื้อ"),
+                cnn.CreateParameter("product_id", DbType.String, "P-W"),
+                cnn.CreateParameter("product_amount", DbType.Int32, 1),
+                cnn.CreateParameter("product_cost", DbType.Double, 8),
+                cnn.CreateParameter("weight_in", DbType.Int32, 4560),
+                cnn.CreateParameter("weight_out", DbType.Int32, 0),
+                cnn.CreateParameter("weight_net", DbType.Int32, 0),
+                cnn.CreateParameter("weight_tare", DbType.Int32, 0),
+                cnn.CreateParameter("weight_total", DbType.Int32, 0),
+                cnn.CreateParameter("price", DbType.Double, 0),
+                cnn.CreateParameter("DateOA_In", DbType.Int32, cs_dateHelper.GetTodayOADateInt()) };
             if (version == "4.4")
             {
                 foreach (string column in new[] { "product_humidity_kg", "product_adulteration_kg", "weight_tare_total" })
-                    pending.Add(cnn.CreateParametor(column, DbType.Int32, 0));
+                    pending.Add(cnn.CreateParameter(column, DbType.Int32, 0));
                 foreach (string column in new[] { "product_humidity_per", "product_adulteration_per", "price_prodcut", "price_remove" })
-                    pending.Add(cnn.CreateParametor(column, DbType.Double, 0));
+                    pending.Add(cnn.CreateParameter(column, DbType.Double, 0));
             }
-            cnn.ExcuceParametorVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
+            cnn.ExecuteParameterVerObrodex(Table(), pending.ToArray(), cs_sql.SelectTypeVerObrodex.Insert, "");
             Form form = OpenWeighing();
             Assert.Empty(Answering(() =>
             {
