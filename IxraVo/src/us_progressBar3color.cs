@@ -8,28 +8,28 @@ namespace IxraVo
     ///</summary>
     public partial class us_progressBar3color : UserControl
     {
-        private int _color1, _color2, _color3, _maxv1, _maxv2, _maxv3, _minv1, _minv2, _minv3;
+        private int _value1, _value2, _value3, _maxv1, _maxv2, _maxv3, _minv1, _minv2, _minv3;
         private string _sdataShow;
         public us_progressBar3color()
         {
             InitializeComponent();
         }
 
-        public int getColor1
+        public int Value1
         {
-            get { return _color1; }
-            set { _color1 = value; }
+            get { return _value1; }
+            set { _value1 = value; }
 
         }
-        public int getcolor2
+        public int Value2
         {
-            get { return _color2; }
-            set { _color2 = value; }
+            get { return _value2; }
+            set { _value2 = value; }
         }
-        public int getcolor3
+        public int Value3
         {
-            get { return _color3; }
-            set { _color3 = value; }
+            get { return _value3; }
+            set { _value3 = value; }
         }
         public int MaxV1
         {
@@ -76,26 +76,26 @@ namespace IxraVo
             try
             {
                 us_pgBar1.Maximum = MaxV1;
-                us_pgBar1.Value = getColor1;
+                us_pgBar1.Value = Value1;
                 
                 us_pgBar2.Maximum = MaxV2;
-                // Segment 2 shows its value only once getcolor2 reaches MaxV1, so the values are
-                // read as one running total. With MaxV1 = 50 and getcolor2 = 30, segment 2 stays
+                // Segment 2 shows its value only once Value2 reaches MaxV1, so the values are
+                // read as one running total. With MaxV1 = 50 and Value2 = 30, segment 2 stays
                 // at 0.
-                if (getcolor2 >= MaxV1)
+                if (Value2 >= MaxV1)
                 {
-                    us_pgBar2.Value = getcolor2;
+                    us_pgBar2.Value = Value2;
                 }
                 else
                 {
                     us_pgBar2.Value = 0;
                 }
                 
-                // Same rule for segment 3, which waits for getcolor3 to reach MaxV2.
+                // Same rule for segment 3, which waits for Value3 to reach MaxV2.
                 us_pgBar3.Maximum = MaxV3;
-                if (getcolor3 >= MaxV2)
+                if (Value3 >= MaxV2)
                 {
-                    us_pgBar3.Value = getcolor3;
+                    us_pgBar3.Value = Value3;
                 }
                 else
                 {
@@ -148,9 +148,9 @@ namespace IxraVo
             {
                 // The stored values are zeroed as well as the segments, or the next tick would put
                 // the old values back.
-                getColor1 = 0;
-                getcolor2 = 0;
-                getcolor3 = 0;
+                Value1 = 0;
+                Value2 = 0;
+                Value3 = 0;
 
                 us_pgBar1.Value = 0;
                 us_pgBar2.Value = 0;

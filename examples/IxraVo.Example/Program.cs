@@ -79,7 +79,7 @@ namespace IxraVo.Example
             // Segment 2 and 3 show their values once they reach the previous segment's maximum.
             us_progressBar3color bar3 = new us_progressBar3color();
             bar3.MaxV1 = 50; bar3.MaxV2 = 100; bar3.MaxV3 = 150;
-            bar3.getColor1 = 50; bar3.getcolor2 = 80; bar3.getcolor3 = 120;
+            bar3.Value1 = 50; bar3.Value2 = 80; bar3.Value3 = 120;
             AddRow("us_progressBar3color", bar3);
 
             AddRow("us_textWaterMark", new us_textWaterMark());
