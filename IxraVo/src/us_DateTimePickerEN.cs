@@ -140,7 +140,7 @@ namespace IxraVo
         /// Returns a Gregorian-year date. Any year above 2500 is read as Buddhist era and reduced
         /// by 543, so 2567 becomes 2024. Exactly 2500 is kept as is.
         /// </summary>
-        public string SendDateFormat_YearGrean()
+        public string SendDateFormat_YearGregorian()
         {
             string TickOut = "";
             try
@@ -163,10 +163,10 @@ namespace IxraVo
         }
 
         /// <summary>
-        /// Same year conversion as SendDateFormat_YearGrean, with a fixed 00:00:00 time so the
+        /// Same year conversion as SendDateFormat_YearGregorian, with a fixed 00:00:00 time so the
         /// result can open a whole-day range.
         /// </summary>
-        public string SendDateFormat_YearGreanStart()
+        public string SendDateFormat_YearGregorianStart()
         {
             string TickOut = "";
             try
@@ -190,9 +190,9 @@ namespace IxraVo
 
         /// <summary>
         /// Same year conversion, with a fixed 23:59:59 time so the result can close a whole-day
-        /// range started by SendDateFormat_YearGreanStart.
+        /// range started by SendDateFormat_YearGregorianStart.
         /// </summary>
-        public string SendDateFormat_YearGreanStop()
+        public string SendDateFormat_YearGregorianStop()
         {
             string TickOut = "";
             try

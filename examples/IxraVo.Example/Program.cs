@@ -111,9 +111,9 @@ namespace IxraVo.Example
                 Print("us_DateTimePickerEN.SendDate_EN_Format " + dtp_date.SendDate_EN_Format());
                 Print("us_DateTimePickerEN.SendDateTime_EN_Format " + dtp_date.SendDateTime_EN_Format());
                 Print("us_DateTimePickerEN.SendDateTimeForAccess " + dtp_date.SendDateTimeForAccess());
-                Print("us_DateTimePickerEN.SendDateFormat_YearGrean " + dtp_date.SendDateFormat_YearGrean());
-                Print("us_DateTimePickerEN.SendDateFormat_YearGreanStart " + dtp_date.SendDateFormat_YearGreanStart());
-                Print("us_DateTimePickerEN.SendDateFormat_YearGreanStop " + dtp_date.SendDateFormat_YearGreanStop());
+                Print("us_DateTimePickerEN.SendDateFormat_YearGregorian " + dtp_date.SendDateFormat_YearGregorian());
+                Print("us_DateTimePickerEN.SendDateFormat_YearGregorianStart " + dtp_date.SendDateFormat_YearGregorianStart());
+                Print("us_DateTimePickerEN.SendDateFormat_YearGregorianStop " + dtp_date.SendDateFormat_YearGregorianStop());
                 if (dts_search != null)
                 {
                     Print("us_datetimesearch.StartDateTime " + dts_search.StartDateTime + " StopDatetime " + dts_search.StopDatetime);

@@ -103,8 +103,8 @@ namespace TruckSTD_weight.Tests
         {
             IxraVo.us_DateTimePickerEN picker = new IxraVo.us_DateTimePickerEN();
             picker.Value = new DateTime(2024, 3, 5, 14, 30, 0);
-            Assert.Equal("2024-03-05 00:00:00", picker.SendDateFormat_YearGreanStart());
-            Assert.Equal("2024-03-05 23:59:59", picker.SendDateFormat_YearGreanStop());
+            Assert.Equal("2024-03-05 00:00:00", picker.SendDateFormat_YearGregorianStart());
+            Assert.Equal("2024-03-05 23:59:59", picker.SendDateFormat_YearGregorianStop());
             Assert.Equal("2024-03-05", picker.SendDate_EN_Format());
             Assert.Equal("45356", picker.SendOA5());
             // the ticks are those of the chosen day whatever the machine's date order
