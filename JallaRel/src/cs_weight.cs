@@ -209,16 +209,16 @@ namespace JallaRel
         {
             try
             {
-                string str1 = "";
-                string str2 = "";
+                string received = "";
+                string slice = "";
                 // Does nothing unless the passphrase matched and a port is open.
                 if (!this.chk_passDll || !this.sp1.IsOpen)
                     return;
-                str1 = this.sp1.ReadExisting();
+                received = this.sp1.ReadExisting();
                 // The sleep comes after the read, so it spaces successive calls rather than
                 // waiting for data in this call.
                 System.Threading.Thread.Sleep(timeSleep);
-                if (str1 == "")
+                if (received == "")
                 {
                     // Five empty reads in a row mean the signal is lost; a good read starts the
                     // count again.
@@ -240,30 +240,30 @@ namespace JallaRel
                     // typeW "13" splits readings on carriage return; any other value splits on
                     // line feed.
                     if (typeW == "13")
-                        this.arrayna = str1.Split(char.Parse("\r"));
+                        this.arrayna = received.Split(char.Parse("\r"));
                     else
-                        this.arrayna = str1.Split(char.Parse("\n"));
+                        this.arrayna = received.Split(char.Parse("\n"));
                     try
                     {
                         // code1 is a 1-based start column and code2 a length; any bad range throws
                         // and is swallowed, leaving weight_ok at its last value. Only the first
                         // segment of the split buffer is parsed.
-                        str2 = this.arrayna[0].Substring(code1 - 1, code2);
-                        string str3 = str2.Substring(point_tidlob, 1);
+                        slice = this.arrayna[0].Substring(code1 - 1, code2);
+                        string signChar = slice.Substring(point_tidlob, 1);
                         // The sign character at point_tidlob is dropped before parsing. Example:
                         // "+ 12.50" with point_tidlob 0 gives " 12.50", then "12.50" after Trim.
-                        string str4 = str2.Remove(point_tidlob, 1);
-                        string str5;
+                        string digits = slice.Remove(point_tidlob, 1);
+                        string sign;
                         // Either of two configured characters marks a negative reading, so "-" is
                         // prepended before parsing.
-                        if (str3 == lobning || str3 == lobmaining)
-                            str5 = "-";
+                        if (signChar == lobning || signChar == lobmaining)
+                            sign = "-";
                         else
-                            str5 = "";
-                        string str6 = str5 + str4.Trim();
+                            sign = "";
+                        string weightText = sign + digits.Trim();
                         // Parsing uses the current culture, so the decimal separator must match
                         // the machine's settings or the value is skipped.
-                        this.weight_ok = double.Parse(str6.Trim()).ToString();
+                        this.weight_ok = double.Parse(weightText.Trim()).ToString();
                     }
                     catch
                     {
