@@ -242,19 +242,19 @@ namespace JallaRel
          {
              try
              {
-                string s1 = "";
-                string s2 = "";
+                string received = "";
+                string slice = "";
                 if(!chk_passDll)
                 {
                     return ;
                 }
                  if (sp1.IsOpen)
                  {
-                     s1 = sp1.ReadExisting();
+                     received = sp1.ReadExisting();
                      // The pause comes after the read, so data arriving during the sleep is picked
                      // up by the next call's ReadExisting.
                      System.Threading.Thread.Sleep(timeSleep);
-                     if (s1 == "")
+                     if (received == "")
                      {
                          // count_error is cleared when data arrives, so five empty reads in a row
                          // set the "-----" placeholder.
@@ -282,42 +282,42 @@ namespace JallaRel
                          // are ignored.
                          if (typeW == "13")
                          {
-                             arrayna = s1.Split('\r');
+                             arrayna = received.Split('\r');
                          }
                          else
                          {
-                             arrayna = s1.Split('\n');   
+                             arrayna = received.Split('\n');   
                          }                            
                          try
                          {
                              // code1 is a 1-based start position and code2 a length within the
                              // first line. A slice past the end of the line throws, and the empty
                              // catch below leaves weight_ok at its previous value.
-                             s2 = arrayna[0].Substring(code1 - 1, code2);
-                             string s3;
-                             string s4;
-                             double s5;
+                             slice = arrayna[0].Substring(code1 - 1, code2);
+                             string sign;
+                             string digits;
+                             double weight;
 
-                             // The sign is read from position point_tidlob of the slice and s4 is
+                             // The sign is read from position point_tidlob of the slice and digits is
                              // the slice without it. For example, with line "X-0012.50", code1=2,
-                             // code2=8, point_tidlob=0 and lobning "-", s2 is "-0012.50", s3
-                             // becomes "-", s4 is "0012.50", and the weight is -12.5.
-                             s3 = ((s2.Substring(point_tidlob, 1)));
-                             s4 = (s2.Remove(point_tidlob, 1));
+                             // code2=8, point_tidlob=0 and lobning "-", slice is "-0012.50", sign
+                             // becomes "-", digits is "0012.50", and the weight is -12.5.
+                             sign = ((slice.Substring(point_tidlob, 1)));
+                             digits = (slice.Remove(point_tidlob, 1));
                              // Either of two marker characters means negative; any other character
                              // at that position gives a positive weight.
-                             if (s3 == lobning || s3 == lobmaining)
+                             if (sign == lobning || sign == lobmaining)
                              {
-                                 s3 = "-";
+                                 sign = "-";
                              }
                              else
                              {
-                                 s3 = "";
+                                 sign = "";
                              }
 
                              // double.Parse uses the current culture's decimal separator.
-                             s5 = double.Parse((s3 + s4.Trim()).Trim()) ;
-                             weight_ok = s5.ToString();
+                             weight = double.Parse((sign + digits.Trim()).Trim()) ;
+                             weight_ok = weight.ToString();
                          }
                          catch
                          {
