@@ -200,7 +200,6 @@ namespace JallaRel
       try
       {
         Open();
-        DataTable dtt = new DataTable();
         OdbcDataAdapter da = new OdbcDataAdapter(sql, cnn);
         DataSet dss = new DataSet();
         da.Fill(dss);
@@ -413,9 +412,7 @@ namespace JallaRel
       try
       {
         bool afterFirst = false;
-        object[] myobj = obj;
         OdbcParameter ob = obj[0] as OdbcParameter;
-        OdbcParameter op = obj[0] as OdbcParameter;
 
         StringBuilder tname = new StringBuilder();
         StringBuilder value = new StringBuilder();
@@ -455,7 +452,7 @@ namespace JallaRel
         Open();
         OdbcCommand comm = new OdbcCommand(sql, cnn);
 
-        foreach (object my in myobj)
+        foreach (object my in obj)
         {
           if (MyType == SelectTypeVerObrodex.Insert)
           if (afterFirst == false) comm.Parameters.Add(my); 
