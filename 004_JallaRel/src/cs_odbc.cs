@@ -217,7 +217,6 @@ namespace JallaRel
             try
             {
                 Open();
-                DataTable dt1 = new DataTable();
                 OdbcDataAdapter sda = new OdbcDataAdapter(sql, cnn);
                 DataSet ds2 = new DataSet();
 
@@ -447,9 +446,7 @@ namespace JallaRel
 
                 bool afterFirst = false;
 
-                object[] ojbAr = obj;
                 OdbcParameter OBJ = obj[0] as OdbcParameter;
-                object ojParam = obj[0];
 
                 StringBuilder strInsert = new StringBuilder();
                 StringBuilder strValue = new StringBuilder();
@@ -513,7 +510,7 @@ namespace JallaRel
                 Open();
                 OdbcCommand cmdins = new OdbcCommand(SQLText, cnn);
 
-                foreach (object i in ojbAr)
+                foreach (object i in obj)
                 {
                     if (MyType == SelectTypeVerObrodex.Insert && afterFirst == false)
                     {
