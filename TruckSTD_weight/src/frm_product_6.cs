@@ -332,8 +332,7 @@ namespace TruckSTD_weight
                 if (e.RowIndex >= 0)
                 {
                     txt_product_id.Text = Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["product_id"].Value);
-                    // A row with no code, such as the grid's blank new-row line, clears the fields
-                    // instead of loading empty values.
+                    // A row with no code clears the fields instead of loading empty values.
                     if (txt_product_id.Text == "")
                     {
                         ClearTextinPanel(panel1);
@@ -496,6 +495,7 @@ namespace TruckSTD_weight
             bt_report.UseTypebuttonNa = IxraVo.us_button_permission.TypeButton.REPORT;
             bt_report.UseVisualStyleBackColor = true;
             bt_report.Click += new System.EventHandler(bt_report_Click);
+            dataGridView1.AllowUserToAddRows = false;
             dataGridView1.AllowUserToDeleteRows = false;
             dataGridView1.AllowUserToResizeRows = false;
             dataGridViewCellStyle.BackColor = System.Drawing.Color.White;

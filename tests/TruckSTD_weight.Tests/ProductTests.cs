@@ -115,6 +115,28 @@ namespace TruckSTD_weight.Tests
         }
 
         [Fact]
+        public void EmptyingTheSearchAfterASearchThatFindsNothingListsEveryProductAgain()
+        {
+            TestDb.LoginVendor();
+            TestDb.Sql().ExecuteData("DELETE FROM tblProduct_6");
+            TestDb.Sql().ExecuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('T6-5', 'Rice', 100.5, '', 1, '')");
+            TestDb.Sql().ExecuteData("INSERT INTO tblProduct_6 (product_id, product_name, product_cost, product_unit, product_amount, product_desc) VALUES ('T6-6', 'Corn', 80.25, '', 1, '')");
+            using (var form = new frm_product_6())
+            {
+                form.Show();
+                TestDb.Pump(100);
+                Strip(form).Items["txt_search"].Text = "zzz";
+                TestDb.Pump(100);
+                Strip(form).Items["txt_search"].Text = "";
+                TestDb.Pump(100);
+                DataGridView grid = TestUi.Find<DataGridView>(form, "dataGridView1");
+                Assert.Equal(new object[] { "T6-5", "T6-6" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["product_id"].Value).ToArray());
+                Assert.Equal("จำนวน  2  รายการ", Strip(form).Items["tool_count"].Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void SearchFilterMatchesCodeOrNameLiterallyAndNumbersAsText()
         {
             DataTable dt = new DataTable();
